@@ -1,0 +1,426 @@
+using Utilities;
+
+namespace DrawToolsLib
+{
+    public partial class OutlineStore
+    {
+        public partial class Audio
+        {
+            /// <summary>
+            /// All audio arrays are built in this static constructor, so the point arrays D to J
+            /// must be assigned before the segment arrays that read them, and those before N, R and
+            /// the outlines.
+            /// </summary>
+            static Audio()
+            {
+                // Points run in pairs or runs for one polyline: the first four close the trapezium
+                // back to (0,-14), and the flare starts again at (0,14) so the two parts share
+                // their inner edge.
+                D = new TStaticOutlinePoint[] // the speaker cone shape
+                {
+                    new TStaticOutlinePoint(0d, 14d), new TStaticOutlinePoint(-14d, 14d), new TStaticOutlinePoint(-14d, -14d), new TStaticOutlinePoint(0d, -14d), // trapezium
+                    new TStaticOutlinePoint(0d, 14d), new TStaticOutlinePoint(14d, 28d), new TStaticOutlinePoint(14d, -28d), new TStaticOutlinePoint(0d, -14d)  // flare 
+                };
+                E = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(0d, -16d), new TStaticOutlinePoint(0d, -8d),
+                    new TStaticOutlinePoint(-12d, -16d), new TStaticOutlinePoint(0d, -8d),
+                    new TStaticOutlinePoint(0d, 8d), new TStaticOutlinePoint(-12d, 16d),
+                    new TStaticOutlinePoint(0d, 8d), new TStaticOutlinePoint(0d, 16d)
+                };
+                F = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(0d, 16d), new TStaticOutlinePoint(0d,-16d),
+                    new TStaticOutlinePoint(0d, 0d), new TStaticOutlinePoint(16d, 0d)
+                };
+                // G and H are mirror images across the vertical axis, -20 against 20, and are
+                // passed to ARC_SEGMENT in the same four-point layout as F and I.
+                G = new TStaticOutlinePoint[]
+                {                
+                    new TStaticOutlinePoint(-20d, 0d), new TStaticOutlinePoint(-20d, 0d),
+                    new TStaticOutlinePoint(-20d, 5d), new TStaticOutlinePoint(5d, 0d)
+                };
+                H = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(20d, 0d), new TStaticOutlinePoint(20d, 0d),
+                    new TStaticOutlinePoint(20d, 5d), new TStaticOutlinePoint(5d, 0d)
+                };
+                // The small -0.05 offset on the first two points keeps them off the line y = 0
+                // used by the last two points.
+                I = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(20d, -0.05), new TStaticOutlinePoint(-20d, -0.05),
+                    new TStaticOutlinePoint(0d, 0d), new TStaticOutlinePoint(20d, 0d)
+                };
+                // Both points are the same, so this line segment has zero length.
+                J = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(0d, -20d), new TStaticOutlinePoint(0d, -20d)  // the vertical line
+                };
+                K = new TStaticOutlineSegment[] // the speaker cone shape
+                {
+                    LINE_SEGMENT(D)
+                };
+                L = new TStaticOutlineSegment[]
+                {
+                    LINE_SEGMENT(E),
+                    ARC_SEGMENT(F)
+                };
+                M = new TStaticOutlineSegment[]
+                {
+                    ARC_SEGMENT(G),
+                    ARC_SEGMENT(H),
+                    ARC_SEGMENT(I),
+                    LINE_SEGMENT(J)
+                };
+
+                // N is indexed in step with R below, so K, L and M must keep the same positions as
+                // O, P and Q.
+                N = new TStaticOutlineSegment[][] { K, L, M };
+
+                O = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(-14d, -7d), new TStaticOutlinePoint(-14d, 7d)
+                };
+                P = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(12d, -10d), new TStaticOutlinePoint(12d, 10d)
+                };
+                Q = new TStaticOutlinePoint[]
+                {
+                    new TStaticOutlinePoint(-5d, -20d), new TStaticOutlinePoint(5d, -20d)
+                };
+                // Each node array has two points, which are the two connection points of the
+                // matching outline in N; the index must match N.
+                R = new TStaticOutlinePoint[][] { O, P, Q };
+
+                // Entry i of staticOutlineInfo pairs N[i] with R[i], so the segment set and node
+                // set for one outline must stay at the same index in N and R; reordering one
+                // without the other gives a shape the wrong connection points.
+                normalizedAudioOutline0 = new TDeviceOutline(N[0], R[0], Utilities.geom.nilPoint);
+                S = new TDeviceOutline(N[1], R[1], Utilities.geom.nilPoint);
+                U = new TDeviceOutline(N[2], R[2], Utilities.geom.nilPoint);
+
+                V = new TStaticOutlinePoint(0, 0);
+                X = new TStaticOutlinePoint(0, 0);
+                Y = new TStaticOutlinePoint(0, 0);
+                // The order of this array is the lookup order for the three audio outlines, so
+                // index 0 is the cone, 1 is the L set and 2 is the M set; adding an outline means
+                // appending here and to N and R together.
+                staticOutlineInfo = new TNormalizedOutlineStruct[]
+                {
+                    new TNormalizedOutlineStruct(normalizedAudioOutline0, V),
+                    new TNormalizedOutlineStruct(S, X),
+                    new TNormalizedOutlineStruct(U, Y)
+                };
+            }
+        }
+
+        public class Diode
+        {
+            const int diodeSegmentId = 3;
+
+            public static readonly TStaticOutlinePoint[] diodeSeg1Pts = OUTLINE_LINE_SEG(-7, 0, 7, 0, 3); // the triangle base line and/or prop visibility
+            public static readonly TStaticOutlinePoint[] diodeSeg2Pts = OUTLINE_LINE_SEG(2, -3, 2, 3, 3); // the triangle arrow line and/or prop visibility
+            public static readonly TStaticOutlinePoint[] diodeSeg3Pts = OUTLINE_POLY3_SEG(-2, 3, 2, 0, -2, -3, 3); // triangle arrow 
+            public static readonly TStaticOutlinePoint[] diodeSeg4Pts = OUTLINE_LINE4_SEG(3, 3, 2, 3, 2, -3, 1, -3, 3); // Zener cathode line and/or prop visibility
+            public static readonly TStaticOutlinePoint[] diodeSeg5Pts = OUTLINE_CIRCLE_SEG(0, 0, 5, 3); // Schottkey cathode circle and/or prop visibility
+            public static readonly TStaticOutlinePoint[] diodeSeg6Pts = OUTLINE_LINE3_SEG(2, 0, 5, 3, 5, 5, 3); // Schottkey cathode line and/or prop visibility
+            public static readonly TStaticOutlinePoint[] diodeSeg7Pts = OUTLINE_LINE_SEG(5, -3, 7, -5, 3); // Tunnel diode right hand curve
+            public static readonly TStaticOutlinePoint[] diodeSeg8Pts = OUTLINE_LINE_SEG(4, -4, 6, -6, 3); // Tunnel diode left hand curve
+            public static readonly TStaticOutlinePoint[] diodeSeg9Pts = OUTLINE_LINE_SEG(3, -5, 5, -7, 3); // Tunnel diode connecting curve
+            public static readonly TStaticOutlinePoint[] diodeSeg10Pts = OUTLINE_LINE4_SEG(1, 3, 2, 3, 2, -3, 1, -3, 3); // Warter rectifier side line and/or prop visibility      
+            /// <summary>
+            /// The three state strings share the same position, size and arguments and differ only
+            /// in the letter taken from TDiode.diodeStateChar, so only one is expected to show at a
+            /// time through the visibility segments.
+            /// </summary>
+            public static readonly TStaticOutlinePoint[] diodeSeg11Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.diodeState.break_down], 0, 9);      // break down state
+            public static readonly TStaticOutlinePoint[] diodeSeg12Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.diodeState.trans_forward], 0, 9);  // transition forward state
+            public static readonly TStaticOutlinePoint[] diodeSeg13Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.diodeState.trans_reverse], 0, 9);  // transition reverse state
+            /// <summary>
+            /// These visibility markers use the TDiode.diodeState values as their ids, so adding or
+            /// reordering diode states changes which blocks they enable.
+            /// </summary>
+            public static readonly TStaticOutlinePoint[] diodeSeg14Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.break_down, true);
+            public static readonly TStaticOutlinePoint[] diodeSeg15Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.trans_forward, true);
+            public static readonly TStaticOutlinePoint[] diodeSeg16Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.trans_reverse, true);
+            public static readonly TStaticOutlinePoint[] diodeSeg17Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.forward, true);
+            /// <summary>
+            /// Colours are given as red, green and blue byte values, each in the range 0 to 255.
+            /// </summary>
+            public static readonly TStaticOutlinePoint[] diodeSeg18Pts = OUTLINE_TEMP_COLOUR(true, 0xFF, 0, 0); // red
+            public static readonly TStaticOutlinePoint[] diodeSeg19Pts = OUTLINE_TEMP_COLOUR(true, 0, 0, 0); // black
+            public static readonly TStaticOutlinePoint[] diodeSeg20Pts = OUTLINE_TEMP_COLOUR(true, 0, 0x7F, 0); // green / forward biased
+            /// <summary>
+            /// The false flag ends the temporary colour, so the zero colour values here are not
+            /// used as black, unlike diodeSeg19Pts, which sets black with true.
+            /// </summary>
+            public static readonly TStaticOutlinePoint[] diodeSeg21Pts = OUTLINE_TEMP_COLOUR(false, 0, 0, 0); // Restore default colour
+            public static readonly TStaticOutlinePoint[] diodeSeg22Pts = OUTLINE_TEMP_COLOUR(true, 0, 255, 0); // light green
+
+            /// <summary>
+            /// The segments are processed in order, and each state block follows one pattern: a
+            /// visibility segment for that state, a temporary colour, the state letter, a restore
+            /// of the default colour, then the forward-state visibility segment to return to the
+            /// plain diode view. Moving a restore or visibility line lets the colour or state text
+            /// leak into the following segments.
+            /// </summary>
+            public static readonly TStaticOutlineSegment[] diode_0_Seg =
+            {
+                LINE_SEGMENT(diodeSeg1Pts),
+                LINE_SEGMENT(diodeSeg2Pts),
+                FILLED_POLYGON_SEGMENT(diodeSeg3Pts),
+                VISIBITITY_SEGMENT(diodeSeg14Pts),  // break down state, from low current high voltage stress in reverse direction
+                TEMP_COLOUR_SEGMENT(diodeSeg18Pts),
+                STRING_SEGMENT(diodeSeg11Pts),
+                TEMP_COLOUR_SEGMENT(diodeSeg21Pts),
+                VISIBITITY_SEGMENT(diodeSeg17Pts),   // standard looking diode
+                VISIBITITY_SEGMENT(diodeSeg15Pts),  // transistion forword state, high current, high voltage stress
+                TEMP_COLOUR_SEGMENT(diodeSeg19Pts),
+                STRING_SEGMENT(diodeSeg12Pts),
+                TEMP_COLOUR_SEGMENT(diodeSeg21Pts),
+                VISIBITITY_SEGMENT(diodeSeg17Pts),     // standard looking diode
+                VISIBITITY_SEGMENT(diodeSeg16Pts), // transisition reverse state, high current high voltage
+                TEMP_COLOUR_SEGMENT(diodeSeg20Pts),
+                STRING_SEGMENT(diodeSeg13Pts),
+                TEMP_COLOUR_SEGMENT(diodeSeg21Pts),
+                VISIBITITY_SEGMENT(diodeSeg17Pts)     // standard looking diode
+            };
+
+            public static readonly TStaticOutlineSegment[] diode_1_Seg =
+            {
+                LINE_SEGMENT(diodeSeg1Pts),
+                LINE_SEGMENT(diodeSeg4Pts),
+                FILLED_POLYGON_SEGMENT(diodeSeg3Pts),
+                 ARC_SEGMENT(diodeSeg5Pts)
+
+            };
+
+            /// <summary>
+            /// Each filled circle sits between a visibility segment for its state and a restore of
+            /// colour and standard view, so it only shows in the transition reverse or break down
+            /// state; the plain diode body follows after both blocks.
+            /// </summary>
+            public static readonly TStaticOutlineSegment[] diode_2_Seg =
+            {
+                VISIBITITY_SEGMENT(diodeSeg16Pts), // transistion reverse state
+                TEMP_COLOUR_SEGMENT(diodeSeg22Pts),
+                FILLED_CIRCLE_SEGMENT(diodeSeg5Pts),
+                TEMP_COLOUR_SEGMENT(diodeSeg21Pts),
+                VISIBITITY_SEGMENT(diodeSeg17Pts),    // standard view
+
+                VISIBITITY_SEGMENT(diodeSeg14Pts), // breakdown mode
+                TEMP_COLOUR_SEGMENT(diodeSeg18Pts),
+                FILLED_CIRCLE_SEGMENT(diodeSeg5Pts),
+                TEMP_COLOUR_SEGMENT(diodeSeg21Pts),
+                VISIBITITY_SEGMENT(diodeSeg17Pts),     // standard view
+
+                LINE_SEGMENT(diodeSeg1Pts),
+                LINE_SEGMENT(diodeSeg2Pts),
+                FILLED_POLYGON_SEGMENT(diodeSeg3Pts),
+                ARC_SEGMENT(diodeSeg5Pts), // standard view
+                LINE_SEGMENT(diodeSeg7Pts),
+                LINE_SEGMENT(diodeSeg8Pts),
+                LINE_SEGMENT(diodeSeg9Pts)
+            };
+
+            public static readonly TStaticOutlineSegment[] diode_3_Seg =
+            {
+                LINE_SEGMENT(diodeSeg1Pts),
+                LINE_SEGMENT(diodeSeg2Pts),
+                FILLED_POLYGON_SEGMENT(diodeSeg3Pts),
+                ARC_SEGMENT(diodeSeg5Pts),
+                LINE_SEGMENT(diodeSeg6Pts)
+            };
+
+            public static readonly TStaticOutlineSegment[] diode_4_Seg =
+            {
+                LINE_SEGMENT(diodeSeg1Pts),
+                LINE_SEGMENT(diodeSeg10Pts),
+                FILLED_POLYGON_SEGMENT(diodeSeg3Pts),
+                ARC_SEGMENT(diodeSeg5Pts)
+
+            };
+
+            /// <summary>
+            /// Both leads sit on the x axis at -21 and 21, outside the body segments, which reach
+            /// out to x = 7.
+            /// </summary>
+            public static readonly TStaticOutlinePoint[] diodeNodes_1 =
+            {
+                new TStaticOutlinePoint(-21, 0), new TStaticOutlinePoint(21, 0)
+            };
+            /// <summary>
+            /// The third node at (15,15) is an extra connection point, and only outline 3 uses it.
+            /// </summary>
+            public static readonly TStaticOutlinePoint[] diodeNodes_2 =
+            {
+                new TStaticOutlinePoint(-21, 0), new TStaticOutlinePoint(21, 0),
+                new TStaticOutlinePoint(15, 15), // photo energy
+            };
+
+            /// <summary>
+            /// The outline number is also the index into staticOutlineInfo below, so outline 3 is
+            /// the only one using the three-node set diodeNodes_2.
+            /// </summary>
+            public static readonly TDeviceOutline normalizedDiodeOutline0 = new TDeviceOutline(diode_0_Seg, diodeNodes_1, Utilities.geom.nilPoint);
+            public static readonly TDeviceOutline normalizedDiodeOutline1 = new TDeviceOutline(diode_1_Seg, diodeNodes_1, Utilities.geom.nilPoint);
+            public static readonly TDeviceOutline normalizedDiodeOutline2 = new TDeviceOutline(diode_2_Seg, diodeNodes_1, Utilities.geom.nilPoint);
+            public static readonly TDeviceOutline normalizedDiodeOutline3 = new TDeviceOutline(diode_3_Seg, diodeNodes_2, Utilities.geom.nilPoint);
+            public static readonly TDeviceOutline normalizedDiodeOutline4 = new TDeviceOutline(diode_4_Seg, diodeNodes_1, Utilities.geom.nilPoint);
+
+            public static readonly TStaticOutlinePoint diodeCreateOffset = new TStaticOutlinePoint(0, 0);
+
+            /// <summary>
+            /// The array index selects the diode variant, 0 to 4, and all variants share the zero
+            /// create offset.
+            /// </summary>
+            public static readonly TNormalizedOutlineStruct[] staticOutlineInfo =
+            {
+                new TNormalizedOutlineStruct(normalizedDiodeOutline0, diodeCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDiodeOutline1, diodeCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDiodeOutline2, diodeCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDiodeOutline3, diodeCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDiodeOutline4, diodeCreateOffset)
+            };
+        }
+
+        public partial class Transistor
+        {
+            /// <summary>
+            /// These fields are declared readonly without initialisers, so the static constructor
+            /// must assign each one before the class is first used.
+            /// </summary>
+            const int transSegmentId = 2;
+            /// <summary>
+            /// This id is public, unlike the segment id, so code outside the class can use it to
+            /// refer to the transistor circle visibility group.
+            /// </summary>
+            public const int transCircleVisibilityId = 1;
+
+            public static readonly TStaticOutlinePoint[] transSeg1Pts;
+            public static readonly TStaticOutlinePoint[] transSeg2Pts;
+            public static readonly TStaticOutlinePoint[] transSeg3Pts;
+            public static readonly TStaticOutlinePoint[] transSeg4Pts;
+            public static readonly TStaticOutlinePoint[] transSeg5Pts;
+            public static readonly TStaticOutlinePoint[] transArrow0Pts;
+            public static readonly TStaticOutlinePoint[] transArrow2Pts;
+            public static readonly TStaticOutlinePoint[] transArrow4Pts;
+            public static readonly TStaticOutlinePoint[] transArrow6Pts;
+            public static readonly TStaticOutlinePoint[] transSeg101Pts;
+            public static readonly TStaticOutlinePoint[] transSeg201Pts;
+
+            public static readonly TStaticOutlinePoint[] fetSeg1Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg2Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg3Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg4Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg5Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg6Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg7Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg8Pts;
+            public static readonly TStaticOutlinePoint[] fetSeg9Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg1Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg2Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg3Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg4Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg5Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg6Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg7Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg8Pts;
+            public static readonly TStaticOutlinePoint[] mosfetSeg9Pts;
+
+            public static readonly TStaticOutlineSegment[] transistor_0_Seg;
+            public static readonly TStaticOutlineSegment[] transistor_1_Seg;
+            public static readonly TStaticOutlineSegment[] transistor_2_Seg;
+            public static readonly TStaticOutlineSegment[] transistor_3_Seg;
+            public static readonly TStaticOutlineSegment[] transistor_4_Seg;
+            public static readonly TStaticOutlineSegment[] transistor_5_Seg;
+            public static readonly TStaticOutlineSegment[] transistor_6_Seg;
+            public static readonly TStaticOutlineSegment[] transistor_7_Seg;
+
+            public static readonly TStaticOutlineSegment[] fet_N_1_Seg;
+            public static readonly TStaticOutlineSegment[] fet_N_2_Seg;
+            public static readonly TStaticOutlineSegment[] fet_N_3_Seg;
+            public static readonly TStaticOutlineSegment[] fet_N_4_Seg;
+            public static readonly TStaticOutlineSegment[] fet_P_1_Seg;
+            public static readonly TStaticOutlineSegment[] fet_P_2_Seg;
+            public static readonly TStaticOutlineSegment[] fet_P_3_Seg;
+            public static readonly TStaticOutlineSegment[] fet_P_4_Seg;
+
+            public static readonly TStaticOutlineSegment[] dm_mosfet_N_1_Seg;
+            public static readonly TStaticOutlineSegment[] dm_mosfet_N_2_Seg;
+            public static readonly TStaticOutlineSegment[] dm_mosfet_N_3_Seg;
+            public static readonly TStaticOutlineSegment[] dm_mosfet_N_4_Seg;
+            public static readonly TStaticOutlineSegment[] dm_mosfet_P_1_Seg;
+            public static readonly TStaticOutlineSegment[] dm_mosfet_P_2_Seg;
+            public static readonly TStaticOutlineSegment[] dm_mosfet_P_3_Seg;
+            public static readonly TStaticOutlineSegment[] dm_mosfet_P_4_Seg;
+
+            public static readonly TStaticOutlineSegment[] em_mosfet_N_1_Seg;
+            public static readonly TStaticOutlineSegment[] em_mosfet_N_2_Seg;
+            public static readonly TStaticOutlineSegment[] em_mosfet_N_3_Seg;
+            public static readonly TStaticOutlineSegment[] em_mosfet_N_4_Seg;
+            public static readonly TStaticOutlineSegment[] em_mosfet_P_1_Seg;
+            public static readonly TStaticOutlineSegment[] em_mosfet_P_2_Seg;
+            public static readonly TStaticOutlineSegment[] em_mosfet_P_3_Seg;
+            public static readonly TStaticOutlineSegment[] em_mosfet_P_4_Seg;
+
+            /// <summary>
+            /// The segment sets and node sets are held in parallel jagged arrays; the outline at
+            /// index i pairs normalizedTransistorSegments[i] with normalizedTransistorNodes[i].
+            /// </summary>
+            private static readonly TStaticOutlineSegment[][] normalizedTransistorSegments;
+
+            private static readonly TStaticOutlinePoint[] diodeNodes_1;
+            private static readonly TStaticOutlinePoint[] diodeNodes_2;
+            private static readonly TStaticOutlinePoint[] diodeNodes_3;
+            private static readonly TStaticOutlinePoint[][] normalizedTransistorNodes;
+
+            /// <summary>
+            /// Of the 32 transistor outlines, only outline 0 is public; the rest can only be
+            /// reached through staticOutlineInfo.
+            /// </summary>
+            public static readonly TDeviceOutline normalizedTransistorOutline0;
+            private static readonly TDeviceOutline normalizedTransistorOutline1;
+            private static readonly TDeviceOutline normalizedTransistorOutline2;
+            private static readonly TDeviceOutline normalizedTransistorOutline3;
+            private static readonly TDeviceOutline normalizedTransistorOutline4;
+            private static readonly TDeviceOutline normalizedTransistorOutline5;
+            private static readonly TDeviceOutline normalizedTransistorOutline6;
+            private static readonly TDeviceOutline normalizedTransistorOutline7;
+            private static readonly TDeviceOutline normalizedTransistorOutline8;
+            private static readonly TDeviceOutline normalizedTransistorOutline9;
+            private static readonly TDeviceOutline normalizedTransistorOutline10;
+            private static readonly TDeviceOutline normalizedTransistorOutline11;
+            private static readonly TDeviceOutline normalizedTransistorOutline12;
+            private static readonly TDeviceOutline normalizedTransistorOutline13;
+            private static readonly TDeviceOutline normalizedTransistorOutline14;
+            private static readonly TDeviceOutline normalizedTransistorOutline15;
+            private static readonly TDeviceOutline normalizedTransistorOutline16;
+            private static readonly TDeviceOutline normalizedTransistorOutline17;
+            private static readonly TDeviceOutline normalizedTransistorOutline18;
+            private static readonly TDeviceOutline normalizedTransistorOutline19;
+            private static readonly TDeviceOutline normalizedTransistorOutline20;
+            private static readonly TDeviceOutline normalizedTransistorOutline21;
+            private static readonly TDeviceOutline normalizedTransistorOutline22;
+            private static readonly TDeviceOutline normalizedTransistorOutline23;
+            private static readonly TDeviceOutline normalizedTransistorOutline24;
+            private static readonly TDeviceOutline normalizedTransistorOutline25;
+            private static readonly TDeviceOutline normalizedTransistorOutline26;
+            private static readonly TDeviceOutline normalizedTransistorOutline27;
+            private static readonly TDeviceOutline normalizedTransistorOutline28;
+            private static readonly TDeviceOutline normalizedTransistorOutline29;
+            private static readonly TDeviceOutline normalizedTransistorOutline30;
+            private static readonly TDeviceOutline normalizedTransistorOutline31;
+
+            /// <summary>
+            /// One create offset serves all the transistor outlines, in the same way the diode
+            /// outlines share diodeCreateOffset.
+            /// </summary>
+            private static readonly TStaticOutlinePoint normalTransCreateOffset;
+
+            public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
+        }
+    }
+}

@@ -1,0 +1,535 @@
+namespace DrawToolsLib
+{
+    public partial class OutlineStore
+    {
+        public partial class DigitalGate
+        {
+            /// <summary>
+            /// The values run 1 to 10. The shown static constructor passes none of them, so any
+            /// match with segment ids is made outside this constructor.
+            /// </summary>
+            public enum TDigitalVisibilityId
+            {
+                level1VisibilityId = 1,
+                level0VisibilityId = 2,
+                lampVisibilityId = 3,
+                seg0VisibilityId = 4,
+                seg1VisibilityId = 5,
+                seg2VisibilityId = 6,
+                seg3VisibilityId = 7,
+                seg4VisibilityId = 8,
+                seg5VisibilityId = 9,
+                seg6VisibilityId = 10
+            }
+
+
+            static DigitalGate()
+            {
+                // Shared pieces such as B, C, D, E, F, K..Q and IB, JB are reused across several
+                // variants. Changing one reshapes every array that holds it.
+                B = OutlineStore.OUTLINE_LINE4_SEG(0, -14, -18, -14, -18, 14, 0, 14, 1);
+                // The -0.01 x offset leaves the end points 0.01 off the centre line, just short of
+                // the join at x = 0 with the ends of B.
+                C = OutlineStore.OUTLINE_ARC_SEG_LONG(-0.01, 14, -0.01, -14, 0, 0, 14, 1);
+                // Output stub from 14 to 30; it ends on node (30, 0) in OB and QB.
+                D = OutlineStore.OUTLINE_LINE_SEG(14, 0, 30, 0, 1);
+                // E and F run from x = -25, where the OB input nodes lie, to the body edge at x =
+                // -18.
+                E = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -18, -10, 1);
+                F = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -18, 10, 1);
+                G = new OutlineStore.TStaticOutlineSegment[5]
+                {
+                LINE_SEGMENT(B),
+                ARC_SEGMENT(C),
+                LINE_SEGMENT(D),
+                LINE_SEGMENT(E),
+                LINE_SEGMENT(F)
+                };
+                // The extra* arrays add a middle input and two outer inputs, 10 apart in y (see
+                // extraDeltaY). Their ends match the extraAndNodes points.
+                H = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -18, 0, 1);
+                I = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
+                J = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
+                extraAndGate_Seg = new OutlineStore.TStaticOutlineSegment[3]
+                {
+                LINE_SEGMENT(H),
+                LINE_SEGMENT(I),
+                LINE_SEGMENT(J)
+                };
+                K = OutlineStore.OUTLINE_LINE_SEG(-18, -14, -10, -14, 1);
+                L = OutlineStore.OUTLINE_LINE_SEG(-18, 14, -10, 14, 1);
+                // M and N share radius 28 and meet at the tip (14, 0). O is the concave back arc
+                // centred at (-42, 0), 24 left of the back edge at -18.
+                M = OutlineStore.OUTLINE_ARC_SEG(14, 0, -10, -14, -10, 14, 28, 1);
+                N = OutlineStore.OUTLINE_ARC_SEG(-10, 14, 14, 0, -10, -14, 28, 1);
+                O = OutlineStore.OUTLINE_ARC_SEG(-18, 14, -18, -14, -42, 0, 28, 1);
+                // P and Q stop at -16, not -18 like E and F, so the leads reach the curved back
+                // arc O.
+                P = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -16, -10, 1);
+                Q = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -16, 10, 1);
+                R = new OutlineStore.TStaticOutlineSegment[8]
+                {
+                LINE_SEGMENT(K),
+                LINE_SEGMENT(L),
+                ARC_SEGMENT(M),
+                ARC_SEGMENT(N),
+                ARC_SEGMENT(O),
+                LINE_SEGMENT(P),
+                LINE_SEGMENT(Q),
+                LINE_SEGMENT(D)
+                };
+                // S stops at -14, and the extra OR leads share extraAndNodes, since their start x
+                // is -25 as in extraAndNodes.
+                S = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -14, 0, 1);
+                U = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
+                V = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
+                extraOrGate_Seg = new OutlineStore.TStaticOutlineSegment[3]
+                {
+                LINE_SEGMENT(S),
+                LINE_SEGMENT(U),
+                LINE_SEGMENT(V)
+                };
+                // X draws the triangle body plus the input lead from -15; Y is the bubble from 10
+                // to 16; Z continues the output from 16 to 25, ending on node (25, 0) in PB.
+                X = OutlineStore.OUTLINE_LINE6_SEG(-15, 0, -8, 0, -8, -10, 10, 0, -8, 10, -8, 0, 1);
+                Y = OutlineStore.OUTLINE_CIRCLE_SEG(13, 0, 3, 1);
+                Z = OutlineStore.OUTLINE_LINE_SEG(16, 0, 25, 0, 1);
+                AB = new OutlineStore.TStaticOutlineSegment[3]
+                {
+                LINE_SEGMENT(X),
+                ARC_SEGMENT(Y),
+                LINE_SEGMENT(Z)
+                };
+                // The XOR leads start at x = -30 to clear the second back arc DB, which is O
+                // shifted 5 to the left (-18 to -23, centre -42 to -47).
+                BB = OutlineStore.OUTLINE_LINE_SEG(-30, -10, -16, -10, 1);
+                CB = OutlineStore.OUTLINE_LINE_SEG(-30, 10, -16, 10, 1);
+                DB = OutlineStore.OUTLINE_ARC_SEG(-23, 14, -23, -14, -47, 0, 28, 1);
+                EB = new OutlineStore.TStaticOutlineSegment[9]
+                {
+                LINE_SEGMENT(K),
+                LINE_SEGMENT(L),
+                ARC_SEGMENT(M),
+                ARC_SEGMENT(N),
+                ARC_SEGMENT(O),
+                LINE_SEGMENT(BB),
+                LINE_SEGMENT(CB),
+                LINE_SEGMENT(D),
+                ARC_SEGMENT(DB)
+                };
+                // The extra XOR leads use x = -30 to match extraExOrNodes.
+                FB = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -14, 0, 1);
+                GB = OutlineStore.OUTLINE_LINE3_SEG(-30, -20, -18, -20, -18, -14, 1);
+                HB = OutlineStore.OUTLINE_LINE3_SEG(-30, 20, -18, 20, -18, 14, 1);
+                extraExOrGate_Seg = new OutlineStore.TStaticOutlineSegment[3]
+                {
+                LINE_SEGMENT(FB),
+                LINE_SEGMENT(GB),
+                LINE_SEGMENT(HB)
+                };
+                // Inverted variants start the output at 20, past the bubble JB (centre 17, radius
+                // 3, right edge 20), and still end at 30, so they keep the OB/QB output node.
+                IB = OutlineStore.OUTLINE_LINE_SEG(20, 0, 30, 0, 1);
+                JB = OutlineStore.OUTLINE_CIRCLE_SEG(17, 0, 3, 1);
+                // KB, LB and MB are the AND, OR and XOR bodies with D replaced by the bubble and
+                // the shorter lead IB.
+                KB = new OutlineStore.TStaticOutlineSegment[6]
+                {
+                LINE_SEGMENT(B),
+                ARC_SEGMENT(C),
+                LINE_SEGMENT(IB),
+                LINE_SEGMENT(E),
+                LINE_SEGMENT(F),
+                ARC_SEGMENT(JB)
+                };
+                LB = new OutlineStore.TStaticOutlineSegment[9]
+                {
+                LINE_SEGMENT(K),
+                LINE_SEGMENT(L),
+                ARC_SEGMENT(M),
+                ARC_SEGMENT(N),
+                ARC_SEGMENT(O),
+                LINE_SEGMENT(P),
+                LINE_SEGMENT(Q),
+                LINE_SEGMENT(IB),
+                ARC_SEGMENT(JB)
+                };
+                MB = new OutlineStore.TStaticOutlineSegment[10]
+                {
+                LINE_SEGMENT(K),
+                LINE_SEGMENT(L),
+                ARC_SEGMENT(M),
+                ARC_SEGMENT(N),
+                ARC_SEGMENT(O),
+                LINE_SEGMENT(BB),
+                LINE_SEGMENT(CB),
+                ARC_SEGMENT(DB),
+                LINE_SEGMENT(IB),
+                ARC_SEGMENT(JB)
+                };
+                // Outline table indexed by variant. The index also picks the node set in RB and
+                // the entry in staticOutlineInfo, so all three must keep one order.
+                NB = new OutlineStore.TStaticOutlineSegment[7][]
+                {
+                G,
+                R,
+                AB,
+                EB,
+                KB,
+                LB,
+                MB
+                };
+                OB = new OutlineStore.TStaticOutlinePoint[3]
+                {
+                new OutlineStore.TStaticOutlinePoint(30, 0),
+                new OutlineStore.TStaticOutlinePoint(-25, -10),
+                new OutlineStore.TStaticOutlinePoint(-25, 10)
+                };
+                PB = new OutlineStore.TStaticOutlinePoint[2]
+                {
+                new OutlineStore.TStaticOutlinePoint(25, 0),
+                new OutlineStore.TStaticOutlinePoint(-15, 0)
+                };
+                QB = new OutlineStore.TStaticOutlinePoint[3]
+                {
+                new OutlineStore.TStaticOutlinePoint(30, 0),
+                new OutlineStore.TStaticOutlinePoint(-30, -10),
+                new OutlineStore.TStaticOutlinePoint(-30, 10)
+                };
+                extraAndNodes = new OutlineStore.TStaticOutlinePoint[3]
+                {
+                new OutlineStore.TStaticOutlinePoint(-25, 0),
+                new OutlineStore.TStaticOutlinePoint(-25, -20),
+                new OutlineStore.TStaticOutlinePoint(-25, 20)
+                };
+                extraExOrNodes = new OutlineStore.TStaticOutlinePoint[3]
+                {
+                new OutlineStore.TStaticOutlinePoint(-30, 0),
+                new OutlineStore.TStaticOutlinePoint(-30, -20),
+                new OutlineStore.TStaticOutlinePoint(-30, 20)
+                };
+                // Vertical spacing used by the extra inputs, from the outer leads at ±20 to the
+                // regular ones at ±10.
+                extraDeltaY = 10;
+                // Connection points per gate variant, in the same order as NB, so RB[i] belongs to
+                // NB[i]. Variants 0, 1, 4 and 5 share OB; 3 and 6 share QB, whose inputs sit at x
+                // = -30 for the added arc DB.
+                RB = new OutlineStore.TStaticOutlinePoint[7][]
+                {
+                OB,
+                OB,
+                PB,
+                QB,
+                OB,
+                OB,
+                QB
+                };
+                // Each outline is built from entries at the same index in NB and RB.
+                // Utilities.geom.nilPoint is passed as the third argument to every one.
+                normalizedDigitalGateOutline0 = new OutlineStore.TDeviceOutline(NB[0], RB[0], Utilities.geom.nilPoint);
+                SB = new OutlineStore.TDeviceOutline(NB[1], RB[1], Utilities.geom.nilPoint);
+                TB = new OutlineStore.TDeviceOutline(NB[2], RB[2], Utilities.geom.nilPoint);
+                UB = new OutlineStore.TDeviceOutline(NB[3], RB[3], Utilities.geom.nilPoint);
+                VB = new OutlineStore.TDeviceOutline(NB[4], RB[4], Utilities.geom.nilPoint);
+                WB = new OutlineStore.TDeviceOutline(NB[5], RB[5], Utilities.geom.nilPoint);
+                XB = new OutlineStore.TDeviceOutline(NB[6], RB[6], Utilities.geom.nilPoint);
+                YB = new OutlineStore.TStaticOutlinePoint(0, 0);
+                // One entry per gate variant, all sharing the origin YB. The order must follow NB
+                // and RB.
+                staticOutlineInfo = new OutlineStore.TNormalizedOutlineStruct[7]
+                {
+                new OutlineStore.TNormalizedOutlineStruct(normalizedDigitalGateOutline0, YB),
+                new OutlineStore.TNormalizedOutlineStruct(SB, YB),
+                new OutlineStore.TNormalizedOutlineStruct(TB, YB),
+                new OutlineStore.TNormalizedOutlineStruct(UB, YB),
+                new OutlineStore.TNormalizedOutlineStruct(VB, YB),
+                new OutlineStore.TNormalizedOutlineStruct(WB, YB),
+                new OutlineStore.TNormalizedOutlineStruct(XB, YB)
+                };
+            }
+        }
+
+        public class FlipFlop
+        {
+            /// <summary>
+            /// The values 1 to 14 are the ids that OUTLINE_VISIBILITY receives in the static
+            /// constructor. Renumbering here without renumbering there breaks the match between
+            /// enum and segments.
+            /// </summary>
+            public enum TFFVisibility
+            {
+                ffTopOutputVisibilityId = 1,
+                ffBottomOutputVisibilityId = 2,
+                ffTopInputVisibilityId = 3,
+                ffBottomInputVisibilityId = 4,
+                ffClockNonInvertedVisibilityId = 5,
+                ffClockInvertedVisibilityId = 6,
+                ffClockTransitionVisibilityId = 7,
+                ffClockNoTransitionVisibilityId = 8,
+                ffPresetVisibilityId = 9,
+                ffClearVisibilityId = 10,
+                ffSRVisibilityId = 11,
+                ffJKVisibilityId = 12,
+                ffDVisibilityId = 13,
+                ffTVisibilityId = 14
+            }
+
+            /// <summary>
+            /// Matches the first TFFVisibility value (ffTopOutputVisibilityId = 1).
+            /// </summary>
+            private const int defaultVisibilityId = 1;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopOutputVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomOutputVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopInputVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomInputVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNonInvertedVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopInputLine;
+
+            public static readonly OutlineStore.TStaticOutlinePoint[] flipFlopDefaultNodes;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockInvertedVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockTransitionVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNoTransitionVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffPresetVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClearVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffSRVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffJKVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffDVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTVisLastPos;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopOutputLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomOutputLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffSetLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffResetLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffJLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffKLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffDLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNoTransitionLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockTransitionLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffPresetLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClearLabel;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopOutputVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomOutputVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopInputVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomInputVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNonInvertedVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockInvertedVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockTransitionVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNoTransitionVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffPresetVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffClearVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffSRVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffJKVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffDVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffTVisibility;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffAlwaysVisible;
+
+            private static readonly OutlineStore.TStaticOutlineSegment[] FFtopLevelOutputSegments;
+
+            private static readonly OutlineStore.TStaticOutlineSegment[][] topLevelOutputSegments;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[] ffBaseNodes;
+
+            private static readonly OutlineStore.TStaticOutlinePoint[][] FtopVisLastPos;
+
+            public static readonly OutlineStore.TDeviceOutline normalizedDigitalFlipFlopOutline0;
+
+            private static readonly OutlineStore.TStaticOutlinePoint ffBaseLastPos;
+
+            public static readonly OutlineStore.TNormalizedOutlineStruct[] staticOutlineInfo;
+            static FlipFlop()
+            {
+                // The field names do not match the geometry they hold: this one is the closed
+                // rectangular body from (-20, -30) to (20, 30). Go by the coordinates, not the
+                // name.
+                ffTopOutputVisLastPos = OutlineStore.OUTLINE_LINE5_SEG(-20, -30, 20, -30, 20, 30, -20, 30, -20, -30, 1);
+                ffBottomOutputVisLastPos = OutlineStore.OUTLINE_LINE_SEG(20, -20, 30, -20, 1);
+                ffTopInputVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(24, 20, 3, 1);
+                ffBottomInputVisLastPos = OutlineStore.OUTLINE_LINE_SEG(26, 20, 30, 20, 1);
+                ffClockNonInvertedVisLastPos = OutlineStore.OUTLINE_LINE_SEG(10, 12, 17, 12, 1);
+                ffTopInputLine = OutlineStore.OUTLINE_LINE_SEG(-30, -20, -20, -20, 1);
+                ffClockInvertedVisLastPos = OutlineStore.OUTLINE_LINE_SEG(-30, 20, -20, 20, 1);
+                ffClockTransitionVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(-23, 0, 3, 1);
+                ffClockNoTransitionVisLastPos = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -26, 0, 1);
+                ffPresetVisLastPos = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -20, 0, 1);
+                ffClearVisLastPos = OutlineStore.OUTLINE_LINE3_SEG(-20, -4, -13, 0, -20, 4, 1);
+                ffSRVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(0, -33, 3, 1);
+                ffJKVisLastPos = OutlineStore.OUTLINE_LINE_SEG(0, -40, 0, -36, 1);
+                ffDVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(0, 34, 3, 1);
+                ffTVisLastPos = OutlineStore.OUTLINE_LINE_SEG(0, 40, 0, 36, 1);
+                // Both output labels are the text "Q". The two differ only in y, -20 against 20,
+                // level with the output nodes (30, ∓20).
+                ffTopOutputLabel = OutlineStore.OUTLINE_STRING(14, -20, 1, "Q", 2, 12);
+                ffBottomOutputLabel = OutlineStore.OUTLINE_STRING(14, 20, 1, "Q", 2, 12);
+                // S, J, D and T share the spot (-14, -20), and R and K share (-14, 20). Only the
+                // visibility run around each decides which one shows.
+                ffSetLabel = OutlineStore.OUTLINE_STRING(-14, -20, 1, "S", 2, 12);
+                ffResetLabel = OutlineStore.OUTLINE_STRING(-14, 20, 1, "R", 2, 12);
+                ffJLabel = OutlineStore.OUTLINE_STRING(-14, -20, 1, "J", 2, 12);
+                ffKLabel = OutlineStore.OUTLINE_STRING(-14, 20, 1, "K", 2, 12);
+                ffDLabel = OutlineStore.OUTLINE_STRING(-14, -20, 1, "D", 2, 12);
+                ffTLabel = OutlineStore.OUTLINE_STRING(-14, -20, 1, "T", 2, 12);
+                // The two clock ">" marks differ in x (-10 against -2), one for each of the clock
+                // visibility runs.
+                ffClockNoTransitionLabel = OutlineStore.OUTLINE_STRING(-10, 0, 1, ">", 2, 12);
+                ffClockTransitionLabel = OutlineStore.OUTLINE_STRING(-2, 0, 1, ">", 2, 12);
+                ffPresetLabel = OutlineStore.OUTLINE_STRING(0, -20, 1, "S", 2, 12);
+                ffClearLabel = OutlineStore.OUTLINE_STRING(0, 20, 1, "R", 2, 12);
+                // Ids 1 to 14 follow TFFVisibility. The false flag contrasts with ffAlwaysVisible,
+                // which uses id 0 and true.
+                ffTopOutputVisibility = OutlineStore.OUTLINE_VISIBILITY(1, false);
+                ffBottomOutputVisibility = OutlineStore.OUTLINE_VISIBILITY(2, false);
+                ffTopInputVisibility = OutlineStore.OUTLINE_VISIBILITY(3, false);
+                ffBottomInputVisibility = OutlineStore.OUTLINE_VISIBILITY(4, false);
+                ffClockNonInvertedVisibility = OutlineStore.OUTLINE_VISIBILITY(5, false);
+                ffClockInvertedVisibility = OutlineStore.OUTLINE_VISIBILITY(6, false);
+                ffClockTransitionVisibility = OutlineStore.OUTLINE_VISIBILITY(7, false);
+                ffClockNoTransitionVisibility = OutlineStore.OUTLINE_VISIBILITY(8, false);
+                ffPresetVisibility = OutlineStore.OUTLINE_VISIBILITY(9, false);
+                ffClearVisibility = OutlineStore.OUTLINE_VISIBILITY(10, false);
+                ffSRVisibility = OutlineStore.OUTLINE_VISIBILITY(11, false);
+                ffJKVisibility = OutlineStore.OUTLINE_VISIBILITY(12, false);
+                ffDVisibility = OutlineStore.OUTLINE_VISIBILITY(13, false);
+                ffTVisibility = OutlineStore.OUTLINE_VISIBILITY(14, false);
+                ffAlwaysVisible = OutlineStore.OUTLINE_VISIBILITY(0, true);
+                // The list is read as runs: each VISIBITITY_SEGMENT with an id other than 0 opens
+                // a run, and the next ffAlwaysVisible entry (id 0, true) closes it. Every run
+                // pairs one visibility id with the shapes and labels that follow it, so moving an
+                // entry across a marker moves it to another id.
+                FFtopLevelOutputSegments = new OutlineStore.TStaticOutlineSegment[55]
+                {
+                LINE_SEGMENT(ffTopOutputVisLastPos),
+                VISIBITITY_SEGMENT(ffTopOutputVisibility),
+                LINE_SEGMENT(ffBottomOutputVisLastPos),
+                STRING_SEGMENT(ffTopOutputLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffBottomOutputVisibility),
+                ARC_SEGMENT(ffTopInputVisLastPos),
+                LINE_SEGMENT(ffBottomInputVisLastPos),
+                LINE_SEGMENT(ffClockNonInvertedVisLastPos),
+                STRING_SEGMENT(ffBottomOutputLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffTopInputVisibility),
+                LINE_SEGMENT(ffTopInputLine),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffBottomInputVisibility),
+                LINE_SEGMENT(ffClockInvertedVisLastPos),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffSRVisibility),
+                STRING_SEGMENT(ffSetLabel),
+                STRING_SEGMENT(ffResetLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffJKVisibility),
+                STRING_SEGMENT(ffJLabel),
+                STRING_SEGMENT(ffKLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffDVisibility),
+                STRING_SEGMENT(ffDLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffTVisibility),
+                STRING_SEGMENT(ffTLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffClockNonInvertedVisibility),
+                LINE_SEGMENT(ffPresetVisLastPos),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffClockInvertedVisibility),
+                ARC_SEGMENT(ffClockTransitionVisLastPos),
+                LINE_SEGMENT(ffClockNoTransitionVisLastPos),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffClockTransitionVisibility),
+                LINE_SEGMENT(ffClearVisLastPos),
+                STRING_SEGMENT(ffClockTransitionLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffClockNoTransitionVisibility),
+                STRING_SEGMENT(ffClockNoTransitionLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffPresetVisibility),
+                ARC_SEGMENT(ffSRVisLastPos),
+                LINE_SEGMENT(ffJKVisLastPos),
+                STRING_SEGMENT(ffPresetLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible),
+                VISIBITITY_SEGMENT(ffClearVisibility),
+                ARC_SEGMENT(ffDVisLastPos),
+                LINE_SEGMENT(ffTVisLastPos),
+                STRING_SEGMENT(ffClearLabel),
+                VISIBITITY_SEGMENT(ffAlwaysVisible)
+                };
+                topLevelOutputSegments = new OutlineStore.TStaticOutlineSegment[1][]
+                {
+                FFtopLevelOutputSegments
+                };
+                // Connection points: two outputs at x = 30, inputs at x = -30 (y -20, 20, 0), and
+                // top and bottom pins at y = ∓40, which meet the short vertical leads at x = 0.
+                flipFlopDefaultNodes = new OutlineStore.TStaticOutlinePoint[7]
+                {
+                new OutlineStore.TStaticOutlinePoint(30, -20),
+                new OutlineStore.TStaticOutlinePoint(30, 20),
+                new OutlineStore.TStaticOutlinePoint(-30, -20),
+                new OutlineStore.TStaticOutlinePoint(-30, 20),
+                new OutlineStore.TStaticOutlinePoint(-30, 0),
+                new OutlineStore.TStaticOutlinePoint(0, -40),
+                new OutlineStore.TStaticOutlinePoint(0, 40)
+                };
+                // The flip-flop outline gets only the origin as its node list;
+                // flipFlopDefaultNodes is kept separate and public.
+                ffBaseNodes = new OutlineStore.TStaticOutlinePoint[1]
+                {
+                new OutlineStore.TStaticOutlinePoint(0, 0)
+                };
+                FtopVisLastPos = new OutlineStore.TStaticOutlinePoint[1][]
+                {
+                ffBaseNodes
+                };
+                // The single-entry arrays keep the same table shape as DigitalGate, with index 0
+                // as the only variant.
+                normalizedDigitalFlipFlopOutline0 = new OutlineStore.TDeviceOutline(topLevelOutputSegments[0], FtopVisLastPos[0], Utilities.geom.nilPoint);
+                ffBaseLastPos = new OutlineStore.TStaticOutlinePoint(0, 0);
+                staticOutlineInfo = new OutlineStore.TNormalizedOutlineStruct[1]
+                {
+                new OutlineStore.TNormalizedOutlineStruct(normalizedDigitalFlipFlopOutline0, ffBaseLastPos)
+                };
+            }
+        }
+    }
+}

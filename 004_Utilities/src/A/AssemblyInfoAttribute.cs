@@ -1,0 +1,10 @@
+using System;
+
+namespace A
+{
+    class AssemblyInfoAttribute : Attribute
+    {
+        // Constructor.
+        public AssemblyInfoAttribute(string str) { }
+    }
+}

@@ -1,0 +1,284 @@
+using System;
+using System.Collections;
+
+namespace Utilities
+{
+    public class TSimpleMatrix<_ElementType> where _ElementType : struct
+    {
+        ArrayList theList;
+        public _ElementType initialValue;
+
+        public TSimpleMatrix()
+        {
+            theList = new ArrayList();
+        }
+
+        public TSimpleMatrix(TSimpleMatrix<_ElementType> mat)
+        {
+            initialValue = this.MakeCopy(mat.initialValue);
+
+            theList = ArrayListHelper.MakeArrayList(mat.NumberOfRows);
+
+            int row = mat.FirstRowIndex;
+            for (; row <= mat.LastRowIndex; row++)
+            {
+                ArrayList rowList = (ArrayList)mat.theList[row];
+                ArrayList newRowList = ArrayListHelper.MakeArrayList(mat.NumberOfColumns);
+                int col = mat.FirstColumnIndex;
+                for (; col <= mat.LastColumnIndex; col++)
+                {
+                    _ElementType t = (_ElementType)rowList[col];
+                    _ElementType newT = MakeCopy(t);
+                    newRowList[col] = newT;
+                }
+                theList[row] = newRowList;
+            }
+        }
+
+        public TSimpleMatrix(int _rows, int _columns, _ElementType _initialValue)
+        {
+
+            initialValue = MakeCopy(_initialValue);
+
+            theList = ArrayListHelper.MakeArrayList(_rows);
+
+            int row = 0;
+            for (; row < _rows; row++)
+            {
+                ArrayList rowList = ArrayListHelper.MakeArrayList(_columns);
+                int col = 0;
+                for (; col < _columns; col++)
+                {
+                    _ElementType newT = MakeCopy(_initialValue);
+                    rowList[col] = newT;
+                }
+                theList[row] = rowList;
+            }
+        }
+
+        public _ElementType MakeCopy(_ElementType _val)
+        {
+            Type t = typeof(_ElementType);
+            _ElementType rT = (_ElementType)t.GetConstructor(new Type[] { typeof(_ElementType) }).Invoke(new object[] { _val });
+            return rT;
+        }
+
+
+        public void Extend(int newRowLength, int newColumnLength, _ElementType _value)
+        {
+            int rowDelta = newRowLength - NumberOfRows;
+            int colDelta = newColumnLength - NumberOfColumns;
+
+            int firstNewRow = LastRowIndex + 1;
+            int lastNewRow = firstNewRow + rowDelta - 1;
+            int firstNewCol = LastColumnIndex + 1;
+            int lastNewCol = firstNewCol + colDelta - 1;
+
+            if (NumberOfRows > 0 && colDelta > 0)
+            {
+                int row = FirstRowIndex;
+                for (; row <= LastRowIndex; row++)
+                {
+                    ArrayList rList = (ArrayList)theList[row];
+                    for (int col = firstNewCol; col <= lastNewCol; col++)
+                    {
+                        _ElementType newT = MakeCopy(this.initialValue);
+                        rList.Add(newT);
+                    }
+                }
+            }
+
+            if (rowDelta > 0)
+            {
+                for (int row = firstNewRow; row <= lastNewRow; row++)
+                {
+                    ArrayList rowList = ArrayListHelper.MakeArrayList(NumberOfColumns);
+                    for (int col = FirstColumnIndex; col <= lastNewCol; col++)
+                    {
+                        _ElementType newT = MakeCopy(this.initialValue);
+                        rowList[col] = newT;
+                    }
+                    theList.Add(rowList);
+                }
+            }
+        }
+
+        public void SwapRowValues(int rowIndex1, int rowIndex2)
+        {
+            ArrayList tempRow = (ArrayList)this.theList[rowIndex1];
+            this.theList[rowIndex1] = this.theList[rowIndex2];
+            this.theList[rowIndex2] = tempRow;
+        }
+
+        public int NumberOfRows
+        {
+            get
+            {
+                return theList.Count;
+            }
+        }
+
+        public int FirstRowIndex
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        public int LastRowIndex
+        {
+            get
+            {
+                return NumberOfRows - 1;
+            }
+        }
+
+        public int NumberOfColumns
+        {
+            get
+            {
+                if (!(NumberOfRows > 0)) return 0;
+                ArrayList rowList = (ArrayList)theList[0];
+                return rowList.Count;
+            }
+        }
+
+        public int FirstColumnIndex
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        public int LastColumnIndex
+        {
+            get
+            {
+                return (NumberOfColumns - 1);
+            }
+        }
+
+        public _ElementType this[int rowIndex, int colIndex]
+        {
+            get { return ValueAt(rowIndex, colIndex); }
+            set { SetValue(rowIndex, colIndex, value); }
+        }
+
+        public _ElementType ValueAt(int rowIndex, int colIndex)
+        {
+            ArrayList rList = (ArrayList)this.theList[rowIndex];
+            _ElementType t = (_ElementType)rList[colIndex];
+            return t;
+        }
+
+        public void SetValue(int rowIndex, int colIndex, _ElementType value)
+        {
+            ArrayList rList = (ArrayList)this.theList[rowIndex];
+            rList[colIndex] = value;
+
+        }
+    }
+
+    public class TSimpleMatrixUtilities
+    {
+        public TSimpleMatrixUtilities() { }
+
+        public static int DoolittleMethod(TSimpleMatrix<TComplex> A, TSimpleArray<TComplex> b, int _firstIndex)
+        {
+            TComplex temp;
+
+            for (int _K = _firstIndex; _K <= A.LastRowIndex; _K++)
+            {
+                for (int _I = _firstIndex; _I < _K; _I++)
+                {
+                    temp = A.MakeCopy(A.initialValue);
+                    for (int _J = _firstIndex; _J < _I; _J++)
+                    {
+                        TComplex tC1 = A.ValueAt(_I, _J) * A.ValueAt(_J, _K);
+                        temp = temp + tC1;
+                    }
+                    TComplex tC2 = A.ValueAt(_I, _K) - temp;
+                    A.SetValue(_I, _K, tC2);
+                }
+
+                for (int _I = _K; _I <= A.LastRowIndex; _I++)
+                {
+                    temp = A.MakeCopy(A.initialValue);
+                    for (int _J = _firstIndex; _J < _K; _J++)
+                    {
+                        TComplex tC1 = A.ValueAt(_I, _J) * A.ValueAt(_J, _K);
+                        temp = temp + tC1;
+                    }
+                    TComplex tC2 = A.ValueAt(_I, _K) - temp;
+                    A.SetValue(_I, _K, tC2);
+                }
+
+                double maxValue = TComplex.ValueOfAbs(A.ValueAt(_K, _K));
+                int maxPivoting = _K;
+                for (int _I = _K + 1; _I <= A.LastRowIndex; _I++)
+                {
+                    double tempValue = TComplex.ValueOfAbs(A.ValueAt(_I, _K));
+                    if (tempValue > maxValue)
+                    {
+                        maxValue = tempValue;
+                        maxPivoting = _I;
+                    }
+                }
+
+                if (maxPivoting != _K)
+                {
+                    A.SwapRowValues(maxPivoting, _K);
+                    TComplex TC3 = b[_K];
+                    b[_K] = b[maxPivoting];
+                    b[maxPivoting] = TC3;
+                }
+
+                if (_K < A.LastRowIndex)
+                {
+                    TComplex tC0 = A.ValueAt(_K, _K);
+                    if (tC0 == 0.0) return 0;     // LU factorization failed
+                    for (int _I = _K + 1; _I <= A.LastRowIndex; _I++)
+                    {
+                        TComplex tC1 = A.ValueAt(_I, _K) / tC0;
+                        A.SetValue(_I, _K, tC1);
+                    }
+                }
+            }
+            return 1;   //LU factorization (in situ) is done!
+        }
+
+        public static int SubstituteLU(TSimpleArray<TComplex> b, TSimpleMatrix<TComplex> LU, TSimpleArray<TComplex> x, int _firstIndex)
+        {
+            TComplex temp;
+            TSimpleArray<TComplex> y = new TSimpleArray<TComplex>(x.NumberOfEntries, LU.initialValue, true, new TSimpleArray<TComplex>.CompareDelegate(TComplex.Compare));
+
+            for (int _I = _firstIndex; _I <= LU.LastRowIndex; _I++)
+            {
+                temp = b[_I];
+                for (int _J = _I - 1; _J > _firstIndex - 1; _J--)
+                {
+                    TComplex tC1 = LU.ValueAt(_I, _J) * y[_J];
+                    temp -= tC1;
+                }
+                y[_I] = temp;
+            }
+
+            for (int _I = LU.LastRowIndex; _I >= _firstIndex; _I--)
+            {
+                temp = y[_I];
+                for (int _J = _I + 1; _J <= LU.LastRowIndex; _J++)
+                {
+                    TComplex tC1 = LU.ValueAt(_I, _J) * x[_J];
+                    temp -= tC1;
+                }
+
+                TComplex tC2 = LU.ValueAt(_I, _I);
+                if (tC2 == 0.0) x[_I] = new TComplex(0, 0);
+                else x[_I] = temp / tC2;
+            }
+            return 1;   // solution has been obtained
+        }
+    }
+}
