@@ -6,11 +6,11 @@ using System.Reflection;
 
 namespace A
 {
-    class SD
+    public class FD
     {
         internal static readonly byte[] src;
 
-        static SD()
+        static FD()
         {
             if (src == null)
             {
@@ -22,7 +22,7 @@ namespace A
             }
         }
 
-        internal static string B(int offset)
+        public static string B(int offset)
         {
             int length = 0;
             if ((src[offset] & 0x80) == 0)

@@ -86,7 +86,7 @@ namespace Utilities
 			Title = string.Copy (defaultGraphTitle);
 			XAxisInfo = new TAxisInfo (defaultAxisInfo);
 			YAxisInfo = new TAxisInfo (defaultAxisInfo);
-			LineArray = new TSimpleArray<TLineInfo> (0, TLineInfo.nilLineInfo, false);
+			LineArray = new TSimpleArray<TLineInfo> (0, TLineInfo.nilLineInfo, false, null);
 			SetupBasicBlueRedLines();
 		}//end constructor
 
@@ -96,7 +96,7 @@ namespace Utilities
 			XAxisInfo = new TAxisInfo (g.XAxisInfo);
 			YAxisInfo = new TAxisInfo (g.YAxisInfo);
 			LineArray = new TSimpleArray<TLineInfo> 
-				(g.LineArray.NumberOfEntries, g.LineArray.InitialValue, g.LineArray.IsValueType);
+				(0, g.LineArray.InitialValue, g.LineArray.IsValueType, g.LineArray.CompareFunction);
 			for (int i = g.LineArray.FirstIndex; i <= g.LineArray.LastIndex; i++)
 			{
 				TLineInfo t1 = g.LineArray[i];
@@ -110,7 +110,7 @@ namespace Utilities
 			Title = string.Copy (_title);
 			XAxisInfo = new TAxisInfo (_xAxisInfo);
 			YAxisInfo = new TAxisInfo (_yAxisInfo);
-			LineArray = new TSimpleArray<TLineInfo> (0, TLineInfo.nilLineInfo, false);
+			LineArray = new TSimpleArray<TLineInfo> (0, TLineInfo.nilLineInfo, false, null);
 			SetupBasicBlueRedLines();
 		}//end constructor
 

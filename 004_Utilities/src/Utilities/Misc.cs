@@ -54,7 +54,7 @@ namespace Utilities
 			{	return xValue.LastIndex; }
 		}
 
-		public virtual void Output (ref CtOs.ctostream oStream)
+		public virtual void Output (ref ctostream oStream)
 		{
 			oStream.Output ((int) _lineType);
 			int i	= 0;
@@ -63,7 +63,7 @@ namespace Utilities
 			for (int j = 1; j <= 10; j ++) oStream.Output (i);
 		}
 
-		public virtual void Input (ref CtIs.ctistream iStream)
+		public virtual void Input (ref ctistream iStream)
 		{
 			int i;
 			iStream.Input (out i);	_lineType	= (TLineType) i;

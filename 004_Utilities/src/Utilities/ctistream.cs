@@ -71,7 +71,13 @@ public class ctistream
         }
 
         if (reportError)
-        {
+             ReportOpenError (msg);
+        return -1;
+    }
+
+    // Kept apart from Open so that opening a stream loads no WPF assembly unless a warning is shown.
+    static void ReportOpenError (string msg)
+    {
              MessageBoxResult res =
              MessageBox.Show
              (
@@ -80,8 +86,6 @@ public class ctistream
                  MessageBoxButton.OK,
                  MessageBoxImage.Warning
              );
-        }
-        return -1;
     }
 
     public void Close ()

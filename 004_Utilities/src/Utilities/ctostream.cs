@@ -60,7 +60,13 @@ public class ctostream
         }
 
         if (reportError)
-        {
+             ReportOpenError (msg);
+        return -1;
+    }
+
+    // Kept apart from Open so that opening a stream loads no WPF assembly unless a warning is shown.
+    static void ReportOpenError (string msg)
+    {
              MessageBoxResult res =
              MessageBox.Show
              (
@@ -69,8 +75,6 @@ public class ctostream
                  MessageBoxButton.OK,
                  MessageBoxImage.Warning
              );
-        }
-        return -1;
     }
 
     public void Close ()
