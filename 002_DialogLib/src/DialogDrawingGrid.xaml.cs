@@ -69,7 +69,7 @@ namespace DialogLib
             bool conversionResult;
             // Both grid sizes must be whole numbers from 1 to 5000; the same control checks X and
             // Y and only its parameter name changes between them.
-            TConvertIntControl convertControl = new TConvertIntControl(1, 5000, TConvertControlTest.NumberFrom1To5001, "X dimension of the drawing grid");
+            TConvertIntControl convertControl = new TConvertIntControl(1, 5000, TConvertControlTest.CCTestBoth, "X dimension of the drawing grid", null, null);
             convertControl.parameterStr = "X dimension of the drawing grid";
             // On failure the method returns without closing, so the dialog stays open for the user
             // to correct the value; Y is checked only once X has passed.

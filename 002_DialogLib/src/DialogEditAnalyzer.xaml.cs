@@ -38,15 +38,15 @@ namespace DialogLib
         private static readonly string noLimitString = Resource.strw843;//"no limit";
         private static readonly string badMinDoubleString = Resource.strw777;//"must be less than or equal to";
         private static readonly TConvertIntControl localTerminalIdsControl =
-            new TConvertIntControl(1, 0, TConvertControlTest.AtleastEPositive, Resource.strw893/*"bad target terminal(s)"*/, null, null);
+            new TConvertIntControl(1, 0, TConvertControlTest.CCTestGELower, Resource.strw893/*"bad target terminal(s)"*/, null, null);
         private static readonly TConvertDoubleControl localFreqMinControl =
-            new TConvertDoubleControl(1.0e-8, 0, TConvertControlTest.AtleastEPositive, TConvertControlScale.Linear, noLimitString, null, noLimitString);
+            new TConvertDoubleControl(1.0e-8, 0, TConvertControlTest.CCTestGELower, TConvertControlScale.CCScaleEnabled, noLimitString, null, noLimitString);
         private static readonly TConvertIntControl localFreqPointsPerDecadeControl =
-            new TConvertIntControl(1, 100, TConvertControlTest.AtleastMToAtMostN, noLimitString, null, Resource.strw591/*"bad number-of-freq-points"*/);
+            new TConvertIntControl(1, 100, TConvertControlTest.CCTestBoth, noLimitString, null, Resource.strw591/*"bad number-of-freq-points"*/);
         private static readonly TConvertDoubleControl localFreqZeroDbRefControl =
-            new TConvertDoubleControl(0.0, 0, TConvertControlTest.AtleastZero, TConvertControlScale.Linear, noLimitString, null, Resource.strw592/*"bad plot magnitude ref"*/);
+            new TConvertDoubleControl(0.0, 0, TConvertControlTest.CCTestGELower, TConvertControlScale.CCScaleEnabled, noLimitString, null, Resource.strw592/*"bad plot magnitude ref"*/);
         private static readonly TConvertDoubleControl digiScopeMinPeriodControl =
-            new TConvertDoubleControl(0.0, 0, TConvertControlTest.AtleastEPositive, TConvertControlScale.Linear, badMinDoubleString, null, Resource.strw593/*"bad trace min period"*/);
+            new TConvertDoubleControl(0.0, 0, TConvertControlTest.CCTestGELower, TConvertControlScale.CCScaleEnabled, badMinDoubleString, null, Resource.strw593/*"bad trace min period"*/);
 
         double localDigiScopeMinPeriod;
         double localDigiScopeMaxPeriod;
@@ -120,13 +120,13 @@ namespace DialogLib
 
                 // For a scope the x axis is forced to a fixed linear time range from the min and
                 // max periods, whatever the axis dialog set.
-                if (newAnalyzerObj.AnalyzerType == TAnalyzer.TAnalyzerType.DigiScope)
+                if (newAnalyzerObj.AnalyzerType == TAnalyzer.TAnalyzerType.digitalOscilloscope)
                 {
-                    newAnalyzerObj.XAxisInfo.AxisType = TAxisInfo.TAxisType.atLinear;
+                    newAnalyzerObj.XAxisInfo.AxisType = TAxisInfo.TAxisType.linear;
                     newAnalyzerObj.XAxisInfo.AutoScale = false;
                     newAnalyzerObj.XAxisInfo.SetupAxisInfo(newAnalyzerObj.DigiScopeMinPeriod, newAnalyzerObj.DigiScopeMaxPeriod);
 
-                    newAnalyzerObj.YAxisInfo.AxisType = TAxisInfo.TAxisType.atLimited;
+                    newAnalyzerObj.YAxisInfo.AxisType = TAxisInfo.TAxisType.userStrings;
                 }
             }
             else
@@ -196,7 +196,7 @@ namespace DialogLib
                 return false;
 
             TConvertDoubleControl digiScopeMaxPeriodControl =
-                new TConvertDoubleControl(minPeriod, 0, TConvertControlTest.AtleastZero, TConvertControlScale.Linear , badMinDoubleString, null, Resource.strw906/*"bad trace max period"*/);
+                new TConvertDoubleControl(minPeriod, 0, TConvertControlTest.CCTestGELower, TConvertControlScale.CCScaleEnabled , badMinDoubleString, null, Resource.strw906/*"bad trace max period"*/);
             
             res = digiScopeMaxPeriodControl.ConvertAndValidateDoubleInRange(ref _val, myThis.digiScopeMaxPeriodTextBox.Text, this);
           
@@ -250,11 +250,11 @@ namespace DialogLib
             if (false == res)
                 return;
 
-            if (localAnalyzerType == TAnalyzer.TAnalyzerType.DigiScope)
+            if (localAnalyzerType == TAnalyzer.TAnalyzerType.digitalOscilloscope)
             {
                 // The name says frequency plot, but this call with DigiScope sets the scope's time
                 // and terminal axes.
-                res = setUpXAxisForFreqPlot(TAnalyzer.TAnalyzerType.DigiScope);
+                res = setUpXAxisForFreqPlot(TAnalyzer.TAnalyzerType.digitalOscilloscope);
                 if (false == res)
                     return;
             }
@@ -275,9 +275,9 @@ namespace DialogLib
             if (false == res)
                 return;
 
-            if (localAnalyzerType == TAnalyzer.TAnalyzerType.DigiScope)
+            if (localAnalyzerType == TAnalyzer.TAnalyzerType.digitalOscilloscope)
             {
-                res = setUpXAxisForFreqPlot(TAnalyzer.TAnalyzerType.DigiScope);
+                res = setUpXAxisForFreqPlot(TAnalyzer.TAnalyzerType.digitalOscilloscope);
                 if (false == res)
                     return;
             }
@@ -322,7 +322,7 @@ namespace DialogLib
             _terminalIdArr.Flush();     // Empty the array of any values.
             bool res;
 
-            if (_type == TAnalyzer.TAnalyzerType.DigiScope)
+            if (_type == TAnalyzer.TAnalyzerType.digitalOscilloscope)
             {
                 // A scope may take a list of terminals, capped at 50; other analyzer types take
                 // exactly one.
@@ -420,23 +420,23 @@ namespace DialogLib
 
             switch (_analyzerType)
             {
-                case TAnalyzer.TAnalyzerType.FreqPlot:
+                case TAnalyzer.TAnalyzerType.frequencyResponse:
                     // Get the TFreqPlotType
                     TAnalyzer.TFreqPlotType freqPlotType = getSelectedFreqPlotType();
                     // A frequency plot uses an autoscaled logarithmic frequency axis and a linear
                     // y axis titled by the chosen plot type.
                     localAxisInfoX.title = TAnalyzer.frequencyHertzStr;
                     localAxisInfoX.autoScale = true;
-                    localAxisInfoX.axisType = TAxisInfo.TAxisType.atLogarithmic;
+                    localAxisInfoX.axisType = TAxisInfo.TAxisType.logarithmic;
 
                     localAxisInfoY.title = TAnalyzer.freqPlotTypeStr[(int)freqPlotType];
                     localAxisInfoY.autoScale = true;
-                    localAxisInfoY.axisType = TAxisInfo.TAxisType.atLinear;
+                    localAxisInfoY.axisType = TAxisInfo.TAxisType.linear;
 
                     break;
 
                 // Any other analyzer type leaves the axis info unchanged.
-                case TAnalyzer.TAnalyzerType.DigiScope:
+                case TAnalyzer.TAnalyzerType.digitalOscilloscope:
                     // Display time along the x-axis, and the terminals along the y-axis
                     minVal = 0.0;
                     maxVal = 0.0;
@@ -449,12 +449,12 @@ namespace DialogLib
 
                     localAxisInfoX.title = TAnalyzer.timeSecondsStr;
                     localAxisInfoX.autoScale = false;
-                    localAxisInfoX.axisType = TAxisInfo.TAxisType.atLinear;
+                    localAxisInfoX.axisType = TAxisInfo.TAxisType.linear;
                     localAxisInfoX.SetupLinearAxisInfo(minVal, maxVal);
 
                     localAxisInfoY.title = TAnalyzer.terminalStr;
                     localAxisInfoY.autoScale = false;
-                    localAxisInfoY.axisType = TAxisInfo.TAxisType.atLinear;
+                    localAxisInfoY.axisType = TAxisInfo.TAxisType.linear;
                     // The y axis of a scope is a fixed 0 to 100 terminal range.
                     localAxisInfoY.SetupLinearAxisInfo(0, 100);
                     break;

@@ -45,28 +45,28 @@ namespace DialogLib
         /// <summary>
         /// Validates the Y device id, or id pair, with a minimum of 1.
         /// </summary>
-        static TConvertIntControl maxItControlInfo = new TConvertIntControl(1, 0, TConvertControlTest.minAllowedTest,
+        static TConvertIntControl maxItControlInfo = new TConvertIntControl(1, 0, TConvertControlTest.CCTestGELower,
              "1st element in range is not valid.", null, "2nd element in range is not valid.");
         /// <summary>
         /// Parses the goal value; unlike the other controls, its test mode is noTest.
         /// </summary>
-        static TConvertDoubleControl accuracyControlInfo = new TConvertDoubleControl(0d, 0d, TConvertControlTest.noTest, TConvertControlScale.linear,
+        static TConvertDoubleControl accuracyControlInfo = new TConvertDoubleControl(0d, 0d, TConvertControlTest.CCTestNeither, TConvertControlScale.CCScaleEnabled,
             "Lower limit for accurcay is not valid.", null, "Upper limit for accuracy is not valid.");
         /// <summary>
         /// Validates the X target device id, with a minimum of 1.
         /// </summary>
-        static TConvertIntControl deviceNumberControlInfo = new TConvertIntControl(1, 0, TConvertControlTest.minAllowedTest,
+        static TConvertIntControl deviceNumberControlInfo = new TConvertIntControl(1, 0, TConvertControlTest.CCTestGELower,
             "1st element in range is not valid.", null, "2nd element in range is not valid");
         /// <summary>
         /// Max iterations must lie in 1 to 1000000.
         /// </summary>
-        static TConvertIntControl actualIterationsControlInfo = new TConvertIntControl(1, 1000000, TConvertControlTest.minMaxAllowedTest,
+        static TConvertIntControl actualIterationsControlInfo = new TConvertIntControl(1, 1000000, TConvertControlTest.CCTestBoth,
             "Minimum iterations:", null, "Maximum iterations:");
         /// <summary>
         /// Accuracy must lie in 0 to 1.
         /// </summary>
         static TConvertDoubleControl yAccuracyControlInfo = new TConvertDoubleControl(
-            0d, 1d, TConvertControlTest.minMaxAllowedTest, TConvertControlScale.logarithmic,
+            0d, 1d, TConvertControlTest.CCTestBoth, TConvertControlScale.CCScaleEnabled,
             "Low accuracy is not valid. (0.0 - 1.0)", null, "High accuracy is not valid. (0.0 - 1.0)");
 
         /// <summary>
@@ -85,9 +85,9 @@ namespace DialogLib
 
             // YObjectType
             ComboBox cb = single.yObjectTypeCombo;
-            // Walks the enum range asanaloggauge..asnamgauge and lists only meterable types. Items
-            // carry the enum value as their tag, so list positions do not match enum values.
-            for (TObjectTypeEnum i = TObjectTypeEnum.asanaloggauge; i <= TObjectTypeEnum.asnamgauge; i++ )
+            // Walks every object type and lists only meterable types. Items carry the enum value as
+            // their tag, so list positions do not match enum values.
+            for (TObjectTypeEnum i = TObjectTypeEnum.firstObject; i <= TObjectTypeEnum.lastObject; i++ )
             {
                 if (!GlobalObjectInfo.CanBeMetered(i))
                     continue;
@@ -99,10 +99,10 @@ namespace DialogLib
 
             // YObject device ID
             string s = po.YDeviceId1.ToString();
-            // Pairs are shown as two ids joined by "'", e.g. "3'7", the same form the OK handler
+            // Pairs are shown as two ids joined by "-", e.g. "3-7", the same form the OK handler
             // parses.
             if (po.IsTerminalToTerminalYObject)
-                s += "'" + po.YDeviceId2.ToString();
+                s += "-" + po.YDeviceId2.ToString();
             single.yDeviceIdText.Text = s;
 
             // goal seeker type and value
@@ -172,9 +172,9 @@ namespace DialogLib
             yObjectType = (TObjectTypeEnum)(WindowsSupport.SelectedComboBoxItemTag(single.yObjectTypeCombo));
 
             // device ids of goal seeker's y element.
-            if (yObjectType == TObjectTypeEnum.astermtovhstermatomgauge)
+            if (yObjectType == TObjectTypeEnum.terminalToTerminalObject)
             {
-                // two integer device id numbers separated by delimiter ("'")
+                // two integer device id numbers separated by delimiter ("-")
                 int rv = maxItControlInfo.ConvertAndValidateIntPairInRange(ref single.yDeviceId1, 
                     ref single.yDeviceId2, single.yDeviceIdText.Text, this);
                 // Only a result of 1 counts as success; any other value leaves the dialog open.
@@ -219,6 +219,11 @@ namespace DialogLib
                 // device id of target element (to output final value to).
                 resp = deviceNumberControlInfo.ConvertAndValidateIntInRange(ref xDeviceId, 
                                 single.xDeviceIdText.Text, this);
+                if (!resp)
+                    return;
+
+                // target output value.
+                resp = accuracyControlInfo.ConvertAndValidateDoubleInRange(ref xValue, single.xValueText.Text, this);
                 if (!resp)
                     return;
 

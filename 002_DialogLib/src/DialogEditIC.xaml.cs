@@ -4,14 +4,14 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using DrawToolsLib;
 using Utilities;
-using A = Tips_RS.Properties.Resources;
+using TR = Tips_RS.Properties.Resources;
 
 namespace DialogLib {
    /// <summary>
    /// Modal editor for a TDigitalIC. EditICDialog hands back a new object through its ref
    /// parameter, or null when the dialog is cancelled or left through the View button.
    /// </summary>
-   public class DialogEditIC : Window, System.Windows.Markup.IComponentConnector {
+   public partial class DialogEditIC : Window, System.Windows.Markup.IComponentConnector {
 
       #region Fields 
 
@@ -50,26 +50,6 @@ namespace DialogLib {
       internal DrawingCanvas _internal_Current_DrawingCanvas = null;
       
  
-      // for keeping track of components
-      internal System.Windows.Controls.Button OkButton;
-      internal System.Windows.Controls.Button CancelButton;
-      internal System.Windows.Controls.Button HelpButton;
-
-      internal System.Windows.Controls.Label DeviceIdLabel;
-      internal System.Windows.Controls.CheckBox ShowPinsCheckBox;
-      internal System.Windows.Controls.Button ViewButton;
-
-      internal System.Windows.Controls.TextBox DeviceIdTextBox;
-      internal System.Windows.Controls.Label PartNameLabel;
-      internal System.Windows.Controls.TextBox PartNameTextBox;
-      internal System.Windows.Controls.Label PartNumLabel;
-      internal System.Windows.Controls.TextBox PartNumTextBox;
-      internal System.Windows.Controls.Label DescriptionLabel;
-      internal System.Windows.Controls.Label SideInputsLabel;
-      internal System.Windows.Controls.Label TopInputsLabel;
-      internal System.Windows.Controls.TextBox SideInputsTextBox = null;
-      internal System.Windows.Controls.TextBox TopInputsTextBox = null;
-      internal System.Windows.Controls.CheckBox ShowPinNumbersCheckBox;
 
       #endregion Fields 
 
@@ -158,7 +138,7 @@ namespace DialogLib {
 
          // handle missing text in the add boxes
          if(DeviceIdTextBox.Text.Length <= 0) deviceIdNew = 0;
-         else if(!Definitions.deviceIdControlInfo.ConvertAndValidateIntInRange(out deviceIdNew, DeviceIdTextBox.Text, staticDlg_DialogEditIC)) return;
+         else if(!Definitions.deviceIdControlInfo.ConvertAndValidateIntInRange(ref deviceIdNew, DeviceIdTextBox.Text, staticDlg_DialogEditIC)) return;
 
          // The text boxes are copied as they stand, and an empty box gives "".
          this.nameNew = this.PartNameTextBox.Text;
@@ -168,15 +148,15 @@ namespace DialogLib {
          // between the two checks, so a validation message names the right field. If either check
          // fails, the handler returns and the dialog stays open with no result set.
          TConvertIntControl TInside = new TConvertIntControl(0, 250,
-            TConvertControlTest.IT_MUST_BE_IN_RANGE, Definitions.DIGITAL_IC_PINS_ON_SIDE_IN_REANGE, null, null);
+            TConvertControlTest.CCTestBoth, Definitions.DIGITAL_IC_PINS_ON_SIDE_IN_REANGE, null, null);
          TInside.parameterStr = Definitions.DIGITAL_IC_PINS_ON_SIDE_INPUT_PARAMETER;
 
-         if(!TInside.ConvertAndValidateIntInRange(out NumOfSideInputsNew, SideInputsTextBox.Text, this)) 
+         if(!TInside.ConvertAndValidateIntInRange(ref NumOfSideInputsNew, SideInputsTextBox.Text, this)) 
             return;
 
          TInside.parameterStr = Definitions.DIGITAL_IC_PINS_ON_SIDE_OUTPUT_PARAMETER;
 
-         if(!TInside.ConvertAndValidateIntInRange(out NumOfTopInputsNew, TopInputsTextBox.Text, this)) return;
+         if(!TInside.ConvertAndValidateIntInRange(ref NumOfTopInputsNew, TopInputsTextBox.Text, this)) return;
 
          // The IsChecked values are copied here because the fields are read after the window has
          // closed.
@@ -197,7 +177,7 @@ namespace DialogLib {
       }
 
       private void helpButton_Click(object sender, RoutedEventArgs e) {
-         Help.ShowHelp(null, Definitions.defaultHelpFileName, HelpNavigator.KeywordIndex, A.h2748);
+         Help.ShowHelp(null, Definitions.defaultHelpFileName, HelpNavigator.KeywordIndex, TR.h2748);
       }
       // Private Methods 
 
@@ -233,7 +213,7 @@ namespace DialogLib {
 
 				// and make the new page
 				diagram_Corresponding_To_IC_ChildCircuit_refObj =
-				   TTabSupport.Tab_MakeNewTab(DrawingCanvas.TDrawingCanvasSource.FROM_IC_DIALOG,
+				   TTabSupport.Tab_MakeNewTab(DrawingCanvas.TDrawingCanvasSource.ic,
 				   null, null, dg_title);
 
 
@@ -294,12 +274,12 @@ namespace DialogLib {
 		      // When _sources_not_stores is false, every occurrence of one resource string is
 		      // removed from the parent title before the suffix is added.
 		      circuit_Title = ctstr.strReplace(circuit_Title,
-			      A.h3689, "");
+			      TR.h3689, "");
 	      }
 
 
 
-	      string dg_title = circuit_Title + A.h3693;
+	      string dg_title = circuit_Title + TR.h3693;
 	      if(_Current_digitalIC.DeviceId > 0)
 	         dg_title = dg_title + " " + _Current_digitalIC.ObjectTypeChar() + _Current_digitalIC.DeviceId;
 
@@ -315,100 +295,6 @@ namespace DialogLib {
 	      // store
       return dg_title;
       }
-      # region Windows Form Designer generated code
-      /// <summary>
-      /// This guard makes InitializeComponent load the XAML only once per instance.
-      /// </summary>
-      private bool _contentLoaded;
-
-      /// <summary>
-      /// InitializeComponent
-      /// </summary>
-      [System.Diagnostics.DebuggerNonUserCode]
-      public void InitializeComponent() {
-         if(_contentLoaded) {
-            return;
-         }
-         _contentLoaded = true;
-         System.Uri resourceLocater = new System.Uri(A.h3730, System.UriKind.Relative);
-
-
-
-         System.Windows.Application.LoadComponent(this, resourceLocater);
-      }
-
-
-      [System.Diagnostics.DebuggerNonUserCode()]
-      [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-      void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-         // The connection ids follow the element order in the XAML. Adding or reordering named
-         // elements there requires matching cases here.
-         switch(connectionId) {
-            case 1:
-               ((DialogLib.DialogEditIC)(target)).Loaded += new System.Windows.RoutedEventHandler(this.Window_Loaded);
-               break;
-            case 2:
-               this.CancelButton = ((System.Windows.Controls.Button)(target));
-               this.CancelButton.Click += new System.Windows.RoutedEventHandler(this.cancelButton_Click);
-               break;
-            case 3:
-               this.HelpButton = ((System.Windows.Controls.Button)(target));
-               this.HelpButton.Click += new System.Windows.RoutedEventHandler(this.helpButton_Click);
-               break;
-            case 4:
-               this.DeviceIdLabel = ((System.Windows.Controls.Label)(target));
-               break;
-            case 5:
-               this.ShowPinsCheckBox = ((System.Windows.Controls.CheckBox)(target));
-               break;
-            case 6:
-               this.OkButton = ((System.Windows.Controls.Button)(target));
-               this.OkButton.Click += new System.Windows.RoutedEventHandler(this.okButton_Click);
-               break;
-         case 7:
-            this.DeviceIdTextBox = ((System.Windows.Controls.TextBox)(target));
-            break;
-         case 8:
-            this.PartNameLabel = ((System.Windows.Controls.Label)(target));
-            break;
-         case 9:
-            this.PartNameTextBox = ((System.Windows.Controls.TextBox)(target));
-            break;
-         case 10:
-            this.PartNumLabel = ((System.Windows.Controls.Label)(target));
-            break;
-         case 11:
-            this.PartNumTextBox = ((System.Windows.Controls.TextBox)(target));
-            break;
-         case 12:
-            this.DescriptionLabel = ((System.Windows.Controls.Label)(target));
-            break;
-         case 13:
-            this.SideInputsLabel = ((System.Windows.Controls.Label)(target));
-            break;
-         case 14:
-            this.TopInputsLabel = ((System.Windows.Controls.Label)(target));
-            break;
-         case 15:
-            this.SideInputsTextBox = ((System.Windows.Controls.TextBox)(target));
-            break;
-         case 16:
-            this.TopInputsTextBox = ((System.Windows.Controls.TextBox)(target));
-            break;
-         case 17:
-            this.ShowPinNumbersCheckBox = ((System.Windows.Controls.CheckBox)(target));
-            break;
-         case 18:
-            this.ViewButton = ((System.Windows.Controls.Button)(target));
-            this.ViewButton.Click += new System.Windows.RoutedEventHandler(this.viewButton_Click);
-            break;
-            default:
-               _contentLoaded = true;
-               break;
-         }
-      }
-
-	   #endregion
 
       #endregion Methods 
    }

@@ -23,8 +23,8 @@ namespace DialogLib
         /// <summary>
         /// Arrow width and length share the same rule: a non-negative whole number.
         /// </summary>
-        static readonly TConvertIntControl widthConvertControl = new TConvertIntControl(1, -1, TConvertControlTest.NonNegativeInteger, "Line arrow width");
-        static readonly TConvertIntControl lengthConvertControl = new TConvertIntControl(1, -1, TConvertControlTest.NonNegativeInteger, "Line arrow length");
+        static readonly TConvertIntControl widthConvertControl = new TConvertIntControl(0, -1, TConvertControlTest.CCTestGELower, "Line arrow width", null, null);
+        static readonly TConvertIntControl lengthConvertControl = new TConvertIntControl(0, -1, TConvertControlTest.CCTestGELower, "Line arrow length", null, null);
 
         /// <summary>
         /// Returns through _newObj an edited copy of the GraphicsLine, or null on cancel. _oldObj

@@ -85,7 +85,7 @@ namespace DialogLib
             // Most gates allow 2 to 25 inputs; an inverter is fixed at exactly 1.
             int gateTypeMinNumberOfInputs = 2;
             int gateTypeMaxNumberOfInputs = 25;
-            if (dlg.obj.GateType == TDigitalGate.TDigitalGateType.INVERTER)
+            if (dlg.obj.GateType == TDigitalGate.TDigitalGateType.not)
             {
                 gateTypeMinNumberOfInputs = 1;
                 gateTypeMaxNumberOfInputs = 1;
@@ -96,7 +96,7 @@ namespace DialogLib
             TConvertIntControl digGateParamsConvert = 
                                     new TConvertIntControl(gateTypeMinNumberOfInputs,
                                                                 gateTypeMaxNumberOfInputs,
-                                                            TConvertControlTest.GEandLE,
+                                                            TConvertControlTest.CCTestBoth,
                                                                 global::Resources.StringDecoder.DecodeString(4510),
                                                                 null, null);
             test = digGateParamsConvert.ConvertAndValidateIntInRange

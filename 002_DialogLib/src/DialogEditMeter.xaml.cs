@@ -49,20 +49,17 @@ namespace DialogLib
 
             // Setup the Metered Device combo box.
             TObjectTypeEnum ot;
-            // Walks every object type up to OTvalueSlider, so this loop relies on that being the
-            // last meterable value in the enumeration.
-            for (ot = 0; ot <= TObjectTypeEnum.OTvalueSlider; ot++)
+            // Walks every object type and adds only those that can be metered.
+            for (ot = 0; ot <= TObjectTypeEnum.lastObject; ot++)
                 if (GlobalObjectInfo.CanBeMetered(ot))
                 {
                     WindowsSupport.AddComboItem(myThis.DeviceTypeComboBox, GlobalObjectInfo.ObjectString(ot),
                         (int)ot, ot == oldMeterObj.MeteredDeviceType);
                 }
-            // Sets the selection by enum value, while the combo holds only the types that can be
-            // metered; the index lines up with the type only when every type before it was added.
-            myThis.DeviceTypeComboBox.SelectedIndex = (int)oldMeterObj.MeteredDeviceType;
+            // A meter not yet attached to a meterable type starts on the first listed type.
+            if (myThis.DeviceTypeComboBox.SelectedIndex < 0) myThis.DeviceTypeComboBox.SelectedIndex = 0;
 
-            // The id text is shown without the second id, but a potentiometer id is parsed back as
-            // a pair on OK.
+            // A terminal-to-terminal id is shown as a pair, and is parsed back as a pair on OK.
             myThis.DeviceIdTextBox.Text = oldMeterObj.MakeMeteredDeviceIdString(false);
             bool? result = myThis.ShowDialog();
             if (result == true)
@@ -104,37 +101,26 @@ namespace DialogLib
 
             string errorStr = null;
 
-            // Voltage, current, power and similar meters need a node, probe meter or terminal
-            // button; pass-fail and value-slider-pot meters accept any device type; any other
-            // meter type is rejected.
+            // Every meter type needs a device type that can be metered; any other meter type is
+            // rejected.
             switch (_MeterType)
             {
-                case TMeter.TMeterType.mtVoltage:
-                case TMeter.TMeterType.mtCurrent:
-                case TMeter.TMeterType.mtPower:
-                case TMeter.TMeterType.mtSourcePower:
-                case TMeter.TMeterType.mtImpedance:
-                case TMeter.TMeterType.mtAdmittance:
-                case TMeter.TMeterType.mtPhase:
-                case TMeter.TMeterType.mtNetV1:
-                case TMeter.TMeterType.mtNetV2:
-                case TMeter.TMeterType.mtNetI1:
-                case TMeter.TMeterType.mtNetI2:
-                    switch (_MeteredDeviceType)
-                    {
-                        case TObjectTypeEnum.OTprobeMeter:      // Meters can always be attached to nodes and too terminals,
-                        case TObjectTypeEnum.OTnode:            // and to tobs that are in a spectrum plot.
-                        case TObjectTypeEnum.OTterminalButton:
-                            break;
-                        default:
-                            errorStr = Resource.strw358;// "This meter type can only be attached to a circuit element with 1 or 2 terminals";
-                            break;
-                    }
-                    break;
-
-                case TMeter.TMeterType.mtPassFail:
-                case TMeter.TMeterType.mtValueSliderPotFront:
-                case TMeter.TMeterType.mtValueSliderPotBack:
+                case TMeter.TMeterType.voltageAndCurrentMagnitudes:
+                case TMeter.TMeterType.voltageAndCurrentRMS:
+                case TMeter.TMeterType.voltageMagnitudeAndPhaseInDegrees:
+                case TMeter.TMeterType.voltageMagnitudeAndPhaseInRadians:
+                case TMeter.TMeterType.voltageRealAndImaginaryPhasor:
+                case TMeter.TMeterType.currentMagnitudeAndPhaseInDegrees:
+                case TMeter.TMeterType.currentMagnitudeAndPhaseInRadians:
+                case TMeter.TMeterType.currentRealAndImaginaryPhasor:
+                case TMeter.TMeterType.impedanceMagnitudeAndPhaseInDegrees:
+                case TMeter.TMeterType.impedanceMagnitudeAndPhaseInRadians:
+                case TMeter.TMeterType.impedanceRealAndImaginaryPhasor:
+                case TMeter.TMeterType.powerMagnitudeAndPhaseInDegrees:
+                case TMeter.TMeterType.powerMagnitudeAndPhaseInRadians:
+                case TMeter.TMeterType.powerRealAndImaginaryPhasor:
+                    if (!GlobalObjectInfo.CanBeMetered(_MeteredDeviceType))
+                        errorStr = Resource.strw358;// "This meter type can only be attached to a circuit element with 1 or 2 terminals";
                     break;
 
                 default:
@@ -166,7 +152,7 @@ namespace DialogLib
 
             // A valid index will be returned, since the Add() routines validates them.
             myThis.localMeteredDeviceId_1 = 0;
-            // Both ids are reset so a non-potentiometer device leaves the second id at 0.
+            // Both ids are reset so a single-id device leaves the second id at 0.
             myThis.localMeteredDeviceId_2 = 0;
 
             errorStr = checkComboCrossProductInDialog(myThis.localMeterType, myThis.localMeteredDeviceType);
@@ -177,12 +163,12 @@ namespace DialogLib
             {
                 bool result;
 
-                // A potentiometer is addressed by two ids; every other device by one.
-                if (myThis.localMeteredDeviceType == TObjectTypeEnum.OTpotentiometer)
+                // A terminal-to-terminal meter is addressed by two ids; every other device by one.
+                if (myThis.localMeteredDeviceType == TObjectTypeEnum.terminalToTerminalObject)
                 {
                     result = Definitions.deviceIdControlInfo_1.ConvertAndValidateIntPairInRange(
                                         ref myThis.localMeteredDeviceId_1, ref myThis.localMeteredDeviceId_2, myThis.DeviceIdTextBox.Text,
-                                         this);
+                                         this) == 1;
                     if (!result)
                         return;
                 }

@@ -19,14 +19,14 @@ namespace DialogLib
         /// and 360 inclusive.
         /// </summary>
         private static readonly TConvertDoubleControl magnitudeConvert = 
-            new TConvertDoubleControl(0, -1,TConvertControlTest.GE, 
-                TConvertControlScale.UNSCALED, "Source object Magnitude field", null, null);
+            new TConvertDoubleControl(0, -1,TConvertControlTest.CCTestGELower, 
+                TConvertControlScale.CCScaleDisabled, "Source object Magnitude field", null, null);
         private static readonly TConvertDoubleControl phaseConvert =
-            new TConvertDoubleControl(0, 360, TConvertControlTest.GEandLE,
-                TConvertControlScale.SCALED, "Source object Phase field", null, null);
+            new TConvertDoubleControl(0, 360, TConvertControlTest.CCTestBoth,
+                TConvertControlScale.CCScaleEnabled, "Source object Phase field", null, null);
         private static readonly TConvertDoubleControl frequencyConvert =
-            new TConvertDoubleControl(0, -1, TConvertControlTest.GE, 
-                TConvertControlScale.UNSCALED, "Source object Frequency field", null, null);
+            new TConvertDoubleControl(0, -1, TConvertControlTest.CCTestGELower, 
+                TConvertControlScale.CCScaleDisabled, "Source object Frequency field", null, null);
 
         private TBasicAnalogObject obj;
         private int deviceIdNow;

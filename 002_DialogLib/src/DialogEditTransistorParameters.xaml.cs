@@ -59,7 +59,7 @@ namespace DialogLib
             dlg.tBox[8] = dlg.CalculatedTextBoxThree;
             dlg.tBox[9] = dlg.CalculatedTextBoxFour;
             TTransistorParam.TParameterType iType = 0;
-            for (; iType <= TTransistorParam.TParameterType.tVo; 
+            for (; iType <= TTransistorParam.TParameterType.ro; 
                                                                                     iType++)
             {
                 // Each assignment raises TextChanged for the editable boxes, which validates the
@@ -114,8 +114,8 @@ namespace DialogLib
             // The lower bound 0 with GE means negative entries are rejected; the -1 upper bound
             // goes with a GE-only test.
             TConvertDoubleControl convC = new TConvertDoubleControl(0.0, -1, 
-                                                        TConvertControlTest.GE, 
-                                                        TConvertControlScale.UNSCALED, 
+                                                        TConvertControlTest.CCTestGELower, 
+                                                        TConvertControlScale.CCScaleDisabled, 
                                                         errMsg, null, null);
             test = convC.ConvertAndValidateDoubleInRange(ref val, s, dlg);
             if (!test) {
@@ -141,8 +141,8 @@ namespace DialogLib
             TTransistorParam paramN = paramsNow;
             paramN.UpdateCalculatedParameters();
             // Update Gm, Re, Rpi, and Vo boxes
-            for (int i = (int)TTransistorParam.TParameterType.tGm; 
-                                        i <= (int)TTransistorParam.TParameterType.tVo; i++ )
+            for (int i = (int)TTransistorParam.TParameterType.gm; 
+                                        i <= (int)TTransistorParam.TParameterType.ro; i++ )
             {
                 string ns = nameStr(paramN, (TTransistorParam.TParameterType)i);
                 tBox[i].Text = ns;
@@ -156,8 +156,8 @@ namespace DialogLib
             /// returning values, test each of these entries and refuse to close if any of 
             /// tests do not pass.
 
-            for (int i = (int)TTransistorParam.TParameterType.tIc; 
-                                        i <= (int)TTransistorParam.TParameterType.tVo; i++)
+            for (int i = (int)TTransistorParam.TParameterType.ic; 
+                                        i <= (int)TTransistorParam.TParameterType.ro; i++)
             {
                 // The loop also covers the calculated slots, since their boxes were filled from
                 // valid values; the first failure keeps the dialog open.
@@ -198,32 +198,32 @@ namespace DialogLib
 
         private void textChangedIc(object sender, TextChangedEventArgs e)
         {
-            testValue(TTransistorParam.TParameterType.tIc); 
+            testValue(TTransistorParam.TParameterType.ic); 
         }
 
         private void textChangedfT(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.tfT);
+            bool test = testValue(TTransistorParam.TParameterType.ft);
         }
 
         private void textChangedBeta(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.tBeta);
+            bool test = testValue(TTransistorParam.TParameterType.beta);
         }
 
         private void textChangedCmu(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.tCmu);
+            bool test = testValue(TTransistorParam.TParameterType.cmu);
         }
 
         private void textChangedHoe(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.tHoe);
+            bool test = testValue(TTransistorParam.TParameterType.hoe);
         }
 
         private void textChangedRx(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.tRx);
+            bool test = testValue(TTransistorParam.TParameterType.rx);
         }
     }
 }

@@ -30,13 +30,13 @@ namespace DialogLib
         double localMaxValue;
 
         /// <summary>
-        /// Both limits accept any value and parse on the decibel scale; their order is checked
+        /// Both limits accept any value and may end in a scale letter (k, m, ...); their order is checked
         /// separately on OK.
         /// </summary>
         private static readonly TConvertDoubleControl minValueControl =
-            new TConvertDoubleControl(0.0, 0.0, TConvertControlTest.AnyLimits, TConvertControlScale.Decibel, Resource.strw872/*"Bad min-pot value"*/, null, null);
+            new TConvertDoubleControl(0.0, 0.0, TConvertControlTest.CCTestNeither, TConvertControlScale.CCScaleEnabled, Resource.strw872/*"Bad min-pot value"*/, null, null);
         private static readonly TConvertDoubleControl maxValueControl =
-            new TConvertDoubleControl(0.0, 0.0, TConvertControlTest.AnyLimits, TConvertControlScale.Decibel, Resource.strw873/*"Bad max-pot value"*/, null, null);
+            new TConvertDoubleControl(0.0, 0.0, TConvertControlTest.CCTestNeither, TConvertControlScale.CCScaleEnabled, Resource.strw873/*"Bad max-pot value"*/, null, null);
 
 
         public DialogEditValueSlider()
@@ -102,7 +102,7 @@ namespace DialogLib
             localTargetDeviceTypeAndValue = (TValueSlider.TTargetDeviceTypeAndValue)myThis.TargetTypeComboBox.SelectedIndex;
             // The reverse mapping splits the chosen combo entry back into device type and value
             // type.
-            TValueSlider.Map(localTargetDeviceTypeAndValue, ref localTargetDeviceType, ref localTargetValueType);
+            TValueSlider.Map(localTargetDeviceTypeAndValue, out localTargetDeviceType, out localTargetValueType);
 
             //*************************
             //  Target device id

@@ -32,8 +32,8 @@ namespace DialogLib
     static readonly Utilities.TConvertDoubleControl ConvertInductancePrim = new Utilities.TConvertDoubleControl(
       0.0,
       -1.0,
-      Utilities.TConvertControlTest.ccIsGTMinVal,
-      Utilities.TConvertControlScale.ccScaleNone,
+      Utilities.TConvertControlTest.CCTestGTLower,
+      Utilities.TConvertControlScale.CCScaleDisabled,
       "Primary inductance must be >= 0.0",
       null,
       null);
@@ -45,8 +45,8 @@ namespace DialogLib
     static readonly Utilities.TConvertDoubleControl ConvertInductanceSec = new Utilities.TConvertDoubleControl(
       0.0,
       -1.0,
-      Utilities.TConvertControlTest.ccIsGTMinVal,
-      Utilities.TConvertControlScale.ccScaleNone,
+      Utilities.TConvertControlTest.CCTestGTLower,
+      Utilities.TConvertControlScale.CCScaleDisabled,
       "Secondary inductance must be >= 0.0",
       null,
       null);
@@ -54,8 +54,8 @@ namespace DialogLib
     static readonly Utilities.TConvertDoubleControl ConvertInductanceMut = new Utilities.TConvertDoubleControl(
       0.0,
       -1.0,
-      Utilities.TConvertControlTest.ccIsGTMinVal,
-      Utilities.TConvertControlScale.ccScaleNone,
+      Utilities.TConvertControlTest.CCTestGTLower,
+      Utilities.TConvertControlScale.CCScaleDisabled,
       "Mutual inductance must be >= 0.0",
       null,
       null);
@@ -124,42 +124,42 @@ namespace DialogLib
       // An empty box means zero rather than an error.
       if (dialog.deviceIdTextBox.Text.Length > 0) {
         convertError = DrawToolsLib.Definitions.deviceIdControlInfo.ConvertAndValidateIntInRange(
-          out deviceId,
+          ref deviceId,
           dialog.deviceIdTextBox.Text,
           dialog);
         // A failed check returns with the dialog still open. The fields after this one are not
         // checked until OK is pressed again.
-        if (convertError) return;
+        if (!convertError) return;
       } else {
         deviceId = 0;
       }
 
       if (dialog.primaryInductanceTextBox.Text.Length > 0) {
         convertError = ConvertInductancePrim.ConvertAndValidateDoubleInRange(
-          out primaryInductance,
+          ref primaryInductance,
           dialog.primaryInductanceTextBox.Text,
           dialog);
-        if (convertError) return;
+        if (!convertError) return;
       } else {
         primaryInductance = 0.0;
       }
 
       if (dialog.secondaryInductanceTextBox.Text.Length > 0) {
         convertError = ConvertInductanceSec.ConvertAndValidateDoubleInRange(
-          out secondaryInductance,
+          ref secondaryInductance,
           dialog.secondaryInductanceTextBox.Text,
           dialog);
-        if (convertError) return;
+        if (!convertError) return;
       } else {
         secondaryInductance = 0.0;
       }
 
       if (dialog.mutualInductanceTextBox.Text.Length > 0) {
         convertError = ConvertInductanceMut.ConvertAndValidateDoubleInRange(
-          out mutualInductance,
+          ref mutualInductance,
           dialog.mutualInductanceTextBox.Text,
           dialog);
-        if (convertError) return;
+        if (!convertError) return;
       } else {
         mutualInductance = 0.0;
       }

@@ -56,7 +56,7 @@ namespace DrawToolsLib {
             // wires drawn on the same grid.
             geom.SetToGrid(ref currentPoint, baseObject.GridInfo.XGridSize, baseObject.GridInfo.YGridSize);
             /* Create an instance of a Capacitor object using the properties from current setting. */
-            TCapacitor newCapacitor = new TCapacitor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, capacitorType);
+            TCapacitor newCapacitor = new TCapacitor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, capacitorType, null);
             /* Add the new capacitor object to the drawing canvas. */
             ToolObject.AddNewObject(drawingCanvas, newCapacitor);
         }

@@ -971,7 +971,7 @@ namespace DrawToolsLib
                     for (j = graph.FirstNodeEqnRowIndex; j <= graph.LastNodeEqnRowIndex; j++)
                     {
                         voltage = nodeEqn.NodeVoltage(j);
-                        voltage.MagnitudeAndAngleOf(ref mod, ref angle, TComplex.TAngleType.degrees);
+                        voltage.MagnitudeAndAngleOf(ref mod, ref angle, TComplex.TAngleType.angleInDegrees);
                         str0 += "\t" + mod + "\t" + angle;
                         // plot used for graph
                         test = !(j == circuitNodeId);

@@ -20,6 +20,8 @@ namespace DrawToolsLib
 
             foreach (TBasicObject drawnObject in drawingCanvas.GraphicsList)
             {
+                // The base object (document settings) stays on the canvas and is not part of the command.
+                if (drawnObject.ObjectType == TObjectTypeEnum.baseObject) continue;
                 list.Add(drawnObject.CopyOf());
             }
         }
@@ -36,7 +38,9 @@ namespace DrawToolsLib
 
         public override void Redo(DrawingCanvas drawingCanvas)
         {
-            drawingCanvas.GraphicsList.Clear();
+            for (int i = drawingCanvas.GraphicsList.Count - 1; i >= 0; i--)
+                if (((TBasicObject)drawingCanvas.GraphicsList[i]).ObjectType != TObjectTypeEnum.baseObject)
+                    drawingCanvas.GraphicsList.RemoveAt(i);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Windows;
 using System.IO;
 using System.Windows.Input;
 using Utilities;
+using StaticStreamObjects = DrawToolsLib.Properties.Resources;
 
 namespace DrawToolsLib {
   /// <summary>

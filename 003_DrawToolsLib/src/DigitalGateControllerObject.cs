@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Input;
 using Utilities;
+using StaticStreamObjects = DrawToolsLib.Properties.Resources;
 
 namespace DrawToolsLib {
   /// <summary>

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.IO;
 using Utilities;
+using StaticStreamObjects = DrawToolsLib.Properties.Resources;
 
 namespace DrawToolsLib {
   /// <summary>

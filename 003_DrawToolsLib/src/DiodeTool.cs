@@ -58,7 +58,7 @@ namespace DrawToolsLib {
             // wires drawn on the same grid.
             geom.SetToGrid(ref currentPoint, baseObject.GridInfo.XGridSize, baseObject.GridInfo.YGridSize);
             /* Create an instance of a Diode object using the properties from current setting. */
-            TDiode newDiode = new TDiode(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, diodeType);
+            TDiode newDiode = new TDiode(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, diodeType, null);
             /* Add the new diode object to the drawing canvas. */
             ToolObject.AddNewObject(drawingCanvas, newDiode);
         }

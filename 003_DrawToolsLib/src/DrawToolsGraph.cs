@@ -150,7 +150,7 @@ public int AddElementList( TBasicObject obj, TBasicObjectId boId ) {
 public static TAnalysisType DetermineAnalysisType( DrawingCanvas dc ) {
     TAnalysisType analysisType = TAnalysisType.undefinedAnalysisType;
     TBasicObject obj;
-    foreach ( UIElement uiElement in dc.GraphicsList ) {
+    foreach ( object uiElement in dc.GraphicsList ) {
         switch ( ( obj = (TBasicObject)uiElement ).ObjectType ) {
             // determine analysis type
             case TObjectTypeEnum.sourceObject: {
@@ -388,7 +388,7 @@ public void FormatNode( int listId, ref string buf ) {
 public static string MakePopupVoltageStr( TComplex v ) {
     // A purely real value is shown as a peak value in volts; any other value is shown as magnitude
     // and phase.
-    TMeter.TMeterType _meterType = v.IsReal ? TMeter.TMeterType.voltageInVoltsPeak : TMeter.TMeterType.voltageMagnitudeAndPhase;
+    TMeter.TMeterType _meterType = v.IsReal ? TMeter.TMeterType.voltageAndCurrentMagnitudes : TMeter.TMeterType.voltageMagnitudeAndPhaseInDegrees;
     string vstr = null, angle_vstr = null, popupMeterStr = null;
     TMeter.MakeMeterStrings( _meterType, TObjectTypeEnum.resistorObject, v, v, v, ref vstr, ref angle_vstr );
     popupMeterStr = vstr + ( v.IsReal ? "" : "  " + angle_vstr );
@@ -396,7 +396,7 @@ public static string MakePopupVoltageStr( TComplex v ) {
 }
 // continue the popup string
 public static string MakePopupCurrentStr( TComplex c ) {
-    TMeter.TMeterType _meterType = c.IsReal ? TMeter.TMeterType.currentInAmpsPeak : TMeter.TMeterType.currentMagnitudeAndPhase;
+    TMeter.TMeterType _meterType = c.IsReal ? TMeter.TMeterType.currentMagnitudeAndPhaseInDegrees : TMeter.TMeterType.currentMagnitudeAndPhaseInDegrees;
     string cstr = null, angle_cstr = null, popupMeterStr = null;
     TMeter.MakeMeterStrings( _meterType, TObjectTypeEnum.resistorObject, c, c, c, ref cstr, ref angle_cstr );
     popupMeterStr = cstr + ( c.IsReal ? "" : "  " + angle_cstr );
@@ -414,7 +414,7 @@ public static string MakePopupImpedanceStr( TComplex v, TComplex c ) {
 // continue the popup string
 public static string MakePopupFrequencyStr( double f ) {
     string fstr = null;
-    TValueFormat.MakeValueStr( ref fstr, f, TObjectValueType.frequencyValueType, 4 );
+    ValueFormatter.MakeNumberAndUnitsString( ref fstr, f, TObjectValueType.frequencyValueType, 4 );
     return fstr;
 }
 public string MakePopupOneTerminalStr( TComplex[] voltageArray ) {
@@ -493,7 +493,7 @@ String MakePopupTransistorStr( TTransistor transistorObj, TComplex[] voltageArra
     string v3str = MakePopupVoltageStr( voltageArray[ 2 ] );
     TComplex v2MinusV1 = new TComplex( voltageArray[ 1 ] - voltageArray[ 0 ] );
     TComplex v3MinusV1 = new TComplex( voltageArray[ 2 ] - voltageArray[ 0 ] );
-    TComplex v3MinusV2 = new TComplex( voltageArray[ 1 ] - voltageArray[ 2 ] );
+    TComplex v3MinusV2 = new TComplex( voltageArray[ 2 ] - voltageArray[ 1 ] );
     string v2_v1_Str = MakePopupVoltageStr( v2MinusV1 );
     string v3_v1_Str = MakePopupVoltageStr( v3MinusV1 );
     string v3_v2_Str = MakePopupVoltageStr( v3MinusV2 );

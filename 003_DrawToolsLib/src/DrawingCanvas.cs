@@ -59,7 +59,7 @@ namespace DrawToolsLib
   private TClockControlData m_viewClockControlData; // Stores the clock control data from the associated clock control window.
 
   private static ToolClass[] toolClass;
-  private TextEditTool inPlaceEdit;
+  internal A.TextTool inPlaceEdit;      // this canvas's own in-place text box; the shared text tool opens it
   private static SelectTool selectTool;
   private UndoManager m_undoManager;
 
@@ -92,15 +92,12 @@ namespace DrawToolsLib
     toolClass[3] = new RectangleTool(true);
     toolClass[4] = new EllipseTool(false);
     toolClass[5] = new EllipseTool(true);
-    toolClass[6] = new LineTool(GraphicsLine.TLineType.straightLine);
-    toolClass[7] = new LineTool(GraphicsLine.TLineType.curvedLine);
-    toolClass[8] = new FreehandTool();
-    // inPlaceEdit is assigned only in this branch, so only the canvas that builds the table gets a
-    // text edit tool. Canvases created later keep null here.
-    inPlaceEdit = new TextEditTool(this);
-    toolClass[9] = inPlaceEdit;
-    toolClass[10] = new WireTool();
-    toolClass[11] = new ConnectorTool();
+    toolClass[6] = new A.tool_line(GraphicsLine.TLineType.straightLine);
+    toolClass[7] = new A.tool_line(GraphicsLine.TLineType.curvedLine);
+    toolClass[8] = new LineTool();
+    toolClass[9] = new A.TextTool(this);
+    toolClass[10] = new TWireTool();
+    toolClass[11] = new TConnectTool();
     toolClass[12] = new ResistorTool(TResistor.TResistorType.resistor);
     toolClass[13] = new ResistorTool(TResistor.TResistorType.potentiometer);
     toolClass[14] = new ResistorTool(TResistor.TResistorType.variableResistor);
@@ -154,55 +151,56 @@ namespace DrawToolsLib
     toolClass[81] = new TransistorTool(TTransistor.TTransistorType.PChannelEnhancementModeMOSFET);
     toolClass[82] = new TransistorTool(TTransistor.TTransistorType.PChannelEnhancementModeMOSFET);
     toolClass[83] = new TransistorTool(TTransistor.TTransistorType.PChannelEnhancementModeMOSFET);
-    toolClass[84] = new MiscellaneousTool(TMiscellaneous.TMiscellaneousType.generalMeter);
-    toolClass[85] = new MiscellaneousTool(TMiscellaneous.TMiscellaneousType.DCMotor);
-    toolClass[86] = new MiscellaneousTool(TMiscellaneous.TMiscellaneousType.ACGenerator);
-    toolClass[87] = new MiscellaneousTool(TMiscellaneous.TMiscellaneousType.lamp);
-    toolClass[88] = new MiscellaneousTool(TMiscellaneous.TMiscellaneousType.crystal);
-    toolClass[90] = new MiscellaneousTool(TMiscellaneous.TMiscellaneousType.idealOpAmp);
-    toolClass[89] = new MiscellaneousTool(TMiscellaneous.TMiscellaneousType.generalAmplifier);
-    toolClass[30] = new GroundTool(TGround.TGroundType.antenna);
-    toolClass[28] = new GroundTool(TGround.TGroundType.chassis);
-    toolClass[29] = new GroundTool(TGround.TGroundType.earth);
-    toolClass[31] = new TerminalTool(TTerminal.TTerminalType.terminal);
-    toolClass[32] = new TerminalTool(TTerminal.TTerminalType.plugIn);
-    toolClass[33] = new TerminalTool(TTerminal.TTerminalType.receptacle);
-    toolClass[34] = new TerminalTool(TTerminal.TTerminalType.female2plug);
-    toolClass[35] = new TerminalTool(TTerminal.TTerminalType.male2plug);
-    toolClass[36] = new TerminalTool(TTerminal.TTerminalType.female3plug);
-    toolClass[37] = new TerminalTool(TTerminal.TTerminalType.male3Plug);
-    toolClass[38] = new SwitchTool(TSwitch.TSwitchType.SPSTSwitch);
-    toolClass[39] = new SwitchTool(TSwitch.TSwitchType.SPDTSwitch);
-    toolClass[40] = new SwitchTool(TSwitch.TSwitchType.DPSTSwitch);
-    toolClass[41] = new SwitchTool(TSwitch.TSwitchType.DPDTSwitch);
-    toolClass[42] = new SwitchTool(TSwitch.TSwitchType.NOPushButton);
-    toolClass[43] = new SwitchTool(TSwitch.TSwitchType.NCPushButton);
-    toolClass[44] = new SwitchTool(TSwitch.TSwitchType.fuse);
-    toolClass[45] = new SwitchTool(TSwitch.TSwitchType.NOrelay);
-    toolClass[46] = new SwitchTool(TSwitch.TSwitchType.NCrelay);
-    toolClass[91] = new AudioTool(TAudio.TAudioType.speaker);
-    toolClass[92] = new AudioTool(TAudio.TAudioType.microphone);
-    toolClass[93] = new AudioTool(TAudio.TAudioType.earphones);
-    toolClass[94] = new MeterTool(TMeter.TMeterType.voltageAndCurrentMagnitudes);
-    toolClass[95] = new AnalyzerTool();
-    toolClass[96] = new ValueSliderTool();
-    toolClass[97] = new GoalSeekerTool();
-    toolClass[98] = new DigitalGateTool(TDigitalGate.TDigitalGateType.@and);
-    toolClass[99] = new DigitalGateTool(TDigitalGate.TDigitalGateType.@or);
-    toolClass[101] = new DigitalGateTool(TDigitalGate.TDigitalGateType.exclusiveOr);
-    toolClass[102] = new DigitalGateTool(TDigitalGate.TDigitalGateType.nand);
-    toolClass[103] = new DigitalGateTool(TDigitalGate.TDigitalGateType.nor);
-    toolClass[104] = new DigitalGateTool(TDigitalGate.TDigitalGateType.exclusiveNor);
-    toolClass[100] = new DigitalGateTool(TDigitalGate.TDigitalGateType.@not);
-    toolClass[105] = new FlipFlopTool();
-    toolClass[106] = new DigitalSourceTool(TDigitalSource.TDigitalSourceType.logicLevel0);
-    toolClass[107] = new DigitalSourceTool(TDigitalSource.TDigitalSourceType.logicLevel1);
-    toolClass[108] = new DigitalSourceTool(TDigitalSource.TDigitalSourceType.logicLevelSwitch);
-    toolClass[109] = new DigitalSourceTool(TDigitalSource.TDigitalSourceType.clock);
-    toolClass[110] = new DigitalDisplayTool(TDigitalDisplay.TDigitalDisplayType.lamp);
-    toolClass[111] = new DigitalDisplayTool(TDigitalDisplay.TDigitalDisplayType.sevenSegment);
-    toolClass[112] = new DigitalICTool();
+    toolClass[84] = new TAllMiscellaneousTool(TMiscellaneous.TMiscellaneousType.generalMeter);
+    toolClass[85] = new TAllMiscellaneousTool(TMiscellaneous.TMiscellaneousType.DCMotor);
+    toolClass[86] = new TAllMiscellaneousTool(TMiscellaneous.TMiscellaneousType.ACGenerator);
+    toolClass[87] = new TAllMiscellaneousTool(TMiscellaneous.TMiscellaneousType.lamp);
+    toolClass[88] = new TAllMiscellaneousTool(TMiscellaneous.TMiscellaneousType.crystal);
+    toolClass[90] = new TAllMiscellaneousTool(TMiscellaneous.TMiscellaneousType.idealOpAmp);
+    toolClass[89] = new TAllMiscellaneousTool(TMiscellaneous.TMiscellaneousType.generalAmplifier);
+    toolClass[30] = new TAllGroundTool(TGround.TGroundType.antenna);
+    toolClass[28] = new TAllGroundTool(TGround.TGroundType.chassis);
+    toolClass[29] = new TAllGroundTool(TGround.TGroundType.earth);
+    toolClass[31] = new TAllTerminalTool(TTerminal.TTerminalType.terminal);
+    toolClass[32] = new TAllTerminalTool(TTerminal.TTerminalType.plugIn);
+    toolClass[33] = new TAllTerminalTool(TTerminal.TTerminalType.receptacle);
+    toolClass[34] = new TAllTerminalTool(TTerminal.TTerminalType.female2plug);
+    toolClass[35] = new TAllTerminalTool(TTerminal.TTerminalType.male2plug);
+    toolClass[36] = new TAllTerminalTool(TTerminal.TTerminalType.female3plug);
+    toolClass[37] = new TAllTerminalTool(TTerminal.TTerminalType.male3Plug);
+    toolClass[38] = new TAllSwitchTool(TSwitch.TSwitchType.SPSTSwitch);
+    toolClass[39] = new TAllSwitchTool(TSwitch.TSwitchType.SPDTSwitch);
+    toolClass[40] = new TAllSwitchTool(TSwitch.TSwitchType.DPSTSwitch);
+    toolClass[41] = new TAllSwitchTool(TSwitch.TSwitchType.DPDTSwitch);
+    toolClass[42] = new TAllSwitchTool(TSwitch.TSwitchType.NOPushButton);
+    toolClass[43] = new TAllSwitchTool(TSwitch.TSwitchType.NCPushButton);
+    toolClass[44] = new TAllSwitchTool(TSwitch.TSwitchType.fuse);
+    toolClass[45] = new TAllSwitchTool(TSwitch.TSwitchType.NOrelay);
+    toolClass[46] = new TAllSwitchTool(TSwitch.TSwitchType.NCrelay);
+    toolClass[91] = new TAllAudioTool(TAudio.TAudioType.speaker);
+    toolClass[92] = new TAllAudioTool(TAudio.TAudioType.microphone);
+    toolClass[93] = new TAllAudioTool(TAudio.TAudioType.earphones);
+    toolClass[94] = new TAllMetersTool(TMeter.TMeterType.voltageAndCurrentMagnitudes);
+    toolClass[95] = new TAllAnalyzersTool();
+    toolClass[96] = new TAllValueSlidersTool();
+    toolClass[97] = new TAllGoalSeekerTool();
+    toolClass[98] = new DigitalGateControllerObject(TDigitalGate.TDigitalGateType.@and);
+    toolClass[99] = new DigitalGateControllerObject(TDigitalGate.TDigitalGateType.@or);
+    toolClass[101] = new DigitalGateControllerObject(TDigitalGate.TDigitalGateType.exclusiveOr);
+    toolClass[102] = new DigitalGateControllerObject(TDigitalGate.TDigitalGateType.nand);
+    toolClass[103] = new DigitalGateControllerObject(TDigitalGate.TDigitalGateType.nor);
+    toolClass[104] = new DigitalGateControllerObject(TDigitalGate.TDigitalGateType.exclusiveNor);
+    toolClass[100] = new DigitalGateControllerObject(TDigitalGate.TDigitalGateType.@not);
+    toolClass[105] = new DigitalFlipFlopControllerObject();
+    toolClass[106] = new DigitalSourceControllerObject(TDigitalSource.TDigitalSourceType.logicLevel0);
+    toolClass[107] = new DigitalSourceControllerObject(TDigitalSource.TDigitalSourceType.logicLevel1);
+    toolClass[108] = new DigitalSourceControllerObject(TDigitalSource.TDigitalSourceType.logicLevelSwitch);
+    toolClass[109] = new DigitalSourceControllerObject(TDigitalSource.TDigitalSourceType.clock);
+    toolClass[110] = new DigitalDisplayControllerObject(TDigitalDisplay.TDigitalDisplayType.lamp);
+    toolClass[111] = new DigitalDisplayControllerObject(TDigitalDisplay.TDigitalDisplayType.sevenSegment);
+    toolClass[112] = new DigitalICControllerObject();
    }
+   inPlaceEdit = new A.TextTool(this);
    m_undoManager = new UndoManager(this);
    m_undoManager.StateChanged += new EventHandler(undoManager_StateChanged);
    FocusVisualStyle = null;
@@ -1278,8 +1276,8 @@ namespace DrawToolsLib
      errorString = "Unable to convert string " + s1 + " to a value representing the number of objects in the input file.  First line of file is: " + returnString + ".";
      // The count must be at least 1. If conversion fails, the load stops without calling
      // ShowLoadError.
-     TConvertIntControl convertIntControl = new TConvertIntControl(1, -1, TConvertControlTest.minMax, errorString, null, "Error");
-     bool b = convertIntControl.ConvertAndValidateIntInRange(ref numberOfObjects, s1);
+     TConvertIntControl convertIntControl = new TConvertIntControl(1, -1, TConvertControlTest.CCTestGELower, errorString, null, "Error");
+     bool b = convertIntControl.ConvertAndValidateIntInRange(ref numberOfObjects, s1, null);
      if(!b)
       return;
      // Input file version - This step may fail if the file is using an old file format that is not
@@ -1291,8 +1289,8 @@ namespace DrawToolsLib
       int inputVersionNumber = 0;
       string versionString = words[5];
       errorString = "Unable to convert string " + versionString + " to a value presenting the version number associated with the input file. First file of file is: " + returnString + ".";
-      TConvertIntControl convertIntControlVersion = new TConvertIntControl(300, -1, TConvertControlTest.minMax, errorString, null, "Error");
-      b = convertIntControlVersion.ConvertAndValidateIntInRange(ref inputVersionNumber, versionString);
+      TConvertIntControl convertIntControlVersion = new TConvertIntControl(300, -1, TConvertControlTest.CCTestGELower, errorString, null, "Error");
+      b = convertIntControlVersion.ConvertAndValidateIntInRange(ref inputVersionNumber, versionString, null);
       if(b)
       {
        if(inputVersionNumber > Definitions.thisExeVersion.Number)

@@ -124,7 +124,7 @@ namespace DrawToolsLib
     // While a text box is open, it is one extra visual child placed after every graphics object,
     // and GetVisualChild must agree.
     int numKids = graphicsList.Count;
-    if(inPlaceEdit != null && inPlaceEdit.txtBox != null)
+    if(inPlaceEdit != null && inPlaceEdit.EditTextBox != null)
     {
      // We have one more child - the inplace text editing tool
      numKids++;
@@ -142,8 +142,8 @@ namespace DrawToolsLib
    if(index < 0 || index >= graphicsList.Count)
    {
     // Sanity check - but should never fail.
-    if(inPlaceEdit.txtBox != null && index == graphicsList.Count)
-     return(inPlaceEdit.txtBox);
+    if(inPlaceEdit.EditTextBox != null && index == graphicsList.Count)
+     return(inPlaceEdit.EditTextBox);
     throw new ArgumentOutOfRangeException("index");
    }
    return(graphicsList[index]);
@@ -460,7 +460,7 @@ namespace DrawToolsLib
     // tool's pending change is committed.
     if(graphicsList.Count > 0)
     {
-     if(graphicsList[graphicsList.Count - 1] is SelectionRect)
+     if(graphicsList[graphicsList.Count - 1] is GraphicsSelectionRectangle)
      {
       // Delete the unfinished selection rectangle.
       graphicsList.RemoveAt(graphicsList.Count - 1);
@@ -488,17 +488,17 @@ namespace DrawToolsLib
 
   internal void FinishTextEdit(GraphicsText obj)
   {
-   if(inPlaceEdit.txtBox == null)
+   if(inPlaceEdit.EditTextBox == null)
     return;
    obj.SelectedState = TSelected.isSelected;
    // Text that is empty after trimming deletes the object. An undo entry is added only when there
    // was original text, so an empty new text leaves no history.
-   if(inPlaceEdit.txtBox.Text.Trim().Length == 0)
+   if(inPlaceEdit.EditTextBox.Text.Trim().Length == 0)
    {
     // No text typed in, so delete the object
-    if(!string.IsNullOrEmpty(inPlaceEdit.originalText))
+    if(!string.IsNullOrEmpty(inPlaceEdit.OldText))
     {
-     m_undoManager.AddCommand(new DeleteEmptyTextCommand(this));
+     m_undoManager.AddCommandToHistory(new CommandDelete(this));
     }
     graphicsList.Remove(obj);
    }
@@ -506,35 +506,35 @@ namespace DrawToolsLib
    {
     // Text has been typed in, so update the TextString property
     // Create the command to Add/Update the string
-    if(!string.IsNullOrEmpty(inPlaceEdit.originalText))
+    if(!string.IsNullOrEmpty(inPlaceEdit.OldText))
     {
      // If we are editing an existing control, see if the text actually changed
-     if(inPlaceEdit.txtBox.Text.Trim() != inPlaceEdit.originalText)
+     if(inPlaceEdit.EditTextBox.Text.Trim() != inPlaceEdit.OldText)
      {
       // If we are updating the current text, don't use AddCommand
       CommandChangeState commandUpdateText = new CommandChangeState(this);
       // The snapshot above is taken before the text changes and NewState after it, so the command
       // records the difference. Unchanged text adds nothing.
-      obj.Text = inPlaceEdit.txtBox.Text.Trim();
+      obj.Text = inPlaceEdit.EditTextBox.Text.Trim();
       obj.UpdateRectangle();
       IncrementVersionNumber();
       // Store this modification.
       commandUpdateText.NewState(this);
-      m_undoManager.AddCommand(commandUpdateText);
+      m_undoManager.AddCommandToHistory(commandUpdateText);
      }
     }
     else
     {
      // New text is recorded as a single-object command.
-     obj.Text = inPlaceEdit.txtBox.Text.Trim();
+     obj.Text = inPlaceEdit.EditTextBox.Text.Trim();
      obj.UpdateRectangle();
-     m_undoManager.AddCommand(new SingleObjectCommand(obj));
+     m_undoManager.AddCommandToHistory(new SingleObjectCommand(obj));
     }
    }
    // Remove the inPlaceEdit text control from this tools visual collection
-   this.Children.Remove(inPlaceEdit.txtBox);
+   this.Children.Remove(inPlaceEdit.EditTextBox);
    // Clearing this drops the extra visual child counted by VisualChildrenCount.
-   inPlaceEdit.txtBox = null;
+   inPlaceEdit.EditTextBox = null;
    // Incase the inplace text control had focus, give focus back to the draw canvas control
    bool ret = this.Focus();
   }
@@ -549,7 +549,7 @@ namespace DrawToolsLib
    IncrementVersionNumber();
    objectToAdd.RefreshDrawing();
    commandModifyProperty.NewState(this);
-   m_undoManager.AddCommand(commandModifyProperty);
+   m_undoManager.AddCommandToHistory(commandModifyProperty);
   }
 
   private void PerformDoubleClickOperation(MouseButtonEventArgs e)
@@ -581,12 +581,12 @@ namespace DrawToolsLib
 
   public void AddCommandToHistory(CommandBase command)
   {
-   m_undoManager.AddCommand(command);
+   m_undoManager.AddCommandToHistory(command);
   }
 
   private void ClearUndoRedoBuffers()
   {
-   m_undoManager.Clear();
+   m_undoManager.ClearHistory();
   }
 
   private void DecideIfAnySelected()

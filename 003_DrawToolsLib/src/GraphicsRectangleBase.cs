@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Input;
+using Utilities;
 
 namespace DrawToolsLib
 {

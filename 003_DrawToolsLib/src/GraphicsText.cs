@@ -408,7 +408,7 @@ namespace DrawToolsLib
     public override void InvokeUpdateDialog(DrawingCanvas dc, ref TBasicObject newObj)
     {
       TBasicObject t_object = this, t_nuw = null;
-      Dialogs.DialogDelegateArray[ (int)Dialogs.TDialogEnum.graphicsText_enum ](t_object, ref t_nuw);
+      Dialogs.DialogDelegateArray[ (int)Dialogs.TDialogEnum.EditText ](t_object, ref t_nuw);
       newObj = t_nuw;
       return;
     } // InvokeUpdateDialog

@@ -52,7 +52,7 @@ namespace DrawToolsLib {
             TInductor.TInductorType inductorType = TInductor.Convert(drawingCanvas.Tool);
             /* Get the coil-pair type of this inductor. */
             TInductor.TCoreType inductorCoreType = (inductorType == TInductor.TInductorType.inductorTransformer 
-                ? TInductor.TCoreType.PAIR_MUTUAL : TInductor.TCoreType.SINGLE);
+                ? TInductor.TCoreType.defaultTransformerCoreType : TInductor.TCoreType.defaultCoreType);
             /* Obtain the specific device outline for this type of inductor. */
             TDeviceOutline outline = OutlineStore.Inductor.staticOutlineInfo[(int) inductorType].outline;
             /* Get the position where the inductor should be placed. */
@@ -64,7 +64,7 @@ namespace DrawToolsLib {
             // transformer, gets SINGLE.
             geom.SetToGrid(ref currentPoint, baseObject.GridInfo.XGridSize, baseObject.GridInfo.YGridSize);
             /* Create an instance of a Inductor object using the properties from current setting. */
-            TInductor newInductor = new TInductor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, inductorType, 0.0, 0.0, TInductor.TPolarity.positivePolarity, inductorCoreType);
+            TInductor newInductor = new TInductor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, inductorType, 0.0, 0.0, TInductor.TPolarity.positivePolarity, inductorCoreType, null);
             /* Add the new inductor object to the drawing canvas. */
             ToolObject.AddNewObject(drawingCanvas, newInductor);
         }

@@ -1,6 +1,5 @@
 using System.Windows;
 
-using CircuitDiagram;
 using Utilities;
 
 namespace DrawToolsLib {
@@ -323,6 +322,7 @@ namespace DrawToolsLib {
 			};
 		}
 
+#if OUTLINE_REPEAT // repeats the Inductor of OutlineStore.3.cs without its initializers; that one is built
 		public partial class Inductor {
 			// constants used uniquely in the inductor class
 			const int NUM_ARC_STEPS = 3;
@@ -410,5 +410,6 @@ namespace DrawToolsLib {
 			/// </summary>
 			public readonly static TNormalizedOutlineStruct[] staticOutlineInfo;
 		}
+#endif
 	}
 }

@@ -397,6 +397,7 @@ namespace DrawToolsLib
         }
         #endregion
         #region Terminal...
+#if OUTLINE_REPEAT // placeholder geometry; the Terminal built is the static constructor of OutlineStore.4.cs
         public class Terminal
         {
             #region Segment Coordinates...
@@ -624,6 +625,23 @@ namespace DrawToolsLib
                 };
             #endregion
         }
+#else
+        // The fields that OutlineStore.4.cs assigns in its static constructor.
+        public partial class Terminal
+        {
+            public static readonly TStaticOutlinePoint[] terminalSeg1Pts, terminalSeg2Pts, plugInSeg1Pts, plugInSeg2Pts, receptacalSeg1Pts, receptacalSeg2Pts,
+                f2plugSeg1Pts, f2plugSeg2Pts, f2plugSeg3Pts, f2plugSeg4Pts, f2plugSeg5Pts, f2plugSeg6Pts, f2plugSeg7Pts, f2plugSeg8Pts, f2plugSeg9Pts, f2plugSeg10Pts, f2plugSeg11Pts, f2plugSeg12Pts,
+                m2plugSeg1Pts, m2plugSeg2Pts, m2plugSeg3Pts, m2plugSeg4Pts, m2plugSeg5Pts, m2plugSeg6Pts,
+                f3plugSeg1Pts, f3plugSeg2Pts, f3plugSeg3Pts, f3plugSeg4Pts, f3plugSeg5Pts,
+                m3plugSeg1Pts, m3plugSeg2Pts, m3plugSeg3Pts, m3plugSeg4Pts, m3plugSeg5Pts, m3plugSeg6Pts, m3plugSeg7Pts, m3plugSeg8Pts;
+            public static readonly TStaticOutlineSegment[] terminal_0_Seg, terminal_1_Seg, terminal_2_Seg, f2plug_Seg, m2plug_Seg, f3plug_Seg, m3plug_Seg;
+            public static readonly TStaticOutlinePoint[] terminalNodes_1, terminalNodes_2, terminalNodes_3, terminalNodes_4, terminalNodes_5;
+            public static readonly TDeviceOutline normalizedTerminalOutline0, normalizedTerminalOutline1, normalizedTerminalOutline2, normalizedTerminalOutline3,
+                normalizedTerminalOutline4, normalizedTerminalOutline5, normalizedTerminalOutline6;
+            public static readonly TStaticOutlinePoint terminalCreateOffset, f2plugCreateOffset, f3plugCreateOffset, m3plugCreateOffset;
+            public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
+        }
+#endif
         #endregion
     }
 }

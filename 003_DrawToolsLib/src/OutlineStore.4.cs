@@ -1087,6 +1087,7 @@ namespace DrawToolsLib
 
 
 
+#if OUTLINE_REPEAT // a second Switch design; the one built is OutlineStore.5.cs, which fits TSwitch
         public partial class Switch
 
         {
@@ -2942,6 +2943,7 @@ namespace DrawToolsLib
 
 
         }
+#endif
 
 
 

@@ -11,6 +11,9 @@ namespace DrawToolsLib {
             /// </summary>
             const double DIAMETER = 32;
             const double RADIUS = DIAMETER / 2;
+            // The scales that put the lead ends on the node tables below (-96 * 1/3 = -32).
+            const double normalPenThickness = 1.0 / 3;
+            const double thinPenThickness = 2.0 / 3;
 
             // ********************
             // Define line segments
@@ -562,6 +565,7 @@ namespace DrawToolsLib {
             };
         }
 
+#if OUTLINE_REPEAT // an earlier Audio; the one built is the static constructor of OutlineStore.6.cs
         public partial class Audio {
             private const int PHONE_LENGTH = 7;
             private const int EndcapWidth = 1;
@@ -705,5 +709,6 @@ namespace DrawToolsLib {
             };
 
         }
+#endif
     }
 }

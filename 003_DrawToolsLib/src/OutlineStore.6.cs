@@ -114,6 +114,16 @@ namespace DrawToolsLib
                     new TNormalizedOutlineStruct(U, Y)
                 };
             }
+
+            // The names the static constructor assigns, in speaker, microphone, earphones order (TAudioType).
+            static readonly TStaticOutlinePoint[] D, E, F, G, H, I, J, O, P, Q;
+            static readonly TStaticOutlineSegment[] K, L, M;
+            static readonly TStaticOutlineSegment[][] N;
+            static readonly TStaticOutlinePoint[][] R;
+            public static readonly TDeviceOutline normalizedAudioOutline0;
+            static readonly TDeviceOutline S, U;
+            static readonly TStaticOutlinePoint V, X, Y;
+            public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
         }
 
         public class Diode
@@ -135,17 +145,17 @@ namespace DrawToolsLib
             /// in the letter taken from TDiode.diodeStateChar, so only one is expected to show at a
             /// time through the visibility segments.
             /// </summary>
-            public static readonly TStaticOutlinePoint[] diodeSeg11Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.diodeState.break_down], 0, 9);      // break down state
-            public static readonly TStaticOutlinePoint[] diodeSeg12Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.diodeState.trans_forward], 0, 9);  // transition forward state
-            public static readonly TStaticOutlinePoint[] diodeSeg13Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.diodeState.trans_reverse], 0, 9);  // transition reverse state
+            public static readonly TStaticOutlinePoint[] diodeSeg11Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.TDiodeState.breakdown], 0, 9);      // break down state
+            public static readonly TStaticOutlinePoint[] diodeSeg12Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.TDiodeState.reverse], 0, 9);  // reverse state
+            public static readonly TStaticOutlinePoint[] diodeSeg13Pts = OUTLINE_STRING(-5, -4, 3, TDiode.diodeStateChar[(int)TDiode.TDiodeState.forward], 0, 9);  // forward state
             /// <summary>
-            /// These visibility markers use the TDiode.diodeState values as their ids, so adding or
+            /// These visibility markers use the TDiode.TDiodeState values as their ids, so adding or
             /// reordering diode states changes which blocks they enable.
             /// </summary>
-            public static readonly TStaticOutlinePoint[] diodeSeg14Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.break_down, true);
-            public static readonly TStaticOutlinePoint[] diodeSeg15Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.trans_forward, true);
-            public static readonly TStaticOutlinePoint[] diodeSeg16Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.trans_reverse, true);
-            public static readonly TStaticOutlinePoint[] diodeSeg17Pts = OUTLINE_VISIBILITY((int)TDiode.diodeState.forward, true);
+            public static readonly TStaticOutlinePoint[] diodeSeg14Pts = OUTLINE_VISIBILITY((int)TDiode.TDiodeState.breakdown, true);
+            public static readonly TStaticOutlinePoint[] diodeSeg15Pts = OUTLINE_VISIBILITY((int)TDiode.TDiodeState.reverse, true);
+            public static readonly TStaticOutlinePoint[] diodeSeg16Pts = OUTLINE_VISIBILITY((int)TDiode.TDiodeState.forward, true);
+            public static readonly TStaticOutlinePoint[] diodeSeg17Pts = OUTLINE_VISIBILITY((int)TDiode.TDiodeState.defaultState, true);
             /// <summary>
             /// Colours are given as red, green and blue byte values, each in the range 0 to 255.
             /// </summary>
@@ -367,58 +377,58 @@ namespace DrawToolsLib
             public static readonly TStaticOutlineSegment[] em_mosfet_P_4_Seg;
 
             /// <summary>
-            /// The segment sets and node sets are held in parallel jagged arrays; the outline at
-            /// index i pairs normalizedTransistorSegments[i] with normalizedTransistorNodes[i].
+            /// The segment sets and node sets are held in jagged arrays; the outline at index i takes
+            /// OutlineSegArray[i] and one of the three node sets in excludedPointArray.
             /// </summary>
-            private static readonly TStaticOutlineSegment[][] normalizedTransistorSegments;
+            private static readonly TStaticOutlineSegment[][] OutlineSegArray;
 
-            private static readonly TStaticOutlinePoint[] diodeNodes_1;
-            private static readonly TStaticOutlinePoint[] diodeNodes_2;
-            private static readonly TStaticOutlinePoint[] diodeNodes_3;
-            private static readonly TStaticOutlinePoint[][] normalizedTransistorNodes;
+            private static readonly TStaticOutlinePoint[] JFET_ExcludedPoints_1;
+            private static readonly TStaticOutlinePoint[] MOSFET_ExcludedPoints_Off;
+            private static readonly TStaticOutlinePoint[] MOSFET_ExcludedPoints_On;
+            private static readonly TStaticOutlinePoint[][] excludedPointArray;
 
             /// <summary>
             /// Of the 32 transistor outlines, only outline 0 is public; the rest can only be
             /// reached through staticOutlineInfo.
             /// </summary>
             public static readonly TDeviceOutline normalizedTransistorOutline0;
-            private static readonly TDeviceOutline normalizedTransistorOutline1;
-            private static readonly TDeviceOutline normalizedTransistorOutline2;
-            private static readonly TDeviceOutline normalizedTransistorOutline3;
-            private static readonly TDeviceOutline normalizedTransistorOutline4;
-            private static readonly TDeviceOutline normalizedTransistorOutline5;
-            private static readonly TDeviceOutline normalizedTransistorOutline6;
-            private static readonly TDeviceOutline normalizedTransistorOutline7;
-            private static readonly TDeviceOutline normalizedTransistorOutline8;
-            private static readonly TDeviceOutline normalizedTransistorOutline9;
-            private static readonly TDeviceOutline normalizedTransistorOutline10;
-            private static readonly TDeviceOutline normalizedTransistorOutline11;
-            private static readonly TDeviceOutline normalizedTransistorOutline12;
-            private static readonly TDeviceOutline normalizedTransistorOutline13;
-            private static readonly TDeviceOutline normalizedTransistorOutline14;
-            private static readonly TDeviceOutline normalizedTransistorOutline15;
-            private static readonly TDeviceOutline normalizedTransistorOutline16;
-            private static readonly TDeviceOutline normalizedTransistorOutline17;
-            private static readonly TDeviceOutline normalizedTransistorOutline18;
-            private static readonly TDeviceOutline normalizedTransistorOutline19;
-            private static readonly TDeviceOutline normalizedTransistorOutline20;
-            private static readonly TDeviceOutline normalizedTransistorOutline21;
-            private static readonly TDeviceOutline normalizedTransistorOutline22;
-            private static readonly TDeviceOutline normalizedTransistorOutline23;
-            private static readonly TDeviceOutline normalizedTransistorOutline24;
-            private static readonly TDeviceOutline normalizedTransistorOutline25;
-            private static readonly TDeviceOutline normalizedTransistorOutline26;
-            private static readonly TDeviceOutline normalizedTransistorOutline27;
-            private static readonly TDeviceOutline normalizedTransistorOutline28;
-            private static readonly TDeviceOutline normalizedTransistorOutline29;
-            private static readonly TDeviceOutline normalizedTransistorOutline30;
-            private static readonly TDeviceOutline normalizedTransistorOutline31;
+            private static readonly TDeviceOutline NormalizedTransistorOutline1;
+            private static readonly TDeviceOutline NormalizedTransistorOutline2;
+            private static readonly TDeviceOutline NormalizedTransistorOutline3;
+            private static readonly TDeviceOutline NormalizedTransistorOutline4;
+            private static readonly TDeviceOutline NormalizedTransistorOutline5;
+            private static readonly TDeviceOutline NormalizedTransistorOutline6;
+            private static readonly TDeviceOutline NormalizedTransistorOutline7;
+            private static readonly TDeviceOutline NormalizedFETOutline_N_1;
+            private static readonly TDeviceOutline NormalizedFETOutline_P_1;
+            private static readonly TDeviceOutline NormalizedFETOutline_N_2;
+            private static readonly TDeviceOutline NormalizedFETOutline_P_2;
+            private static readonly TDeviceOutline NormalizedFETOutline_N_3;
+            private static readonly TDeviceOutline NormalizedFETOutline_P_3;
+            private static readonly TDeviceOutline NormalizedFETOutline_N_4;
+            private static readonly TDeviceOutline NormalizedFETOutline_P_4;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_N_1;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_P_1;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_N_2;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_P_2;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_N_3;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_P_3;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_N_4;
+            private static readonly TDeviceOutline NormalizedDMOSFETOutline_P_4;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_N_1;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_P_1;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_N_2;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_P_2;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_N_3;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_P_3;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_N_4;
+            private static readonly TDeviceOutline NormalizedEMOSFETOutline_P_4;
 
             /// <summary>
             /// One create offset serves all the transistor outlines, in the same way the diode
             /// outlines share diodeCreateOffset.
             /// </summary>
-            private static readonly TStaticOutlinePoint normalTransCreateOffset;
+            private static readonly TStaticOutlinePoint nilSP;
 
             public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
         }

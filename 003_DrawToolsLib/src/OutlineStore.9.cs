@@ -24,10 +24,10 @@ namespace DrawToolsLib
             /// </summary>
             static readonly TStaticOutlinePoint[] digitalSourceOutline1 = OUTLINE_LINE_SEG(+8.0, 0.0, +15.0, 0.0, LW);
             /// <summary>
-            /// The "1" label is centred on the circle centre; the output form below reuses the same
-            /// circle but carries its own "0" label.
+            /// The "0" label is centred on the circle centre; the output form below reuses the same
+            /// circle but carries its own "1" label.
             /// </summary>
-            static readonly TStaticOutlinePoint[] digitalSourceOutline2 = OUTLINE_STRING(0.0, 0.0, LW, "1", T, 12.0);
+            static readonly TStaticOutlinePoint[] digitalSourceOutline2 = OUTLINE_STRING(0.0, 0.0, LW, "0", T, 12.0);
             /// <summary>
             /// Invisible point at x = -15 mirrors the lead end at +15, so the outline's extent
             /// stays balanced about the origin.
@@ -50,7 +50,7 @@ namespace DrawToolsLib
             /// Only the output form (Seg1) uses this; it differs from digitalSourceOutline2 only in
             /// the label text.
             /// </summary>
-            static readonly TStaticOutlinePoint[] digitalSourceOutline4 = OUTLINE_STRING(0.0, 0.0, LW, "0", T, 12.0);
+            static readonly TStaticOutlinePoint[] digitalSourceOutline4 = OUTLINE_STRING(0.0, 0.0, LW, "1", T, 12.0);
 
             // colour switches
             static readonly TStaticOutlinePoint[] digitalSourceHighlightColour = OUTLINE_TEMP_COLOUR(true, 0, 255, 0);
@@ -81,8 +81,8 @@ namespace DrawToolsLib
             /// use the same y values to line up with them.
             /// </summary>
             static readonly TStaticOutlinePoint[] digitalSourceInputOutline1 = OUTLINE_CIRCLE_SEG(-20.0, +10.0, +7.0, 1.0); 
-            static readonly TStaticOutlinePoint[] digitalSourceInputOutline2 = OUTLINE_STRING(-20.0, -10.0, 1.0, "0", 1.0, 10.0);
-            static readonly TStaticOutlinePoint[] digitalSourceInputOutline3 = OUTLINE_STRING(-20.0, +10.0, 1.0, "1", 1.0, 10.0);
+            static readonly TStaticOutlinePoint[] digitalSourceInputOutline2 = OUTLINE_STRING(-20.0, -10.0, 1.0, "1", 1.0, 10.0);
+            static readonly TStaticOutlinePoint[] digitalSourceInputOutline3 = OUTLINE_STRING(-20.0, +10.0, 1.0, "0", 1.0, 10.0);
             /// <summary>
             /// Leads start at x = -13, the right edge of the radius-7 circles centred at x = -20.
             /// </summary>

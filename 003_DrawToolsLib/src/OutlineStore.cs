@@ -80,7 +80,7 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_ARC_SEG(double xStart, double yStart, double xEnd, double yEnd, double xCentre, double yCentre, double radius, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint = OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.small);
+            TStaticOutlinePoint[] tStaticOutlinePoint = OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.shortArc);
             return tStaticOutlinePoint;
         }
 
@@ -90,7 +90,7 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_ARC_SEG_LONG(double xStart, double yStart, double xEnd, double yEnd, double xCentre, double yCentre, double radius, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint = OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.Large);
+            TStaticOutlinePoint[] tStaticOutlinePoint = OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.longArc);
             return tStaticOutlinePoint;
         }
 

@@ -468,20 +468,20 @@ namespace DrawToolsLib
             const int xnormalization = 1;
 
             // and gate
-            static readonly TStaticOutlinePoint[] andGatePoints0;
+            static readonly TStaticOutlinePoint[] B;
             /// <summary>
             /// These static readonly fields have no initializer here. The language allows them to
             /// be assigned only in a static initializer or a static constructor of DigitalGate.
             /// </summary>
-            static readonly TStaticOutlinePoint[] andGatePoints1;
-            static readonly TStaticOutlinePoint[] andGatePoints2;
-            static readonly TStaticOutlinePoint[] andGatePoints3;
-            static readonly TStaticOutlinePoint[] andGatePoints4;
-            static readonly TStaticOutlineSegment[] andGateSegments;
+            static readonly TStaticOutlinePoint[] C;
+            static readonly TStaticOutlinePoint[] D;
+            static readonly TStaticOutlinePoint[] E;
+            static readonly TStaticOutlinePoint[] F;
+            static readonly TStaticOutlineSegment[] G;
             // extra input devices
-            static readonly TStaticOutlinePoint[] extraAndGatePoints0;
-            static readonly TStaticOutlinePoint[] extraAndGatePoints1;
-            static readonly TStaticOutlinePoint[] extraAndGatePoints2;
+            static readonly TStaticOutlinePoint[] H;
+            static readonly TStaticOutlinePoint[] I;
+            static readonly TStaticOutlinePoint[] J;
             /// <summary>
             /// Public so the extra-input pieces can be reached from outside this class. Being
             /// readonly fixes the array reference, but the elements can still be changed.
@@ -489,55 +489,55 @@ namespace DrawToolsLib
             public static readonly TStaticOutlineSegment[] extraAndGate_Seg;
 
             // or gate
-            static readonly TStaticOutlinePoint[] orGatePoints0;
-            static readonly TStaticOutlinePoint[] orGatePoints1;
-            static readonly TStaticOutlinePoint[] orGatePoints2;
-            static readonly TStaticOutlinePoint[] orGatePoints3;
-            static readonly TStaticOutlinePoint[] orGatePoints4;
-            static readonly TStaticOutlinePoint[] orGatePoints5;
-            static readonly TStaticOutlinePoint[] orGatePoints6;
-            static readonly TStaticOutlineSegment[] orGateSegments;
-            static readonly TStaticOutlinePoint[] extraOrGatePoints0;
-            static readonly TStaticOutlinePoint[] extraOrGatePoints1;
-            static readonly TStaticOutlinePoint[] extraOrGatePoints2;
+            static readonly TStaticOutlinePoint[] K;
+            static readonly TStaticOutlinePoint[] L;
+            static readonly TStaticOutlinePoint[] M;
+            static readonly TStaticOutlinePoint[] N;
+            static readonly TStaticOutlinePoint[] O;
+            static readonly TStaticOutlinePoint[] P;
+            static readonly TStaticOutlinePoint[] Q;
+            static readonly TStaticOutlineSegment[] R;
+            static readonly TStaticOutlinePoint[] S;
+            static readonly TStaticOutlinePoint[] U;
+            static readonly TStaticOutlinePoint[] V;
             public static readonly TStaticOutlineSegment[] extraOrGate_Seg;
 
             /// <summary>
-            /// The exclusive-or gate keeps its own point set and a separate auxiliary set
-            /// (auxGate*) next to the or-gate fields.
+            /// X, Y, Z and AB are the inverter; BB, CB, DB and EB the exclusive-or gate, which
+            /// also reuses the or-gate pieces.
             /// </summary>
-            static readonly TStaticOutlinePoint[] exOrGatePoints0;
-            static readonly TStaticOutlinePoint[] exOrGatePoints1;
-            static readonly TStaticOutlinePoint[] exOrGatePoints2;
-            static readonly TStaticOutlineSegment[] exOrGateSegments;
-            static readonly TStaticOutlinePoint[] auxGatePoints0;
-            static readonly TStaticOutlinePoint[] auxGatePoints1;
-            static readonly TStaticOutlinePoint[] auxGatePoints2;
-            static readonly TStaticOutlineSegment[] auxGateSegments;
-            static readonly TStaticOutlinePoint[] extraExOrGatePoints0;
-            static readonly TStaticOutlinePoint[] extraExOrGatePoints1;
-            static readonly TStaticOutlinePoint[] extraExOrGatePoints2;
+            static readonly TStaticOutlinePoint[] X;
+            static readonly TStaticOutlinePoint[] Y;
+            static readonly TStaticOutlinePoint[] Z;
+            static readonly TStaticOutlineSegment[] AB;
+            static readonly TStaticOutlinePoint[] BB;
+            static readonly TStaticOutlinePoint[] CB;
+            static readonly TStaticOutlinePoint[] DB;
+            static readonly TStaticOutlineSegment[] EB;
+            static readonly TStaticOutlinePoint[] FB;
+            static readonly TStaticOutlinePoint[] GB;
+            static readonly TStaticOutlinePoint[] HB;
             public static readonly TStaticOutlineSegment[] extraExOrGate_Seg;
 
             /// <summary>
-            /// The bubble point sets and the invertedGateSegments arrays go with the inverted gate
-            /// forms.
+            /// The output lead IB, the bubble JB and the KB, LB and MB arrays go with the inverted
+            /// gate forms.
             /// </summary>
-            static readonly TStaticOutlinePoint[] bubblePoints0;
-            static readonly TStaticOutlinePoint[] bubblePoints1;
-            static readonly TStaticOutlineSegment[] invertedGateSegments0;
-            static readonly TStaticOutlineSegment[] invertedGateSegments1;
-            static readonly TStaticOutlineSegment[] invertedGateSegments2;
+            static readonly TStaticOutlinePoint[] IB;
+            static readonly TStaticOutlinePoint[] JB;
+            static readonly TStaticOutlineSegment[] KB;
+            static readonly TStaticOutlineSegment[] LB;
+            static readonly TStaticOutlineSegment[] MB;
             /// <summary>
-            /// As in Miscellaneous, the index into this array should line up with digitalGatePoints
-            /// and staticOutlineInfo.
+            /// As in Miscellaneous, the index into this array should line up with RB and
+            /// staticOutlineInfo.
             /// </summary>
-            static readonly TStaticOutlineSegment[][] digitalGateSegments;
+            static readonly TStaticOutlineSegment[][] NB;
 
             // pin offsets
-            static readonly TStaticOutlinePoint[] staticAndInNodes;
-            static readonly TStaticOutlinePoint[] staticOrInNodes;
-            static readonly TStaticOutlinePoint[] staticExOrInNodes;
+            static readonly TStaticOutlinePoint[] OB;
+            static readonly TStaticOutlinePoint[] PB;
+            static readonly TStaticOutlinePoint[] QB;
 
             // offset extra input device
             public static readonly TStaticOutlinePoint[] extraAndNodes;
@@ -551,7 +551,7 @@ namespace DrawToolsLib
             // *************
             // create paths in screen coordinates
             // *************
-            static readonly TStaticOutlinePoint[][] digitalGatePoints;
+            static readonly TStaticOutlinePoint[][] RB;
 
             // *************
             // create normalized outline descriptions
@@ -559,15 +559,15 @@ namespace DrawToolsLib
 
             // and gate
             public static readonly TDeviceOutline normalizedDigitalGateOutline0;
-            static readonly TDeviceOutline normalizedDigitalGateOutline1;
-            static readonly TDeviceOutline normalizedDigitalGateOutline2;
-            static readonly TDeviceOutline normalizedDigitalGateOutline3;
-            static readonly TDeviceOutline normalizedDigitalGateOutline4;
-            static readonly TDeviceOutline normalizedDigitalGateOutline5;
-            static readonly TDeviceOutline normalizedDigitalGateOutline6;
+            static readonly TDeviceOutline SB;
+            static readonly TDeviceOutline TB;
+            static readonly TDeviceOutline UB;
+            static readonly TDeviceOutline VB;
+            static readonly TDeviceOutline WB;
+            static readonly TDeviceOutline XB;
 
             // marker offset
-            static readonly TStaticOutlinePoint digitalGateMarkerOffset;
+            static readonly TStaticOutlinePoint YB;
 
             // create outline descriptions
             public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;

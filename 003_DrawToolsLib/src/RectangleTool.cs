@@ -1,14 +1,15 @@
 using System.Windows;
 using System.Windows.Input;
 using A;
+using KB = DrawToolsLib.Properties.Resources;
 
 namespace DrawToolsLib
 {
-    internal class RectangleTool : M
+    internal class RectangleTool : DrawApp.FillableTool
     {
         public RectangleTool(bool rectangleOption) {
-            // KC is passed to every rectangle this tool makes.
-            KC = rectangleOption;
+            // FillShape is passed to every rectangle this tool makes.
+            FillShape = rectangleOption;
             var ms = new System.IO.MemoryStream(KB.Rectangle);
             ToolCursor = new Cursor(ms);
         }
@@ -27,7 +28,7 @@ namespace DrawToolsLib
                   baseObject.LineWidth,
                   baseObject.ForegroundColor,
                   baseObject.BackgroundColor,
-                  baseObject.ActualScale, KC);
+                  baseObject.ActualScale, FillShape);
 
             ToolObject.AddNewObject(drawingCanvas, newObject);
         }

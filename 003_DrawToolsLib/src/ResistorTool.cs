@@ -59,7 +59,7 @@ namespace DrawToolsLib {
             // wires drawn on the same grid.
             geom.SetToGrid(ref currentPoint, baseObject.GridInfo.XGridSize, baseObject.GridInfo.YGridSize);
             /* Create an instance of a Resistor object using the properties from current setting. */
-            TResistor newResistor = new TResistor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, resistorType);
+            TResistor newResistor = new TResistor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, resistorType, null);
             /* Add the new resistor object to the drawing canvas. */
             ToolObject.AddNewObject(drawingCanvas, newResistor);
         }

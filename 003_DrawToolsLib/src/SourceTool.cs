@@ -60,7 +60,7 @@ namespace DrawToolsLib {
             // both numeric parameters at 0.0, phase in degrees and frequency in hertz.
             geom.SetToGrid(ref currentPoint, baseObject.GridInfo.XGridSize, baseObject.GridInfo.YGridSize);
             /* Create an instance of a Source object using the properties from current setting. */
-            TSource newSource = new TSource(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, sourceType, 0.0, 0.0, TSource.TPhaseUnits.phaseInDegrees, TSource.TFrequencyUnits.frequencyInHertz);
+            TSource newSource = new TSource(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, Definitions.defaultDeviceAngle, outline, "", 0, 0.0, baseObject.CurrentFontStoreRef, sourceType, 0.0, 0.0, TSource.TPhaseUnits.phaseInDegrees, TSource.TFrequencyUnits.frequencyInHertz, null);
             /* Add the new source object to the drawing canvas. */
             ToolObject.AddNewObject(drawingCanvas, newSource);
         }

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Utilities;
+using StaticStreamObjects = DrawToolsLib.Properties.Resources;
 
 namespace DrawToolsLib {
   /// <summary>
@@ -667,9 +668,9 @@ namespace DrawToolsLib {
 
       //
       if (globals.currentInputFileVersion < 108) {
-        TAxisInfo xAxis = new TAxisInfo(TAnalyzer.frequencyHertzStr, TAxisInfo.TAxisType.linearX);
+        TAxisInfo xAxis = new TAxisInfo(TAnalyzer.frequencyHertzStr, TAxisInfo.TAxisType.linear);
         TAxisInfo yAxis = new TAxisInfo(TAnalyzer.freqPlotTypeStr[(int)this.FreqPlotType],
-                TAxisInfo.TAxisType.linearY);
+                TAxisInfo.TAxisType.linear);
         this.XAxisInfo = xAxis;
         this.YAxisInfo = yAxis;
       } else {
@@ -692,7 +693,7 @@ namespace DrawToolsLib {
       TBasicObject newObject = null;      // Just for type consistency.
       //
       Dialogs.DialogDelegateArray[
-         (int)TObjectTypeEnum.analyzerObject
+         (int)Dialogs.TDialogEnum.EditAnalyzer
       ](target, ref newObject);
       //
       newObj = newObject;

@@ -174,7 +174,7 @@ namespace DrawToolsLib {
                            double phase = s.Phase;
                            Utilities.TComplex c =
                               new Utilities.TComplex( mag, phase,
-                              Utilities.TComplex.TAngleType.degrees );
+                              Utilities.TComplex.TAngleType.angleInDegrees );
                            dataNodeCurrents[last] = c;
                         }
                         break;
@@ -184,7 +184,7 @@ namespace DrawToolsLib {
                            double mag = s.Magnitude;
                            double phase = s.Phase;
                            Utilities.TComplex c = new Utilities.TComplex( mag, phase,
-                              Utilities.TComplex.TAngleType.degrees );
+                              Utilities.TComplex.TAngleType.angleInDegrees );
                            dataNodeCurrents[fromCircuitNode] =
                               dataNodeCurrents[fromCircuitNode] + c;
                            dataNodeCurrents[toCircuitNode] =

@@ -42,7 +42,7 @@ namespace DrawToolsLib
                              Definitions.defaultForegroundColor,
                              Definitions.defaultBackgroundColor,
                              Definitions.defaultRotationAngle,1.0,
-                             TBasicObject.TSelected.notSelected,false,geom.nilRect,
+                             TSelected.notSelected,false,geom.nilRect,
                              false,
                              Definitions.defaultHighlightColor)
       {
@@ -69,7 +69,7 @@ namespace DrawToolsLib
                              _backgroundColor,
                              _rotationAngle,
                              _actualScale,
-                             TBasicObject.TSelected.notSelected,
+                             TSelected.notSelected,
                              false,
                              geom.nilRect,
                              false,

@@ -414,7 +414,7 @@ namespace DrawToolsLib {
             var firstModelObject = objList.FirstIndex;
             if(InternalModelHasBeenInitialized) {
                 var imArray = ValueOfCompletedInternalModelObjects();
-                foreach(var imObj in imArray) {
+                foreach(TBasicObject imObj in imArray) {
                     var index = objList.FindObject(imObj, out match, firstModelObject);
                     if(match)
                         return true;
@@ -770,7 +770,7 @@ namespace DrawToolsLib {
         public override void InvokeUpdateDialog(DrawingCanvas dc,ref TBasicObject newObj) { // allows me to be generic for the dialog
             TBasicObject oldObj = this;
             newObj = null;  // updated object returned in this parameter, if object was updated
-            DialogDelegateArray[(int)TDialogEnum.eUpdateBasicAnalogObject](oldObj, ref newObj);
+            DialogDelegateArray[(int)TDialogEnum.EditDevice](oldObj, ref newObj);
         }
 
         public virtual TNormalizedOutlineStruct NormalizedOutlineInfo() {

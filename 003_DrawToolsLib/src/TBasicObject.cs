@@ -7,6 +7,7 @@ using Utilities;
 
 namespace DrawToolsLib
 {
+#if STALE_COPY // stale repeat of TObjectTypeEnum; the one built is in Enums.cs
  public enum TObjectTypeEnum
  {
     nilObject,
@@ -21,6 +22,7 @@ namespace DrawToolsLib
     //the following test objects cannot be placed on the plane, they are for testing only
     testTBasicObject, testTRectangleObject, testTNodeObject, lastBasicObjectEnum
  }
+#endif
  
  // levels of complexity: basic, complex, generic
  public abstract class TBasicObject : DrawingVisual

@@ -94,7 +94,7 @@ namespace DrawToolsLib
         {
             string tmpStr = "";
             // Formats the value as a capacitance with a precision argument of 6.
-            V.L(ref tmpStr, _value, TObjectValueType.capacitanceValueType, 6);
+            ValueFormatter.MakeNumberAndUnitsString(ref tmpStr, _value, TObjectValueType.capacitanceValueType, 6);
             _str = String.Copy(tmpStr);
         }
         //

@@ -351,7 +351,7 @@ namespace DrawToolsLib
         {
             TBasicObject AA = this;
             TBasicObject BB = null;
-            DrawToolsLib.Dialogs.DialogDelegateArray[(int)TObjectTypeEnum.customSymbolObject](AA, ref BB);
+            DrawToolsLib.Dialogs.DialogDelegateArray[(int)DrawToolsLib.Dialogs.TDialogEnum.EditCustomSymbol](AA, ref BB);
             newObj = BB;
         }
         //

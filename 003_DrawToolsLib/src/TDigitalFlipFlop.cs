@@ -103,7 +103,7 @@ namespace DrawToolsLib
 		public static readonly string[] clearStr = new string[] {"No Clear", "Clear"};
 		public static readonly string[] outputStr = new string[] {"Output Both", "Output Q", "Output NotQ"};
 		
-		private static OutlineInfoCache outlineCache;
+		private static TGateOutlineCache outlineCache;
 		
 		// default node levels that are shared
 		private static readonly NodeArray defaultNodeLevels;
@@ -161,7 +161,7 @@ namespace DrawToolsLib
 		//
 		static TDigitalFlipFlop()
 		{
-			outlineCache = new OutlineInfoCache();
+			outlineCache = new TGateOutlineCache();
 			// Seven entries cover the most pins a flip-flop can have, one for each TNodeIndex from
 			// Q to clear.
 			defaultNodeLevels = new NodeArray { Values = new int[7] };
@@ -542,7 +542,7 @@ namespace DrawToolsLib
 			int trigger = TDigitalFlipFlop.TriggerKey(clock, preset, clear);
 			// The cache is keyed on the pair (BasicKey, TriggerKey), and a copy is returned on a
 			// hit so callers cannot alter the cached outline.
-			TNormalizedOutlineStruct existing = outlineCache.Lookup(type, trigger);
+			TNormalizedOutlineStruct existing = outlineCache.GetCachedOutline(type, trigger);
 			if (existing != null)
 			{
 				TNormalizedOutlineStruct returnValue = new TNormalizedOutlineStruct(existing);
@@ -627,7 +627,7 @@ namespace DrawToolsLib
 			// The cache keeps its own copy, and the caller gets the original, so neither side's
 			// later edits leak into the other.
 			TNormalizedOutlineStruct cached = new TNormalizedOutlineStruct(result);
-			outlineCache.Store(type, trigger, cached);
+			outlineCache.AddNewCachedOutline(type, trigger, cached);
 			return result;
 		}
 		

@@ -284,7 +284,7 @@ namespace DrawToolsLib
             TBasicObject self = (TBasicObject)this;
             TBasicObject newObjReturned = null;
 
-            Dialogs.DialogDelegateArray[(int)TDialogEnum.updateGateDialog](self, ref newObjReturned);
+            Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditLogicGate](self, ref newObjReturned);
             newObj = newObjReturned;
         }
 
@@ -415,7 +415,7 @@ namespace DrawToolsLib
         //	ConvertObjectType :  Used to convert a device tool to the right logic type
         public static TDigitalGateType Convert(ToolType tt)
         {
-            TDigitalGateType gateType = (TDigitalGateType)((int)tt - (int)ToolType.andGateTool);
+            TDigitalGateType gateType = (TDigitalGateType)((int)tt - (int)ToolType.firstDigitalGateTool);
             return gateType;
         }
     }

@@ -334,7 +334,7 @@ namespace DrawToolsLib
                     {
                         TTerminal terminal = (TTerminal)bo;
 
-                        if (terminal.TerminalType == TTerminalType.terminalDevice
+                        if (terminal.TerminalType == TTerminal.TTerminalType.terminal
                             &&  terminal.DeviceId == pinNumber)
                         {
                             return terminal;
@@ -373,10 +373,10 @@ namespace DrawToolsLib
             double l = 0;
             double t = 0;
 
-            vector.MagnitudeAndAngleOf(ref l, ref t, TComplex.TAngleType.atRadians);
+            vector.MagnitudeAndAngleOf(ref l, ref t, TComplex.TAngleType.angleInRadians);
 
-            TComplex c1 = new TComplex(10, t, TComplex.TAngleType.atRadians);
-            TComplex c2 = new TComplex(l - 10, t, TComplex.TAngleType.atRadians);
+            TComplex c1 = new TComplex(10, t, TComplex.TAngleType.angleInRadians);
+            TComplex c2 = new TComplex(l - 10, t, TComplex.TAngleType.angleInRadians);
 
             location1 = new Point(anchor1.X + c1.re - 5, anchor1.Y + c1.im - 3.5);
             location2 = new Point(anchor1.X + c2.re - 3.5, anchor1.Y + c2.im - 3.5);
@@ -589,7 +589,7 @@ namespace DrawToolsLib
             TBasicObject earlierObj = this;
             TBasicObject newObject = null;
             
-            Dialogs.DialogDelegateArray[(int)TObjectTypeEnum.icObject].
+            Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditIC].
                 Invoke(earlierObj, ref newObject);
 
             newObj = newObject;

@@ -5,6 +5,7 @@ using System.Windows.Media.Imaging;
 using Utilities;
 using A;
 using FD = A.FD;
+using KB = DrawToolsLib.Properties.Resources;
 
 namespace DrawToolsLib
 {
@@ -523,12 +524,12 @@ namespace DrawToolsLib
 
 		void XValueString( ref String valueStr ) {
 			TObjectValueType vt = XObjectValueType;
-			V.L( ref valueStr, XValue, vt, 6 );
+			ValueFormatter.MakeNumberAndUnitsString( ref valueStr, XValue, vt, 6 );
 		}
 
 		void YValueString( ref String valueStr ) {
 			TObjectValueType vt = YObjectValueType;
-			V.L( ref valueStr, YValue, vt, 6 );
+			ValueFormatter.MakeNumberAndUnitsString( ref valueStr, YValue, vt, 6 );
 		}
 
 		/// <summary>

@@ -125,7 +125,7 @@ namespace DrawToolsLib
 
             Point   p;
 
-            if ( orientation == TAxisInfo.TAxisOrientation.horizontalOrientation ) {
+            if ( orientation == TAxisInfo.TAxisOrientation.horizontal ) {
                 // On the horizontal axis the text is centred on the tick and pushed down by half
                 // its width, less 4. The text is drawn rotated, so its width runs vertically.
                 p                   = new Point ( loc.X - tr.Width / 2, loc.Y + tr.Width / 2 - 4 );
@@ -305,7 +305,7 @@ namespace DrawToolsLib
 
                 Point[]     outArray    = null;
 
-                TGraphInfo.DrawMajorTic ( (int) i, (int) dc.GraphInfo.XAxisInfo.majorTics, TAxisInfo.TAxisOrientation.horizontalOrientation, 
+                TGraphInfo.DrawMajorTic ( (int) i, (int) dc.GraphInfo.XAxisInfo.majorTics, TAxisInfo.TAxisOrientation.horizontal, 
                                                 percent, axisWidth, LowerGraphLeft, LowerGraphRight, 10, ref outArray );
 
                 // After DrawMajorTic, outArray[1] is used as the point where the value text is
@@ -334,7 +334,7 @@ namespace DrawToolsLib
 
                         Point[]         outArray2   = null;
 
-                        TGraphInfo.DrawMinorTic ( percent, axisWidth, LowerGraphLeft, TAxisInfo.TAxisOrientation.horizontalOrientation, ref outArray2 );
+                        TGraphInfo.DrawMinorTic ( percent, axisWidth, LowerGraphLeft, TAxisInfo.TAxisOrientation.horizontal, ref outArray2 );
 
                         ConvertPointArrayAndPlaceInCanvas ( outArray2, graphWindowPtr.ForegroundColor, dc );
                     }
@@ -342,7 +342,7 @@ namespace DrawToolsLib
 
                 //  Finally, do the text in the horizontal axis ...
 
-                AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.horizontalOrientation, YAxisIntensityFontRef, xValue, dc.GraphInfo.XAxisInfo.numberPrecision, outArray[1], 90  );
+                AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.horizontal, YAxisIntensityFontRef, xValue, dc.GraphInfo.XAxisInfo.numberPrecision, outArray[1], 90  );
             }
 
             //  Now, draw the ticmarks and associated valued on the vertical axis ...
@@ -353,7 +353,7 @@ namespace DrawToolsLib
             switch ( dc.GraphInfo.YAxisInfo.axisType ) {
                 
                 case TAxisInfo.TAxisType.linear:
-                case TAxisInfo.TAxisType.log:
+                case TAxisInfo.TAxisType.logarithmic:
 
                     // Linear and log vertical axes share this loop, which is the same as the
                     // horizontal axis loop but measured upward from LowerGraphLeft.
@@ -375,7 +375,7 @@ namespace DrawToolsLib
 
                         Point[]         outArray    = null;
 
-                        TGraphInfo.DrawMajorTic ( (int) i, (int) dc.GraphInfo.YAxisInfo.majorTics, TAxisInfo.TAxisOrientation.verticalOrientation, 
+                        TGraphInfo.DrawMajorTic ( (int) i, (int) dc.GraphInfo.YAxisInfo.majorTics, TAxisInfo.TAxisOrientation.vertical, 
                                                 percent, axisHeight, LowerGraphLeft, UpperGraphLeft, 10, ref outArray );
 
                         ConvertPointArrayAndPlaceInCanvas ( outArray, graphWindowPtr.ForegroundColor, dc );
@@ -400,7 +400,7 @@ namespace DrawToolsLib
 
                                 Point[]         outArray2   = null;
 
-                                TGraphInfo.DrawMinorTic ( percent, axisHeight, LowerGraphLeft, TAxisInfo.TAxisOrientation.verticalOrientation, ref outArray2 );
+                                TGraphInfo.DrawMinorTic ( percent, axisHeight, LowerGraphLeft, TAxisInfo.TAxisOrientation.vertical, ref outArray2 );
 
                                 ConvertPointArrayAndPlaceInCanvas ( outArray2, graphWindowPtr.ForegroundColor, dc );
                             }
@@ -408,14 +408,14 @@ namespace DrawToolsLib
 
                         //  Finally, do the text in the vertical axis ...
 
-                        AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.verticalOrientation, YAxisValueFontRef, yValue, dc.GraphInfo.XAxisInfo.numberPrecision, outArray[1], 0);
+                        AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.vertical, YAxisValueFontRef, yValue, dc.GraphInfo.YAxisInfo.numberPrecision, outArray[1], 0);
                     }
 
                     break;
 
                 //  This is how a LABELED VERTICAL axis will be drawn ...
                 
-                case TAxisInfo.TAxisType.labeled:
+                case TAxisInfo.TAxisType.userStrings:
 
                     TUserAxisInfo           probePtr     =  dc.GraphInfo.YAxisInfo.userAxisInfo;
 
@@ -432,11 +432,11 @@ namespace DrawToolsLib
 
                         Point[]         outArray    = null;
 
-                        TGraphInfo.DrawMajorTic ( (int) i, (int) (probePtr.NumberOfTics+1), TAxisInfo.TAxisOrientation.verticalOrientation, 
+                        TGraphInfo.DrawMajorTic ( (int) i, (int) (probePtr.NumberOfTics+1), TAxisInfo.TAxisOrientation.vertical, 
                                                 percent, axisHeight, LowerGraphLeft, UpperGraphLeft, 10, ref outArray );
 
                         ConvertPointArrayAndPlaceInCanvas ( outArray, graphWindowPtr.ForegroundColor, dc );
-                        AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.verticalOrientation, YAxisValueFontRef, utc.str, outArray[1], 0);
+                        AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.vertical, YAxisValueFontRef, utc.str, outArray[1], 0);
                     }
 
                     break;

@@ -356,7 +356,7 @@ namespace DrawToolsLib
         
             String str = "";
 
-            FP.SValue ( ref str, _value, TObjectValueType.inductanceValueType, 6 );
+            ValueFormatter.MakeNumberAndUnitsString ( ref str, _value, TObjectValueType.inductanceValueType, 6 );
             _str = String.Copy ( str );
         }
 

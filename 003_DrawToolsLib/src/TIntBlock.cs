@@ -5,25 +5,25 @@ namespace DrawToolsLib
   /// <summary>
   /// A fixed block of seven integers.
   /// </summary>
-  internal class TIntBlock
+  internal class NodeArray
   {
-    public int[] values;
+    public int[] Values;
 
-    public TIntBlock()
+    public NodeArray()
     {
       // Always holds seven slots whatever the source.
-      this.values = new int[7];
+      this.Values = new int[7];
     }
     /// <summary>
     /// Copy constructor.
     /// </summary>
     /// <param name="_other"></param>
-    public TIntBlock( TIntBlock _other )
+    public NodeArray( NodeArray _other )
     {
-      this.values = new int[7];
+      this.Values = new int[7];
       // Copies the source's length, so a source holding more than seven values throws
       // ArgumentException.
-      Array.Copy( _other.values, this.values, _other.values.Length );
+      Array.Copy( _other.Values, this.Values, _other.Values.Length );
     }
   }
 }

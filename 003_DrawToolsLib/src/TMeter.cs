@@ -194,7 +194,7 @@ namespace DrawToolsLib
         /// The font data is shared by every meter, and the Typeface built from it is created once
         /// on first use.
         /// </summary>
-        private static LOGFONT fontData = new LOGFONT(-10, 0, 0, 0, LOGFONT.FontWeight.FW_BOLD, 0, 0, 0, 0, 0, 0, 2, 34, "Verdana", FontStretches.Normal);
+        private static LOGFONT fontData = new LOGFONT(-10, 0, 0, 0, 700, 0, 0, 0, 0, 0, 0, 2, 34, "Verdana", FontStretches.Normal);
 
         private static Typeface fontFace = null;
 

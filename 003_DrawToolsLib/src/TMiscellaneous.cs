@@ -369,11 +369,11 @@ namespace DrawToolsLib
 
             if (MiscellaneousType == TMiscellaneousType.lamp)
             {
-                Dialogs.DialogDelegateArray[(int)TDialogEnum.updateLampDialog](self, ref newObjReturned);
+                Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditLamp](self, ref newObjReturned);
             }
             else	//	All other miscellaneous objects.
             {
-                Dialogs.DialogDelegateArray[(int)TDialogEnum.updateAnalogFreqDevDialog](self, ref newObjReturned);
+                Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditDevice](self, ref newObjReturned);
             }
             newObj = newObjReturned;
         }
@@ -435,9 +435,9 @@ namespace DrawToolsLib
 
             voltageValStr = null;
             powerValStr = null;
-            ValueFormatter.DeviceValueToAbbreviatedDecimalString(ref voltageValStr, ratedVol,
+            ValueFormatter.MakeNumberAndUnitsString(ref voltageValStr, ratedVol,
                                       TObjectValueType.voltageValueType, 0);
-            ValueFormatter.DeviceValueToAbbreviatedDecimalString(ref powerValStr, ratedWatts,
+            ValueFormatter.MakeNumberAndUnitsString(ref powerValStr, ratedWatts,
                                       TObjectValueType.powerValueType, 0);
 
             string str = voltageValStr + "/" + powerValStr;
@@ -455,7 +455,7 @@ namespace DrawToolsLib
         /// </summary>
         public static TMiscellaneousType Convert(ToolType _tt)
         {
-            int z = (int)_tt - (int)ToolType.meterTool;
+            int z = (int)_tt - (int)ToolType.firstMiscellaneousTool;
             TMiscellaneousType tmt = (TMiscellaneousType)z;
             return tmt;
         }

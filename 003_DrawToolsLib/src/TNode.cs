@@ -3,9 +3,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Input;
 using Utilities;
-using Utilities.Fonts;
-using Utilities.Geometry;
-using Utilities.SpiceExceptions;
 
 namespace DrawToolsLib
 {

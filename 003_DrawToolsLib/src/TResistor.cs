@@ -122,7 +122,7 @@ namespace DrawToolsLib
         public override void ScaledValueImage(out string _str, double _value)
         {
             string _s = "";
-            global::DrawApp.Value.Convert(ref _s,
+            ValueFormatter.MakeNumberAndUnitsString(ref _s,
                 _value, TObjectValueType.resistanceValueType, 6);
 
             _str = string.Copy(_s);

@@ -5,8 +5,6 @@ using System.Windows.Media;
 using System.Xml.Serialization;
 using System.Diagnostics;
 using Utilities;
-using Circuits;
-using Symbols;
 
 namespace DrawToolsLib
 {
@@ -200,7 +198,7 @@ namespace DrawToolsLib
 			else
 				{
 				string s = "";
-				V.ValueImage( ref s, frequency, TObjectValueType.frequencyValueType, 6 );
+				ValueFormatter.MakeNumberAndUnitsString( ref s, frequency, TObjectValueType.frequencyValueType, 6 );
 				adorn.Text = s;
 				}
 			RefreshDrawing();
@@ -306,7 +304,7 @@ namespace DrawToolsLib
 					return;
 				}
 			string s = "";
-			V.ValueImage( ref s, _value, objValueType, 6 );
+			ValueFormatter.MakeNumberAndUnitsString( ref s, _value, objValueType, 6 );
 			// _str is out, so every path, including the dependent-source return above, must assign
 			// it.
 			_str = String.Copy(s);

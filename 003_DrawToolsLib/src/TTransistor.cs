@@ -102,7 +102,7 @@ namespace DrawToolsLib
         new TInternalModel.TDeviceInfo(5, TObjectTypeEnum.resistorObject, 0),  // Device 5 = resistor object
         new TInternalModel.TDeviceInfo(6, TObjectTypeEnum.capacitorObject, 0), // Device 6 = capacitor object
         new TInternalModel.TDeviceInfo(7, TObjectTypeEnum.capacitorObject, 0), // Device 7 = capacitor object
-        new TInternalModel.TDeviceInfo(8, TObjectTypeEnum.sourceObject, (int)TVoltageSource.TSourceType.specialVCCS)      // Device 8 = VControlledCurrentSource
+        new TInternalModel.TDeviceInfo(8, TObjectTypeEnum.sourceObject, (int)TSource.TSourceType.VCCS)      // Device 8 = VControlledCurrentSource
       };  // m_DeviceInfo
 
     /// <summary>
@@ -359,7 +359,7 @@ namespace DrawToolsLib
     {
       // change from toolobjects index base (ToolType.transistor) to 
       // TTransistorOutlineData base (TTransistorType.npn)
-      int offset = (int)_tt - (int) ToolType.transistor;
+      int offset = (int)_tt - (int) ToolType.firstTransistorTool;
 
       TTransistorType tran =  TTransistorOutlineData.transistorOutlineData[offset].tType;
 
@@ -369,7 +369,7 @@ namespace DrawToolsLib
     public override void InvokeUpdateDialog(DrawingCanvas dc, ref TBasicObject newObj)
     {
       TBasicObject t_object = this, t_nuw = null;
-      Dialogs.DialogDelegateArray[ (int)Dialogs.TDialogEnum.transistor_enum ](t_object, ref t_nuw);
+      Dialogs.DialogDelegateArray[ (int)Dialogs.TDialogEnum.EditTransistor ](t_object, ref t_nuw);
       newObj = t_nuw;
       return;
     } // InvokeUpdateDialog

@@ -23,30 +23,30 @@ namespace DrawToolsLib
             new TTransistorOutlineData(0.0, TTransistor.TTransistorType.npn, 1, 2, 3, FD.B(4304)),
             new TTransistorOutlineData(180.0, TTransistor.TTransistorType.npn, 1, 3, 2, FD.B(4349)),
             new TTransistorOutlineData(180.0, TTransistor.TTransistorType.npn, 1, 2, 3, FD.B(4394)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelFET, 4, 5, 6, FD.B(4439)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelFET, 4, 5, 6, FD.B(4474)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelFET, 4, 5, 6, FD.B(4509)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelFET, 4, 5, 6, FD.B(4544)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelFET, 4, 5, 6, FD.B(4579)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelFET, 4, 5, 6, FD.B(4614)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelFET, 4, 5, 6, FD.B(4649)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelFET, 4, 5, 6, FD.B(4684)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 4, 5, 6, FD.B(4719)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 4, 5, 6, FD.B(4774)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 4, 5, 6, FD.B(4829)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 4, 5, 6, FD.B(4884)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 4, 5, 6, FD.B(4939)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 4, 5, 6, FD.B(4994)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 4, 5, 6, FD.B(5049)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 4, 5, 6, FD.B(5104)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5159)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5222)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5285)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5348)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5411)),
-            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5474)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5537)),
-            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 4, 5, 6, FD.B(5600))
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelFET, 1, 2, 3, FD.B(4439)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelFET, 1, 2, 3, FD.B(4474)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelFET, 1, 2, 3, FD.B(4509)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelFET, 1, 2, 3, FD.B(4544)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelFET, 1, 2, 3, FD.B(4579)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelFET, 1, 2, 3, FD.B(4614)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelFET, 1, 2, 3, FD.B(4649)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelFET, 1, 2, 3, FD.B(4684)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 1, 2, 3, FD.B(4719)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 1, 2, 3, FD.B(4774)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 1, 2, 3, FD.B(4829)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelDepletionModeMOSFET, 1, 2, 3, FD.B(4884)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 1, 2, 3, FD.B(4939)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 1, 2, 3, FD.B(4994)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 1, 2, 3, FD.B(5049)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelDepletionModeMOSFET, 1, 2, 3, FD.B(5104)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5159)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5222)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5285)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.NChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5348)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5411)),
+            new TTransistorOutlineData(0.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5474)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5537)),
+            new TTransistorOutlineData(180.0, TTransistor.TTransistorType.PChannelEnhancementModeMOSFET, 1, 2, 3, FD.B(5600))
         };
 
         public double rotation;
@@ -69,8 +69,8 @@ namespace DrawToolsLib
         {
             this.rotation = _rotation;
             this.tType = _tType;
-            // Node indices are given 1-based in the table and stored 0-based; bipolar rows use
-            // 1..3, FET rows use 4..6.
+            // Node indices are given 1-based in the table and stored 0-based; every outline has
+            // three nodes, so the numbers run 1..3.
             this.nodeIndex = new int[]
             {
                 _nodeIndex1 - 1,

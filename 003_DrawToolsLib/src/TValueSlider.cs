@@ -7,9 +7,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using System.Windows.Media.TextFormatting;
 using Utilities;
-using Utilities.Geometry;
-using Utilities.Extensions;
-using BitmapImageFactory;
+using Images = DrawToolsLib.Properties.Resources;
 
 namespace DrawToolsLib
 {
@@ -563,7 +561,7 @@ namespace DrawToolsLib
         void OutputValue(ref string valueStr)
         {
             TObjectValueType valueType = TargetValueType;
-            ValueFormatter.OutputValue(ref valueStr, CurrentValue, valueType, 6);
+            ValueFormatter.MakeNumberAndUnitsString(ref valueStr, CurrentValue, valueType, 6);
         }
 
         public void MoveCurrentSliderPos(int newPos)

@@ -1,17 +1,12 @@
 using System.Windows;
 using Utilities;
-using Utilities.Geometry;
 
 namespace DrawToolsLib
 {
     public  class TVersionNumber
     {
         int number;		//Variable to hold file version number
-        /// <summary>
-        /// This is not a standard .NET format string, so ToString does not apply two-decimal
-        /// formatting with it.
-        /// </summary>
-        const string NumberFormat = ".2f";
+        const string NumberFormat = "F2";
         //Constructor
         //=========================================
         public TVersionNumber(int _number)

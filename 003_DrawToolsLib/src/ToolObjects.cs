@@ -31,11 +31,11 @@ namespace DrawToolsLib {
             switch (toolType) {
                 case TMiscellaneous.TMiscellaneousType.generalAmplifier:
                 case TMiscellaneous.TMiscellaneousType.idealOpAmp:
-                    result = new MemoryStream(OutlineStore.CursorData.miscAmp);
+                    result = new MemoryStream(Properties.Resources.miscAmp);
                     break;
 
                 default:
-                    result = new MemoryStream(OutlineStore.CursorData.miscMeter);
+                    result = new MemoryStream(Properties.Resources.miscMeter);
                     break;
             };
 
@@ -80,8 +80,8 @@ namespace DrawToolsLib {
         /// These streams are static and shared by every instance, so each ground tool built reads
         /// its cursor from the same stream object.
         /// </summary>
-        static MemoryStream[] makeGroundMemoryStream = { new MemoryStream(OutlineStore.CursorData.groundChassis), new MemoryStream(OutlineStore.CursorData.groundEarth),
-            new MemoryStream(OutlineStore.CursorData.groundAntenna) };
+        static MemoryStream[] makeGroundMemoryStream = { new MemoryStream(Properties.Resources.groundChassis), new MemoryStream(Properties.Resources.groundEarth),
+            new MemoryStream(Properties.Resources.groundAntenna) };
 
         public TAllGroundTool(TGround.TGroundType groundToolType) : base() {
             GroundToolType = groundToolType;
@@ -124,10 +124,10 @@ namespace DrawToolsLib {
     /// order, because the type is used as the index.
     /// </summary>
     sealed class TAllTerminalTool : ToolObject {
-        static MemoryStream[] makeTerminalMemoryStream = {new MemoryStream(OutlineStore.CursorData.terminal), new MemoryStream(OutlineStore.CursorData.terminalPlugIn),
-                new MemoryStream(OutlineStore.CursorData.terminalReceptacal), new MemoryStream(OutlineStore.CursorData.terminal2ProngFemalePlug),
-                new MemoryStream(OutlineStore.CursorData.terminal2ProngMalePlug), new MemoryStream(OutlineStore.CursorData.terminal3ProngFemalePlug),
-                new MemoryStream(OutlineStore.CursorData.terminal3ProngMalePlug)};
+        static MemoryStream[] makeTerminalMemoryStream = {new MemoryStream(Properties.Resources.terminal), new MemoryStream(Properties.Resources.terminalPlugIn),
+                new MemoryStream(Properties.Resources.terminalReceptacal), new MemoryStream(Properties.Resources.terminal2ProngFemalePlug),
+                new MemoryStream(Properties.Resources.terminal2ProngMalePlug), new MemoryStream(Properties.Resources.terminal3ProngFemalePlug),
+                new MemoryStream(Properties.Resources.terminal3ProngMalePlug)};
 
         /// <summary>
         /// Any instance built with a given terminal type reads the shared static stream for that
@@ -173,7 +173,7 @@ namespace DrawToolsLib {
     sealed class TAllSwitchTool : ToolObject {
         public TAllSwitchTool(TSwitch.TSwitchType toolType) : base() {
             SwitchToolType = toolType;
-            MemoryStream toolCursorMemStream = new MemoryStream(OutlineStore.CursorData.switchSPST);
+            MemoryStream toolCursorMemStream = new MemoryStream(Properties.Resources.switchSPST);
             ToolCursor = new Cursor(toolCursorMemStream);
             toolCursorMemStream.Close();
         }
@@ -212,7 +212,7 @@ namespace DrawToolsLib {
     /// </summary>
     sealed class TAllAudioTool : ToolObject {
         static MemoryStream makeAudioMemoryStream(TAudio.TAudioType toolType) {
-            MemoryStream result = new MemoryStream(OutlineStore.CursorData.audioSpeaker);
+            MemoryStream result = new MemoryStream(Properties.Resources.audioSpeaker);
 
             return result;
         }
@@ -257,7 +257,7 @@ namespace DrawToolsLib {
     /// single-element array.
     /// </summary>
     sealed class TAllMetersTool : ToolObject {
-        static MemoryStream[] makeMeterMemoryStream = { new MemoryStream(OutlineStore.CursorData.meterCursor) };
+        static MemoryStream[] makeMeterMemoryStream = { new MemoryStream(Properties.Resources.meterCursor) };
 
         public TAllMetersTool(TMeter.TMeterType toolType) : base() {
             MeterToolType = toolType;
@@ -296,7 +296,7 @@ namespace DrawToolsLib {
     /// Tool that places a frequency response analyzer with default settings.
     /// </summary>
     sealed class TAllAnalyzersTool : ToolObject {
-        static MemoryStream[] makeAnalyzerMemoryStream = { new MemoryStream(OutlineStore.CursorData.analyzerCursor) };
+        static MemoryStream[] makeAnalyzerMemoryStream = { new MemoryStream(Properties.Resources.analyzerCursor) };
 
         public TAllAnalyzersTool() : base() {
             MemoryStream toolCursorMemStream = makeAnalyzerMemoryStream[0];
@@ -327,7 +327,7 @@ namespace DrawToolsLib {
     /// object.
     /// </summary>
     sealed class TAllValueSlidersTool : ToolObject {
-        static MemoryStream[] makeValueSliderMemoryStream = { new MemoryStream(OutlineStore.CursorData.valueSliderCursor) };
+        static MemoryStream[] makeValueSliderMemoryStream = { new MemoryStream(Properties.Resources.valueSliderCursor) };
 
         public TAllValueSlidersTool() : base() {
             MemoryStream toolCursorMemStream = makeValueSliderMemoryStream[0];
@@ -356,7 +356,7 @@ namespace DrawToolsLib {
     /// in Definitions.
     /// </summary>
     sealed class TAllGoalSeekerTool : ToolObject {
-        static MemoryStream[] makeGoalSeekerMemoryStream = { new MemoryStream(OutlineStore.CursorData.goalSeekerCursor) };
+        static MemoryStream[] makeGoalSeekerMemoryStream = { new MemoryStream(Properties.Resources.goalSeekerCursor) };
 
         public TAllGoalSeekerTool() : base() {
             MemoryStream toolCursorMemStream = makeGoalSeekerMemoryStream[0];

@@ -19,8 +19,8 @@ namespace DrawToolsLib {
         /// Cursors are static and shared by every wire tool: the plain one, and one shown over a
         /// connectable pin.
         /// </summary>
-        static readonly MemoryStream buttonUpMemoryStream = new MemoryStream(OutlineStore.CursorData.wire);
-        static readonly MemoryStream buttonDownMemoryStream = new MemoryStream(OutlineStore.CursorData.wireOverNode);
+        static readonly MemoryStream buttonUpMemoryStream = new MemoryStream(Properties.Resources.wire);
+        static readonly MemoryStream buttonDownMemoryStream = new MemoryStream(Properties.Resources.wireOverNode);
         static readonly Cursor toolCursor1 = new Cursor(buttonUpMemoryStream);
         static readonly Cursor toolCursor2 = new Cursor(buttonDownMemoryStream);
 
@@ -165,7 +165,7 @@ namespace DrawToolsLib {
             ToolCursor = toolCursor;
         }
 
-        static readonly MemoryStream memoryStream = new MemoryStream(OutlineStore.CursorData.connector);
+        static readonly MemoryStream memoryStream = new MemoryStream(Properties.Resources.connector);
         static readonly Cursor toolCursor = new Cursor(memoryStream);
 
         public override void OnMouseDown(DrawingCanvas drawingCanvas, MouseButtonEventArgs e) {

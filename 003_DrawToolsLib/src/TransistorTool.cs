@@ -72,7 +72,7 @@ namespace DrawToolsLib {
             // created at that point.
             geom.SetToGrid(ref currentPoint, baseObject.GridInfo.XGridSize, baseObject.GridInfo.YGridSize);
             /* Create an instance of a Transistor object using the properties from current setting. */
-            TTransistor newTransistor = new TTransistor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, defaultRotationAngle, outline, "", 0, Definitions.defaultTransistorPartNumber, 0.0, baseObject.CurrentFontStoreRef, transistorType, transistorID, true, TTransistorParam.DefaultParams);
+            TTransistor newTransistor = new TTransistor(TBasicObjectId.AllocateObjectId(), currentPoint, baseObject.LineWidth, baseObject.ForegroundColor, baseObject.BackgroundColor, baseObject.ActualScale, defaultRotationAngle, outline, "", 0, Definitions.defaultTransistorPartNumber, 0.0, baseObject.CurrentFontStoreRef, transistorType, transistorID, true, TTransistorParam.DefaultParams, null);
             /* Add the new transistor object to the drawing canvas. */
             ToolObject.AddNewObject(drawingCanvas, newTransistor);
         }

@@ -864,7 +864,7 @@ namespace DrawToolsLib
             TBasicObjectId endNodeId = new TBasicObjectId();
 
             // The base data comes first, matching the order in Output.
-            InputTBasicObject(ref iStream);
+            InputWithoutObjectType(ref iStream, TObjectTypeEnum.wireObject);
             startObjectId.Input(ref iStream);
             startNodeId.Input(ref iStream);
 

@@ -40,6 +40,17 @@ namespace DrawToolsLib
         public static MainWindow_MakeTabFromDrawingCanvasDelegateProcedure MainWindow_MakeTabFromDrawingCanvas = null;
         public static CommandHandlerDelegateProcedure AnalyzeCommandDelegateProcedure = null;
         public static TCutPasteInfo cutPasteBuffer = new TCutPasteInfo();
+        /// <summary>
+        /// Appended to meter readings shown as RMS values.
+        /// </summary>
+        public const string sRmsSuffix = " rms";
+        /// <summary>
+        /// Marks the imaginary part of a meter's real/imaginary reading (voltage, current and
+        /// impedance, power).
+        /// </summary>
+        public const string ConvertIndicator = "j";
+        public const string JIndicator = "j";
+        public const string PowerIndicator = "j";
 
         /// <summary>
         /// Throws if the status bar text box has not been assigned yet, so call this only after the

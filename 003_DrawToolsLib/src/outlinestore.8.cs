@@ -37,7 +37,7 @@ namespace DrawToolsLib
                 // -18.
                 E = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -18, -10, 1);
                 F = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -18, 10, 1);
-                G = new OutlineStore.TStaticOutlineSegment[5]
+                G = new TStaticOutlineSegment[5]
                 {
                 LINE_SEGMENT(B),
                 ARC_SEGMENT(C),
@@ -50,7 +50,7 @@ namespace DrawToolsLib
                 H = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -18, 0, 1);
                 I = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
                 J = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
-                extraAndGate_Seg = new OutlineStore.TStaticOutlineSegment[3]
+                extraAndGate_Seg = new TStaticOutlineSegment[3]
                 {
                 LINE_SEGMENT(H),
                 LINE_SEGMENT(I),
@@ -67,7 +67,7 @@ namespace DrawToolsLib
                 // arc O.
                 P = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -16, -10, 1);
                 Q = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -16, 10, 1);
-                R = new OutlineStore.TStaticOutlineSegment[8]
+                R = new TStaticOutlineSegment[8]
                 {
                 LINE_SEGMENT(K),
                 LINE_SEGMENT(L),
@@ -83,7 +83,7 @@ namespace DrawToolsLib
                 S = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -14, 0, 1);
                 U = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
                 V = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
-                extraOrGate_Seg = new OutlineStore.TStaticOutlineSegment[3]
+                extraOrGate_Seg = new TStaticOutlineSegment[3]
                 {
                 LINE_SEGMENT(S),
                 LINE_SEGMENT(U),
@@ -94,7 +94,7 @@ namespace DrawToolsLib
                 X = OutlineStore.OUTLINE_LINE6_SEG(-15, 0, -8, 0, -8, -10, 10, 0, -8, 10, -8, 0, 1);
                 Y = OutlineStore.OUTLINE_CIRCLE_SEG(13, 0, 3, 1);
                 Z = OutlineStore.OUTLINE_LINE_SEG(16, 0, 25, 0, 1);
-                AB = new OutlineStore.TStaticOutlineSegment[3]
+                AB = new TStaticOutlineSegment[3]
                 {
                 LINE_SEGMENT(X),
                 ARC_SEGMENT(Y),
@@ -105,7 +105,7 @@ namespace DrawToolsLib
                 BB = OutlineStore.OUTLINE_LINE_SEG(-30, -10, -16, -10, 1);
                 CB = OutlineStore.OUTLINE_LINE_SEG(-30, 10, -16, 10, 1);
                 DB = OutlineStore.OUTLINE_ARC_SEG(-23, 14, -23, -14, -47, 0, 28, 1);
-                EB = new OutlineStore.TStaticOutlineSegment[9]
+                EB = new TStaticOutlineSegment[9]
                 {
                 LINE_SEGMENT(K),
                 LINE_SEGMENT(L),
@@ -121,7 +121,7 @@ namespace DrawToolsLib
                 FB = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -14, 0, 1);
                 GB = OutlineStore.OUTLINE_LINE3_SEG(-30, -20, -18, -20, -18, -14, 1);
                 HB = OutlineStore.OUTLINE_LINE3_SEG(-30, 20, -18, 20, -18, 14, 1);
-                extraExOrGate_Seg = new OutlineStore.TStaticOutlineSegment[3]
+                extraExOrGate_Seg = new TStaticOutlineSegment[3]
                 {
                 LINE_SEGMENT(FB),
                 LINE_SEGMENT(GB),
@@ -133,7 +133,7 @@ namespace DrawToolsLib
                 JB = OutlineStore.OUTLINE_CIRCLE_SEG(17, 0, 3, 1);
                 // KB, LB and MB are the AND, OR and XOR bodies with D replaced by the bubble and
                 // the shorter lead IB.
-                KB = new OutlineStore.TStaticOutlineSegment[6]
+                KB = new TStaticOutlineSegment[6]
                 {
                 LINE_SEGMENT(B),
                 ARC_SEGMENT(C),
@@ -142,7 +142,7 @@ namespace DrawToolsLib
                 LINE_SEGMENT(F),
                 ARC_SEGMENT(JB)
                 };
-                LB = new OutlineStore.TStaticOutlineSegment[9]
+                LB = new TStaticOutlineSegment[9]
                 {
                 LINE_SEGMENT(K),
                 LINE_SEGMENT(L),
@@ -154,7 +154,7 @@ namespace DrawToolsLib
                 LINE_SEGMENT(IB),
                 ARC_SEGMENT(JB)
                 };
-                MB = new OutlineStore.TStaticOutlineSegment[10]
+                MB = new TStaticOutlineSegment[10]
                 {
                 LINE_SEGMENT(K),
                 LINE_SEGMENT(L),
@@ -169,7 +169,7 @@ namespace DrawToolsLib
                 };
                 // Outline table indexed by variant. The index also picks the node set in RB and
                 // the entry in staticOutlineInfo, so all three must keep one order.
-                NB = new OutlineStore.TStaticOutlineSegment[7][]
+                NB = new TStaticOutlineSegment[7][]
                 {
                 G,
                 R,
@@ -179,34 +179,34 @@ namespace DrawToolsLib
                 LB,
                 MB
                 };
-                OB = new OutlineStore.TStaticOutlinePoint[3]
+                OB = new TStaticOutlinePoint[3]
                 {
-                new OutlineStore.TStaticOutlinePoint(30, 0),
-                new OutlineStore.TStaticOutlinePoint(-25, -10),
-                new OutlineStore.TStaticOutlinePoint(-25, 10)
+                new TStaticOutlinePoint(30, 0),
+                new TStaticOutlinePoint(-25, -10),
+                new TStaticOutlinePoint(-25, 10)
                 };
-                PB = new OutlineStore.TStaticOutlinePoint[2]
+                PB = new TStaticOutlinePoint[2]
                 {
-                new OutlineStore.TStaticOutlinePoint(25, 0),
-                new OutlineStore.TStaticOutlinePoint(-15, 0)
+                new TStaticOutlinePoint(25, 0),
+                new TStaticOutlinePoint(-15, 0)
                 };
-                QB = new OutlineStore.TStaticOutlinePoint[3]
+                QB = new TStaticOutlinePoint[3]
                 {
-                new OutlineStore.TStaticOutlinePoint(30, 0),
-                new OutlineStore.TStaticOutlinePoint(-30, -10),
-                new OutlineStore.TStaticOutlinePoint(-30, 10)
+                new TStaticOutlinePoint(30, 0),
+                new TStaticOutlinePoint(-30, -10),
+                new TStaticOutlinePoint(-30, 10)
                 };
-                extraAndNodes = new OutlineStore.TStaticOutlinePoint[3]
+                extraAndNodes = new TStaticOutlinePoint[3]
                 {
-                new OutlineStore.TStaticOutlinePoint(-25, 0),
-                new OutlineStore.TStaticOutlinePoint(-25, -20),
-                new OutlineStore.TStaticOutlinePoint(-25, 20)
+                new TStaticOutlinePoint(-25, 0),
+                new TStaticOutlinePoint(-25, -20),
+                new TStaticOutlinePoint(-25, 20)
                 };
-                extraExOrNodes = new OutlineStore.TStaticOutlinePoint[3]
+                extraExOrNodes = new TStaticOutlinePoint[3]
                 {
-                new OutlineStore.TStaticOutlinePoint(-30, 0),
-                new OutlineStore.TStaticOutlinePoint(-30, -20),
-                new OutlineStore.TStaticOutlinePoint(-30, 20)
+                new TStaticOutlinePoint(-30, 0),
+                new TStaticOutlinePoint(-30, -20),
+                new TStaticOutlinePoint(-30, 20)
                 };
                 // Vertical spacing used by the extra inputs, from the outer leads at ±20 to the
                 // regular ones at ±10.
@@ -214,7 +214,7 @@ namespace DrawToolsLib
                 // Connection points per gate variant, in the same order as NB, so RB[i] belongs to
                 // NB[i]. Variants 0, 1, 4 and 5 share OB; 3 and 6 share QB, whose inputs sit at x
                 // = -30 for the added arc DB.
-                RB = new OutlineStore.TStaticOutlinePoint[7][]
+                RB = new TStaticOutlinePoint[7][]
                 {
                 OB,
                 OB,
@@ -226,25 +226,25 @@ namespace DrawToolsLib
                 };
                 // Each outline is built from entries at the same index in NB and RB.
                 // Utilities.geom.nilPoint is passed as the third argument to every one.
-                normalizedDigitalGateOutline0 = new OutlineStore.TDeviceOutline(NB[0], RB[0], Utilities.geom.nilPoint);
-                SB = new OutlineStore.TDeviceOutline(NB[1], RB[1], Utilities.geom.nilPoint);
-                TB = new OutlineStore.TDeviceOutline(NB[2], RB[2], Utilities.geom.nilPoint);
-                UB = new OutlineStore.TDeviceOutline(NB[3], RB[3], Utilities.geom.nilPoint);
-                VB = new OutlineStore.TDeviceOutline(NB[4], RB[4], Utilities.geom.nilPoint);
-                WB = new OutlineStore.TDeviceOutline(NB[5], RB[5], Utilities.geom.nilPoint);
-                XB = new OutlineStore.TDeviceOutline(NB[6], RB[6], Utilities.geom.nilPoint);
-                YB = new OutlineStore.TStaticOutlinePoint(0, 0);
+                normalizedDigitalGateOutline0 = new TDeviceOutline(NB[0], RB[0], Utilities.geom.nilPoint);
+                SB = new TDeviceOutline(NB[1], RB[1], Utilities.geom.nilPoint);
+                TB = new TDeviceOutline(NB[2], RB[2], Utilities.geom.nilPoint);
+                UB = new TDeviceOutline(NB[3], RB[3], Utilities.geom.nilPoint);
+                VB = new TDeviceOutline(NB[4], RB[4], Utilities.geom.nilPoint);
+                WB = new TDeviceOutline(NB[5], RB[5], Utilities.geom.nilPoint);
+                XB = new TDeviceOutline(NB[6], RB[6], Utilities.geom.nilPoint);
+                YB = new TStaticOutlinePoint(0, 0);
                 // One entry per gate variant, all sharing the origin YB. The order must follow NB
                 // and RB.
-                staticOutlineInfo = new OutlineStore.TNormalizedOutlineStruct[7]
+                staticOutlineInfo = new TNormalizedOutlineStruct[7]
                 {
-                new OutlineStore.TNormalizedOutlineStruct(normalizedDigitalGateOutline0, YB),
-                new OutlineStore.TNormalizedOutlineStruct(SB, YB),
-                new OutlineStore.TNormalizedOutlineStruct(TB, YB),
-                new OutlineStore.TNormalizedOutlineStruct(UB, YB),
-                new OutlineStore.TNormalizedOutlineStruct(VB, YB),
-                new OutlineStore.TNormalizedOutlineStruct(WB, YB),
-                new OutlineStore.TNormalizedOutlineStruct(XB, YB)
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline0, YB),
+                new TNormalizedOutlineStruct(SB, YB),
+                new TNormalizedOutlineStruct(TB, YB),
+                new TNormalizedOutlineStruct(UB, YB),
+                new TNormalizedOutlineStruct(VB, YB),
+                new TNormalizedOutlineStruct(WB, YB),
+                new TNormalizedOutlineStruct(XB, YB)
                 };
             }
         }
@@ -279,105 +279,105 @@ namespace DrawToolsLib
             /// </summary>
             private const int defaultVisibilityId = 1;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopOutputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffTopOutputVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomOutputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffBottomOutputVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopInputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffTopInputVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomInputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffBottomInputVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNonInvertedVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClockNonInvertedVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopInputLine;
+            private static readonly TStaticOutlinePoint[] ffTopInputLine;
 
-            public static readonly OutlineStore.TStaticOutlinePoint[] flipFlopDefaultNodes;
+            public static readonly TStaticOutlinePoint[] flipFlopDefaultNodes;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockInvertedVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClockInvertedVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockTransitionVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClockTransitionVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNoTransitionVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClockNoTransitionVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffPresetVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffPresetVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClearVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClearVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffSRVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffSRVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffJKVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffJKVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffDVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffDVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffTVisLastPos;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopOutputLabel;
+            private static readonly TStaticOutlinePoint[] ffTopOutputLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomOutputLabel;
+            private static readonly TStaticOutlinePoint[] ffBottomOutputLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffSetLabel;
+            private static readonly TStaticOutlinePoint[] ffSetLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffResetLabel;
+            private static readonly TStaticOutlinePoint[] ffResetLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffJLabel;
+            private static readonly TStaticOutlinePoint[] ffJLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffKLabel;
+            private static readonly TStaticOutlinePoint[] ffKLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffDLabel;
+            private static readonly TStaticOutlinePoint[] ffDLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTLabel;
+            private static readonly TStaticOutlinePoint[] ffTLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNoTransitionLabel;
+            private static readonly TStaticOutlinePoint[] ffClockNoTransitionLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockTransitionLabel;
+            private static readonly TStaticOutlinePoint[] ffClockTransitionLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffPresetLabel;
+            private static readonly TStaticOutlinePoint[] ffPresetLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClearLabel;
+            private static readonly TStaticOutlinePoint[] ffClearLabel;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopOutputVisibility;
+            private static readonly TStaticOutlinePoint[] ffTopOutputVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomOutputVisibility;
+            private static readonly TStaticOutlinePoint[] ffBottomOutputVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTopInputVisibility;
+            private static readonly TStaticOutlinePoint[] ffTopInputVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffBottomInputVisibility;
+            private static readonly TStaticOutlinePoint[] ffBottomInputVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNonInvertedVisibility;
+            private static readonly TStaticOutlinePoint[] ffClockNonInvertedVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockInvertedVisibility;
+            private static readonly TStaticOutlinePoint[] ffClockInvertedVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockTransitionVisibility;
+            private static readonly TStaticOutlinePoint[] ffClockTransitionVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClockNoTransitionVisibility;
+            private static readonly TStaticOutlinePoint[] ffClockNoTransitionVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffPresetVisibility;
+            private static readonly TStaticOutlinePoint[] ffPresetVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffClearVisibility;
+            private static readonly TStaticOutlinePoint[] ffClearVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffSRVisibility;
+            private static readonly TStaticOutlinePoint[] ffSRVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffJKVisibility;
+            private static readonly TStaticOutlinePoint[] ffJKVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffDVisibility;
+            private static readonly TStaticOutlinePoint[] ffDVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffTVisibility;
+            private static readonly TStaticOutlinePoint[] ffTVisibility;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffAlwaysVisible;
+            private static readonly TStaticOutlinePoint[] ffAlwaysVisible;
 
-            private static readonly OutlineStore.TStaticOutlineSegment[] FFtopLevelOutputSegments;
+            private static readonly TStaticOutlineSegment[] FFtopLevelOutputSegments;
 
-            private static readonly OutlineStore.TStaticOutlineSegment[][] topLevelOutputSegments;
+            private static readonly TStaticOutlineSegment[][] topLevelOutputSegments;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[] ffBaseNodes;
+            private static readonly TStaticOutlinePoint[] ffBaseNodes;
 
-            private static readonly OutlineStore.TStaticOutlinePoint[][] FtopVisLastPos;
+            private static readonly TStaticOutlinePoint[][] FtopVisLastPos;
 
-            public static readonly OutlineStore.TDeviceOutline normalizedDigitalFlipFlopOutline0;
+            public static readonly TDeviceOutline normalizedDigitalFlipFlopOutline0;
 
-            private static readonly OutlineStore.TStaticOutlinePoint ffBaseLastPos;
+            private static readonly TStaticOutlinePoint ffBaseLastPos;
 
-            public static readonly OutlineStore.TNormalizedOutlineStruct[] staticOutlineInfo;
+            public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
             static FlipFlop()
             {
                 // The field names do not match the geometry they hold: this one is the closed
@@ -385,7 +385,7 @@ namespace DrawToolsLib
                 // name.
                 ffTopOutputVisLastPos = OutlineStore.OUTLINE_LINE5_SEG(-20, -30, 20, -30, 20, 30, -20, 30, -20, -30, 1);
                 ffBottomOutputVisLastPos = OutlineStore.OUTLINE_LINE_SEG(20, -20, 30, -20, 1);
-                ffTopInputVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(24, 20, 3, 1);
+                ffTopInputVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(23, 20, 3, 1);
                 ffBottomInputVisLastPos = OutlineStore.OUTLINE_LINE_SEG(26, 20, 30, 20, 1);
                 ffClockNonInvertedVisLastPos = OutlineStore.OUTLINE_LINE_SEG(10, 12, 17, 12, 1);
                 ffTopInputLine = OutlineStore.OUTLINE_LINE_SEG(-30, -20, -20, -20, 1);
@@ -396,7 +396,7 @@ namespace DrawToolsLib
                 ffClearVisLastPos = OutlineStore.OUTLINE_LINE3_SEG(-20, -4, -13, 0, -20, 4, 1);
                 ffSRVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(0, -33, 3, 1);
                 ffJKVisLastPos = OutlineStore.OUTLINE_LINE_SEG(0, -40, 0, -36, 1);
-                ffDVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(0, 34, 3, 1);
+                ffDVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(0, 33, 3, 1);
                 ffTVisLastPos = OutlineStore.OUTLINE_LINE_SEG(0, 40, 0, 36, 1);
                 // Both output labels are the text "Q". The two differ only in y, -20 against 20,
                 // level with the output nodes (30, ∓20).
@@ -437,7 +437,7 @@ namespace DrawToolsLib
                 // a run, and the next ffAlwaysVisible entry (id 0, true) closes it. Every run
                 // pairs one visibility id with the shapes and labels that follow it, so moving an
                 // entry across a marker moves it to another id.
-                FFtopLevelOutputSegments = new OutlineStore.TStaticOutlineSegment[55]
+                FFtopLevelOutputSegments = new TStaticOutlineSegment[55]
                 {
                 LINE_SEGMENT(ffTopOutputVisLastPos),
                 VISIBITITY_SEGMENT(ffTopOutputVisibility),
@@ -495,39 +495,39 @@ namespace DrawToolsLib
                 STRING_SEGMENT(ffClearLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible)
                 };
-                topLevelOutputSegments = new OutlineStore.TStaticOutlineSegment[1][]
+                topLevelOutputSegments = new TStaticOutlineSegment[1][]
                 {
                 FFtopLevelOutputSegments
                 };
                 // Connection points: two outputs at x = 30, inputs at x = -30 (y -20, 20, 0), and
                 // top and bottom pins at y = ∓40, which meet the short vertical leads at x = 0.
-                flipFlopDefaultNodes = new OutlineStore.TStaticOutlinePoint[7]
+                flipFlopDefaultNodes = new TStaticOutlinePoint[7]
                 {
-                new OutlineStore.TStaticOutlinePoint(30, -20),
-                new OutlineStore.TStaticOutlinePoint(30, 20),
-                new OutlineStore.TStaticOutlinePoint(-30, -20),
-                new OutlineStore.TStaticOutlinePoint(-30, 20),
-                new OutlineStore.TStaticOutlinePoint(-30, 0),
-                new OutlineStore.TStaticOutlinePoint(0, -40),
-                new OutlineStore.TStaticOutlinePoint(0, 40)
+                new TStaticOutlinePoint(30, -20),
+                new TStaticOutlinePoint(30, 20),
+                new TStaticOutlinePoint(-30, -20),
+                new TStaticOutlinePoint(-30, 20),
+                new TStaticOutlinePoint(-30, 0),
+                new TStaticOutlinePoint(0, -40),
+                new TStaticOutlinePoint(0, 40)
                 };
                 // The flip-flop outline gets only the origin as its node list;
                 // flipFlopDefaultNodes is kept separate and public.
-                ffBaseNodes = new OutlineStore.TStaticOutlinePoint[1]
+                ffBaseNodes = new TStaticOutlinePoint[1]
                 {
-                new OutlineStore.TStaticOutlinePoint(0, 0)
+                new TStaticOutlinePoint(0, 0)
                 };
-                FtopVisLastPos = new OutlineStore.TStaticOutlinePoint[1][]
+                FtopVisLastPos = new TStaticOutlinePoint[1][]
                 {
                 ffBaseNodes
                 };
                 // The single-entry arrays keep the same table shape as DigitalGate, with index 0
                 // as the only variant.
-                normalizedDigitalFlipFlopOutline0 = new OutlineStore.TDeviceOutline(topLevelOutputSegments[0], FtopVisLastPos[0], Utilities.geom.nilPoint);
-                ffBaseLastPos = new OutlineStore.TStaticOutlinePoint(0, 0);
-                staticOutlineInfo = new OutlineStore.TNormalizedOutlineStruct[1]
+                normalizedDigitalFlipFlopOutline0 = new TDeviceOutline(topLevelOutputSegments[0], FtopVisLastPos[0], Utilities.geom.nilPoint);
+                ffBaseLastPos = new TStaticOutlinePoint(0, 0);
+                staticOutlineInfo = new TNormalizedOutlineStruct[1]
                 {
-                new OutlineStore.TNormalizedOutlineStruct(normalizedDigitalFlipFlopOutline0, ffBaseLastPos)
+                new TNormalizedOutlineStruct(normalizedDigitalFlipFlopOutline0, ffBaseLastPos)
                 };
             }
         }

@@ -103,6 +103,8 @@ public partial class AnalogToolboxWindow : Window
             // Owner keeps the sub-palette above this window and minimizes and closes it along with
             // it.
             MW.resistorToolboxWindow.Owner = this;
+            // Closing it by its own close box clears the field too, so one press reopens it.
+            MW.resistorToolboxWindow.Closed += delegate { MW.resistorToolboxWindow = null; };
             MW.resistorToolboxWindow.Show();
             }
         else
@@ -139,6 +141,7 @@ public partial class AnalogToolboxWindow : Window
             MW.capacitorToolboxWindow.Left = left + 43;
             MW.capacitorToolboxWindow.Top = top + 75;
             MW.capacitorToolboxWindow.Owner = this;
+            MW.capacitorToolboxWindow.Closed += delegate { MW.capacitorToolboxWindow = null; };
             MW.capacitorToolboxWindow.Show();
             }
         else
@@ -169,6 +172,7 @@ public partial class AnalogToolboxWindow : Window
             MW.inductorToolboxWindow.Left = left + 81;
             MW.inductorToolboxWindow.Top = top + 75;
             MW.inductorToolboxWindow.Owner = this;
+            MW.inductorToolboxWindow.Closed += delegate { MW.inductorToolboxWindow = null; };
             MW.inductorToolboxWindow.Show();
             }
         else
@@ -199,6 +203,7 @@ public partial class AnalogToolboxWindow : Window
             MW.sourceToolboxWindow.Left = left + 119;
             MW.sourceToolboxWindow.Top = top + 75;
             MW.sourceToolboxWindow.Owner = this;
+            MW.sourceToolboxWindow.Closed += delegate { MW.sourceToolboxWindow = null; };
             MW.sourceToolboxWindow.Show();
             }
         else
@@ -229,6 +234,7 @@ public partial class AnalogToolboxWindow : Window
             MW.diodeToolboxWindow.Left = left + 5;
             MW.diodeToolboxWindow.Top = top + 100;
             MW.diodeToolboxWindow.Owner = this;
+            MW.diodeToolboxWindow.Closed += delegate { MW.diodeToolboxWindow = null; };
             MW.diodeToolboxWindow.Show();
             }
         else
@@ -259,6 +265,7 @@ public partial class AnalogToolboxWindow : Window
             MW.transistorToolboxWindow.Left = left + 43;
             MW.transistorToolboxWindow.Top = top + 100;
             MW.transistorToolboxWindow.Owner = this;
+            MW.transistorToolboxWindow.Closed += delegate { MW.transistorToolboxWindow = null; };
             MW.transistorToolboxWindow.Show();
             }
         else
@@ -290,6 +297,7 @@ public partial class AnalogToolboxWindow : Window
             MW.miscellaneousToolboxWindow.Left = left + 119;
             MW.miscellaneousToolboxWindow.Top = top + 100;
             MW.miscellaneousToolboxWindow.Owner = this;
+            MW.miscellaneousToolboxWindow.Closed += delegate { MW.miscellaneousToolboxWindow = null; };
             MW.miscellaneousToolboxWindow.Show();
             }
         else
@@ -320,6 +328,7 @@ public partial class AnalogToolboxWindow : Window
             MW.groundToolboxWindow.Left = left + 5;
             MW.groundToolboxWindow.Top = top + 125;
             MW.groundToolboxWindow.Owner = this;
+            MW.groundToolboxWindow.Closed += delegate { MW.groundToolboxWindow = null; };
             MW.groundToolboxWindow.Show();
             }
         else
@@ -350,6 +359,7 @@ public partial class AnalogToolboxWindow : Window
             MW.terminalToolboxWindow.Left = left + 43;
             MW.terminalToolboxWindow.Top = top + 125;
             MW.terminalToolboxWindow.Owner = this;
+            MW.terminalToolboxWindow.Closed += delegate { MW.terminalToolboxWindow = null; };
             MW.terminalToolboxWindow.Show();
             }
         else
@@ -380,6 +390,7 @@ public partial class AnalogToolboxWindow : Window
             MW.switchToolboxWindow.Left = left + 81;
             MW.switchToolboxWindow.Top = top + 125;
             MW.switchToolboxWindow.Owner = this;
+            MW.switchToolboxWindow.Closed += delegate { MW.switchToolboxWindow = null; };
             MW.switchToolboxWindow.Show();
             }
         else
@@ -412,6 +423,7 @@ public partial class AnalogToolboxWindow : Window
             MW.audioToolboxWindow.Left = left + 119;
             MW.audioToolboxWindow.Top = top + 125;
             MW.audioToolboxWindow.Owner = this;
+            MW.audioToolboxWindow.Closed += delegate { MW.audioToolboxWindow = null; };
             MW.audioToolboxWindow.Show();
             }
         else

@@ -8,8 +8,9 @@ namespace A
     using System.Windows.Controls;
     using System.Windows.Input;
     using System.Windows.Media;
+    using KB = DrawToolsLib.Properties.Resources;
 
-    internal class TextTool : M
+    internal class TextTool : DrawApp.FillableTool
     {
         private System.Windows.Controls.TextBox textBox;
         private string oldText;
@@ -44,6 +45,42 @@ namespace A
             // colours and scale, with the default text and no rotation.
             DrawToolsLib.GraphicsText text = new DrawToolsLib.GraphicsText(DrawToolsLib.TBasicObjectId.AllocateObjectId(), DrawToolsLib.Definitions.defaultGraphicsTextString, positionVal, currentObjectVal.CurrentFontStoreRef, currentObjectVal.ForegroundColor, currentObjectVal.BackgroundColor, DrawToolsLib.Definitions.defaultRotationAngle, currentObjectVal.ActualScale);
             DrawToolsLib.ToolObject.AddNewObject(drawingCanvas, text);
+        }
+
+        public override void OnMouseUp(DrawToolsLib.DrawingCanvas drawingCanvas, MouseButtonEventArgs e)
+        {
+            // The new label is not put in the history here: the canvas does that when the edit
+            // ends (FinishTextEdit), or drops the label if it is left empty.
+            DrawToolsLib.ToolObject.OnMouseUpCommonOps(drawingCanvas);
+            DrawToolsLib.GraphicsText text = drawingCanvas[drawingCanvas.Count - 1] as DrawToolsLib.GraphicsText;
+            if (text != null)
+                drawingCanvas.inPlaceEdit.CreateTextBox(text);
+        }
+
+        // Opens the in-place text box over a new label on this tool's canvas. The empty old text
+        // marks the label as new.
+        internal void CreateTextBox(DrawToolsLib.GraphicsText text)
+        {
+            this.editedText = text;
+            this.oldText = string.Empty;
+            this.textBox = new System.Windows.Controls.TextBox();
+            this.textBox.Text = text.Text;
+            if (text.LazyFormattedText != null)
+            {
+                this.textBox.Width = text.LazyFormattedText.Width;
+                this.textBox.Height = text.LazyFormattedText.Height;
+                this.textBox.FontFamily = text.FontStoreRef.FontTypeface.FontFamily;
+                this.textBox.FontSize = text.FontStoreRef.PointSize * 96.0 / 72;
+            }
+            System.Windows.Controls.Canvas.SetLeft(this.textBox, text.Anchor.X);
+            System.Windows.Controls.Canvas.SetTop(this.textBox, text.Anchor.Y);
+            this.textBox.Loaded += new RoutedEventHandler(this.TextBox_Loaded);
+            this.textBox.PreviewKeyDown += new KeyEventHandler(this.TextBox_PreviewKeyDown);
+            this.textBox.LostFocus += new RoutedEventHandler(this.TextBox_LostFocus);
+            this.textBox.LostKeyboardFocus += new KeyboardFocusChangedEventHandler(this.TextBox_LostKeyboardFocus);
+            this.canvas.Children.Add(this.textBox);
+            this.textBox.SelectAll();
+            this.textBox.Focus();
         }
 
         private void TextBox_Loaded(object sender, System.Windows.RoutedEventArgs e)
@@ -92,7 +129,7 @@ namespace A
             if (!flag)
             {
                 this.textBox.Text = this.oldText;
-                this.canvas.X(this.editedText);
+                this.canvas.FinishTextEdit(this.editedText);
                 e.Handled = true;
             }
             else
@@ -102,7 +139,7 @@ namespace A
                 flag = e.Key != Key.Return || (Keyboard.Modifiers != ModifierKeys.None);
                 if (!flag)
                 {
-                    this.canvas.X(this.editedText);
+                    this.canvas.FinishTextEdit(this.editedText);
                     e.Handled = true;
                 }
             }
@@ -110,12 +147,12 @@ namespace A
 
         private void TextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            this.canvas.X(this.editedText);
+            this.canvas.FinishTextEdit(this.editedText);
         }
 
         private void TextBox_LostKeyboardFocus(object sender, System.Windows.Input.KeyboardFocusChangedEventArgs e)
         {
-            this.canvas.X(this.editedText);
+            this.canvas.FinishTextEdit(this.editedText);
         }
 
         public string OldText

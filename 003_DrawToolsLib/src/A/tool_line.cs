@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Input;
 using Utilities;
+using KB = DrawToolsLib.Properties.Resources;
 
 namespace A
 {
@@ -36,7 +37,7 @@ namespace A
    	{
 		// The line type comes from the canvas's current tool, not from the type stored by the
 		// constructor.
-		GraphicsLine.TLineType lt = (drawingCanvas.Tool == ToolType.CurvedLine ? GraphicsLine.TLineType.curvedLine : GraphicsLine.TLineType.straitLine);
+		GraphicsLine.TLineType lt = (drawingCanvas.Tool == ToolType.CurvedLine ? GraphicsLine.TLineType.curvedLine : GraphicsLine.TLineType.straightLine);
 		TBaseObject bo = drawingCanvas.BaseObject;
       	Point pt = e.GetPosition(drawingCanvas);
         geom.SetToGrid(ref pt, bo.GridInfo.XGridSize, bo.GridInfo.YGridSize);

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using DrawToolsLib;
+using CursorData = DrawToolsLib.Properties.Resources;
 
 namespace DrawApp
 {

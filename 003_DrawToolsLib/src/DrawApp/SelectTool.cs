@@ -326,7 +326,7 @@ namespace DrawApp
 
         // The rectangle starts 1 unit wide and high at the click. Mouse move drags its handle 5,
         // and mouse up normalises it because the drag may go up or left.
-        SelectionRect rectangle = new SelectionRect(point.X, point.Y, point.X + 1, point.Y + 1, drawingCanvas.ActualScale);
+        GraphicsSelectionRectangle rectangle = new GraphicsSelectionRectangle(point.X, point.Y, point.X + 1, point.Y + 1, drawingCanvas.ActualScale);
         rectangle.Clip = new RectangleGeometry(new Rect(0, 0, drawingCanvas.ActualWidth, drawingCanvas.ActualHeight));
         int indexOfAddedItem = drawingCanvas.GraphicsList.Add(rectangle);
         operation = ToolMode.SelectingArea;
@@ -671,7 +671,7 @@ namespace DrawApp
       // removed first so it cannot select itself.
       if (operation == ToolMode.SelectingArea)
       {
-        SelectionRect rectangle = (SelectionRect)drawingCanvas[drawingCanvas.Count - 1];
+        GraphicsSelectionRectangle rectangle = (GraphicsSelectionRectangle)drawingCanvas[drawingCanvas.Count - 1];
         rectangle.NormalizeRect();
         Rect rect = rectangle.Rectangle;
         drawingCanvas.GraphicsList.Remove(rectangle);

@@ -71,7 +71,6 @@ namespace HelpProvider
               e.OriginalSource as DependencyObject;
 
             string filePath = GetFileName(originalSource);
-            filePath = @"help-113.rtf";
             if (string.IsNullOrEmpty(filePath))
                 return;
 

@@ -222,12 +222,12 @@ namespace Utilities
 		//*************************************************************************
 		//
 		//*************************************************************************
-		public void GetPoint (int lineIndex, int pointIndex, out double  x, out double y)
+		public void GetPoint (int lineIndex, int pointIndex, ref double  x, ref double y)
 		{
 			if (LineArray.IsInIndexRange (lineIndex))
 			{
 				TLineInfo t = LineArray[lineIndex];
-				t.GetPoint (pointIndex, out x, out y); 
+				t.GetPoint (pointIndex, ref x, ref y); 
 			} else { x=0; y=0; }
 		}//end GetPoint
 
@@ -370,7 +370,7 @@ namespace Utilities
 		public static void DrawMajorTic (int i, int majorTics, TAxisInfo.TAxisOrientation orientation,
 								double distancePercent, double pixelRange,
    							Point axisStart, Point axisEnd, double majorTicLength,
-								out Point[] pts)
+								ref Point[] pts)
 		{
 			Point start, end;
 
@@ -398,7 +398,7 @@ namespace Utilities
 		//
 		//**********************************************************************
 		public static void DrawMinorTic (double distancePercent, double pixelRange, 
-									Point axisStart, TAxisInfo.TAxisOrientation orientation, out Point[] pts)
+									Point axisStart, TAxisInfo.TAxisOrientation orientation, ref Point[] pts)
 		{
 			Point start, end;
 

@@ -73,7 +73,7 @@ namespace Utilities
 			for (int k = 1; k <= 10; k ++) iStream.Input (out j);
 		}
 
-		public void GetPoint (int pointIndex, out double x, out double y)
+		public void GetPoint (int pointIndex, ref double x, ref double y)
 		{
 			// Only xValue is range-checked; yValue is assumed to hold the same number of entries.
 			// Out-of-range indexes return (0, 0) rather than failing.

@@ -411,4 +411,19 @@ public class ctistream
     }
 
 }
+
+/// <summary>
+/// The same reads for the callers that pass ref where Input takes out.
+/// </summary>
+public static class ctistreamRefInput
+{
+    public static void  Input (this ctistream s, ref bool val)          { s.Input (out val); }
+    public static void  Input (this ctistream s, ref int i)             { s.Input (out i); }
+    public static void  Input (this ctistream s, ref uint i)            { s.Input (out i); }
+    public static void  Input (this ctistream s, ref double d)          { s.Input (out d); }
+    public static void  Input (this ctistream s, ref Point pt)          { s.Input (out pt); }
+    public static void  Input (this ctistream s, ref Rect r)            { s.Input (out r); }
+    public static void  InputLine (this ctistream s, ref string line)   { s.InputLine (out line); }
+    public static void  InputLengthAndString (this ctistream s, ref string str) { s.InputLengthAndString (out str); }
+}
 }

@@ -1,0 +1,11 @@
+namespace lib
+{
+    /// <summary>
+    /// The help keyword of the transformer dialog. The first commit calls it and lacks it; its text
+    /// is taken from its name.
+    /// </summary>
+    internal static class languageInfo
+    {
+        internal const string InductorNotSupported = "Inductor not supported";
+    }
+}
