@@ -33,12 +33,12 @@ namespace CircuitShop
             simulationTimer = new DispatcherTimer();
             simulationTimer.Tick += SimulationTimer_Tick;
 
-            MainWindow.BindCommand(this, CustomCommands.ToolPointer, (s, e) => ToolsCanvas.Tool = ToolType.Pointer, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolConnector, (s, e) => ToolsCanvas.Tool = ToolType.Connector, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolWire, (s, e) => ToolsCanvas.Tool = ToolType.Wire, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolAnalyze, (s, e) => CircuitAnalysis.AnalyzeCommand(ToolsCanvas), AnalyzeEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOn, (s, e) => ToolsCanvas.AnalysisLogEnabled = true, AnalysisLogEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOff, (s, e) => ToolsCanvas.AnalysisLogEnabled = false, AnalysisLogEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolPointer, (s, e) => SelectedCanvas.Tool = ToolType.Pointer, DocumentEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolConnector, (s, e) => SelectedCanvas.Tool = ToolType.Connector, DocumentEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolWire, (s, e) => SelectedCanvas.Tool = ToolType.Wire, DocumentEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolAnalyze, (s, e) => CircuitAnalysis.AnalyzeCommand(SelectedCanvas), AnalyzeEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOn, (s, e) => SelectedCanvas.AnalysisLogEnabled = true, AnalysisLogEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOff, (s, e) => SelectedCanvas.AnalysisLogEnabled = false, AnalysisLogEnabled_Handler);
 
             MainWindow.BindCommand(this, CustomCommands.ToolDigitalAnalysisOn, (s, e) => GotoSimulationState(TClockControlData.TOperationState.paused), DigitalEnabled_Handler);
             MainWindow.BindCommand(this, CustomCommands.ToolDigitalAnalysisOff, (s, e) => GotoSimulationState(TClockControlData.TOperationState.stopped), DigitalEnabled_Handler);
@@ -69,52 +69,47 @@ namespace CircuitShop
             MainWindow.BindCommand(this, CustomCommands.PaintToolbox, PaintToolboxCommandHandler, (s, e) => e.CanExecute = true);
         }
 
-        private static DrawingCanvas ToolsCanvas
-        {
-            get { return TTabSupport.Tab_SelectedDrawingCanvas; }
-        }
-
         #region Enabled handlers
 
         private void DocumentEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = ToolsCanvas != null;
+            e.CanExecute = SelectedCanvas != null;
         }
 
         private void AnalyzeEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.CanAnalyze;
         }
 
         private void AnalysisLogEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.AnalysisLogEnabled == (e.Command == CustomCommands.ToolAnalysisLogOff);
         }
 
         private void SelectionEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfSelectedObjects > 0;
         }
 
         private void SingleSelectionEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfSelectedObjects == 1;
         }
 
         private void SymbolSelectionEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfSelectedObjects == 1 &&
                 dc.BasicObjectsWithoutBaseObject.FirstSelectedObject() is TCustomSymbol;
         }
 
         private void DrawingEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfNonBaseObjects > 0;
         }
 
@@ -124,7 +119,7 @@ namespace CircuitShop
         /// </summary>
         private void DigitalEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             // A simulated document whose tab was closed is stopped and forgotten.
             if (simulationCanvas != null && TTabSupport.Tab_FindTabItemForDrawingCanvas(simulationCanvas) == null)
                 GotoSimulationState(TClockControlData.TOperationState.stopped);
@@ -159,7 +154,7 @@ namespace CircuitShop
         /// </summary>
         private void GotoSimulationState(TClockControlData.TOperationState newState)
         {
-            DrawingCanvas dc = simulationCanvas != null ? simulationCanvas : ToolsCanvas.RootDocumentRecursive;
+            DrawingCanvas dc = simulationCanvas != null ? simulationCanvas : SelectedCanvas.RootDocumentRecursive;
             TClockControlData clockControlData = dc.ViewClockControlData;
             bool wasStopped = clockControlData.OperationState == TClockControlData.TOperationState.stopped;
             clockControlData.GotoNewState(dc, newState);
@@ -224,7 +219,7 @@ namespace CircuitShop
         /// </summary>
         private void EditSelectedObject()
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             TBasicObject basicObject = dc.BasicObjectsWithoutBaseObject.FirstSelectedObject();
             TBasicObject newBasicObject = null;
             basicObject.InvokeUpdateDialog(dc, ref newBasicObject);
@@ -238,7 +233,7 @@ namespace CircuitShop
         /// </summary>
         public void ToolCreateSymbolCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             TBaseObject baseObject = dc.BaseObject;
             TBasicObjects selectedObjects = new TBasicObjects();
             selectedObjects.ShallowCopySelectedObjects(dc.BasicObjectsWithoutBaseObject);
@@ -262,7 +257,7 @@ namespace CircuitShop
 
         public void ToolDrawingGridCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            TBaseObject baseObject = ToolsCanvas.BaseObject;
+            TBaseObject baseObject = SelectedCanvas.BaseObject;
             TGridInfo newGridInfo = null;
             DialogDrawingGrid.DrawingGridDialog(baseObject.GridInfo, ref newGridInfo);
             if (newGridInfo == null)
@@ -277,7 +272,7 @@ namespace CircuitShop
         /// </summary>
         public void ToolFontCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             System.Drawing.FontStyle style = (dc.TextFontWeight == FontWeights.Bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular) |
                 (dc.TextFontStyle == FontStyles.Italic ? System.Drawing.FontStyle.Italic : System.Drawing.FontStyle.Regular);
             System.Windows.Forms.FontDialog fontDialog = new System.Windows.Forms.FontDialog();
@@ -293,7 +288,7 @@ namespace CircuitShop
 
         public void ToolPenSizeCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             double lineWidth = 0.0;
             if (AskForNumber(args, "Line width", dc.LineWidth, TConvertControlTest.CCTestGELower, ref lineWidth))
                 dc.LineWidth = lineWidth;
@@ -301,7 +296,7 @@ namespace CircuitShop
 
         public void ToolScaleCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             double scale = 0.0;
             if (AskForNumber(args, "Scale", dc.ActualScale, TConvertControlTest.CCTestGTLower, ref scale))
                 dc.ActualScale = scale;
@@ -313,7 +308,7 @@ namespace CircuitShop
         /// </summary>
         public void ToolAngleCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             double angle = 0.0;
             if (!AskForNumber(args, "Rotation angle in degrees", 0.0, TConvertControlTest.CCTestNeither, ref angle))
                 return;
@@ -331,7 +326,7 @@ namespace CircuitShop
 
         public void ToolForegroundColorCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             Color color = dc.ForegroundColor;
             if (AskForColor(ref color))
                 dc.ForegroundColor = color;
@@ -342,7 +337,7 @@ namespace CircuitShop
         /// </summary>
         public void ToolBackgroundColorCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            TBaseObject baseObject = ToolsCanvas.BaseObject;
+            TBaseObject baseObject = SelectedCanvas.BaseObject;
             Color color = baseObject.BackgroundColor;
             if (AskForColor(ref color))
                 baseObject.BackgroundColor = color;
@@ -399,7 +394,7 @@ namespace CircuitShop
 
         public void FilePrintCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             PrintDialog printDlg = globals.printDlg;
             if (printDlg.ShowDialog() != true)
                 return;
@@ -416,7 +411,7 @@ namespace CircuitShop
         {
             PrintDialog printDlg = globals.printDlg;
             Image image = new Image();
-            image.Source = new DrawingImage(MakePageDrawing(ToolsCanvas, printDlg.PrintableAreaWidth, printDlg.PrintableAreaHeight));
+            image.Source = new DrawingImage(MakePageDrawing(SelectedCanvas, printDlg.PrintableAreaWidth, printDlg.PrintableAreaHeight));
             image.Stretch = Stretch.None;
             image.HorizontalAlignment = HorizontalAlignment.Left;
             image.VerticalAlignment = VerticalAlignment.Top;
@@ -442,7 +437,7 @@ namespace CircuitShop
         /// </summary>
         public void FileOutputBMPCommandHandler(object sender, ExecutedRoutedEventArgs args)
         {
-            DrawingCanvas dc = ToolsCanvas;
+            DrawingCanvas dc = SelectedCanvas;
             Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
             saveFileDialog.Filter = "Bitmap files (*.bmp)|*.bmp";
             saveFileDialog.DefaultExt = ".bmp";
