@@ -33,9 +33,9 @@ namespace CircuitShop
             simulationTimer = new DispatcherTimer();
             simulationTimer.Tick += SimulationTimer_Tick;
 
-            MainWindow.BindCommand(this, CustomCommands.ToolPointer, (s, e) => SelectedCanvas.Tool = ToolType.Pointer, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolConnector, (s, e) => SelectedCanvas.Tool = ToolType.Connector, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolWire, (s, e) => SelectedCanvas.Tool = ToolType.Wire, DocumentEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolPointer, (s, e) => SelectedCanvas.Tool = ToolType.Pointer, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolConnector, (s, e) => SelectedCanvas.Tool = ToolType.Connector, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolWire, (s, e) => SelectedCanvas.Tool = ToolType.Wire, DocumentOpen_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.ToolAnalyze, (s, e) => CircuitAnalysis.AnalyzeCommand(SelectedCanvas), AnalyzeEnabled_Handler);
             MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOn, (s, e) => SelectedCanvas.AnalysisLogEnabled = true, AnalysisLogEnabled_Handler);
             MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOff, (s, e) => SelectedCanvas.AnalysisLogEnabled = false, AnalysisLogEnabled_Handler);
@@ -47,34 +47,29 @@ namespace CircuitShop
             MainWindow.BindCommand(this, CustomCommands.ToolDigitalStop, (s, e) => GotoSimulationState(TClockControlData.TOperationState.stopped), DigitalEnabled_Handler);
             MainWindow.BindCommand(this, CustomCommands.ToolDigitalStep, (s, e) => SimulationStep(), DigitalEnabled_Handler);
 
-            MainWindow.BindCommand(this, CustomCommands.ToolEditDevice, (s, e) => EditSelectedObject(), SingleSelectionEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolEditSymbol, (s, e) => EditSelectedObject(), SymbolSelectionEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolCreateSymbol, ToolCreateSymbolCommandHandler, SelectionEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolDrawingGrid, ToolDrawingGridCommandHandler, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolFont, ToolFontCommandHandler, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolPenSize, ToolPenSizeCommandHandler, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolForegroundColor, ToolForegroundColorCommandHandler, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolBackgroundColor, ToolBackgroundColorCommandHandler, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolScale, ToolScaleCommandHandler, DocumentEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolAngle, ToolAngleCommandHandler, SelectionEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolEditDevice, (s, e) => EditSelectedObject(), SingleSelectionExists_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolEditSymbol, (s, e) => EditSelectedObject(), SymbolSelectionExists_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolCreateSymbol, ToolCreateSymbolCommandHandler, SelectionExists_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolDrawingGrid, ToolDrawingGridCommandHandler, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolFont, ToolFontCommandHandler, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolPenSize, ToolPenSizeCommandHandler, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolForegroundColor, ToolForegroundColorCommandHandler, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolBackgroundColor, ToolBackgroundColorCommandHandler, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolScale, ToolScaleCommandHandler, DocumentOpen_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolAngle, ToolAngleCommandHandler, SelectionExists_CanExecute);
 
             MainWindow.BindCommand(this, CustomCommands.FilePrint, FilePrintCommandHandler, DrawingEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.FilePrinterSetup, (s, e) => globals.printDlg.ShowDialog(), (s, e) => e.CanExecute = true);
+            MainWindow.BindCommand(this, CustomCommands.FilePrinterSetup, (s, e) => globals.printDlg.ShowDialog(), null);
             MainWindow.BindCommand(this, CustomCommands.FilePrintPreview, FilePrintPreviewCommandHandler, DrawingEnabled_Handler);
             MainWindow.BindCommand(this, CustomCommands.FileOutputBMP, FileOutputBMPCommandHandler, DrawingEnabled_Handler);
 
-            MainWindow.BindCommand(this, CustomCommands.ViewDigitalToolkit, DigitalToolboxCommandHandler, (s, e) => e.CanExecute = true);
-            MainWindow.BindCommand(this, CustomCommands.DigitalToolbox, DigitalToolboxCommandHandler, (s, e) => e.CanExecute = true);
-            MainWindow.BindCommand(this, CustomCommands.ViewPaintToolkit, PaintToolboxCommandHandler, (s, e) => e.CanExecute = true);
-            MainWindow.BindCommand(this, CustomCommands.PaintToolbox, PaintToolboxCommandHandler, (s, e) => e.CanExecute = true);
+            MainWindow.BindCommand(this, CustomCommands.ViewDigitalToolkit, DigitalToolboxCommandHandler, null);
+            MainWindow.BindCommand(this, CustomCommands.DigitalToolbox, DigitalToolboxCommandHandler, null);
+            MainWindow.BindCommand(this, CustomCommands.ViewPaintToolkit, PaintToolboxCommandHandler, null);
+            MainWindow.BindCommand(this, CustomCommands.PaintToolbox, PaintToolboxCommandHandler, null);
         }
 
         #region Enabled handlers
-
-        private void DocumentEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
-        {
-            e.CanExecute = SelectedCanvas != null;
-        }
 
         private void AnalyzeEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
         {
@@ -88,19 +83,13 @@ namespace CircuitShop
             e.CanExecute = dc != null && dc.AnalysisLogEnabled == (e.Command == CustomCommands.ToolAnalysisLogOff);
         }
 
-        private void SelectionEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
-        {
-            DrawingCanvas dc = SelectedCanvas;
-            e.CanExecute = dc != null && dc.NumberOfSelectedObjects > 0;
-        }
-
-        private void SingleSelectionEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
+        private void SingleSelectionExists_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfSelectedObjects == 1;
         }
 
-        private void SymbolSelectionEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
+        private void SymbolSelectionExists_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfSelectedObjects == 1 &&
@@ -253,6 +242,9 @@ namespace CircuitShop
             dc.AddCommandToHistory(command);
             command.Redo(dc);
             dc.IncrementVersionNumber();
+            // Selecting the symbol also draws it: its copy on the canvas was drawn before its
+            // sub-objects were set.
+            dc.BasicObjects.FindObject(symbol.ObjectId).SelectedState = TSelected.isSelected;
         }
 
         public void ToolDrawingGridCommandHandler(object sender, ExecutedRoutedEventArgs args)
@@ -267,7 +259,8 @@ namespace CircuitShop
         }
 
         /// <summary>
-        /// The document's text font; the canvas applies each changed part to the selection.
+        /// The document's text font; the canvas applies each changed part to the selection, and
+        /// the whole font is applied to it again in case the document already had it.
         /// Sizes are kept in device-independent units, 4/3 of a point.
         /// </summary>
         public void ToolFontCommandHandler(object sender, ExecutedRoutedEventArgs args)
@@ -284,6 +277,7 @@ namespace CircuitShop
             dc.TextFontSize = font.SizeInPoints / 0.75;
             dc.TextFontWeight = font.Bold ? FontWeights.Bold : FontWeights.Normal;
             dc.TextFontStyle = font.Italic ? FontStyles.Italic : FontStyles.Normal;
+            HelperFunctions.ApplyFontStoreRef(dc, new TFontStoreReference(dc.BaseObject.CurrentFontStoreRef), true);
         }
 
         public void ToolPenSizeCommandHandler(object sender, ExecutedRoutedEventArgs args)
@@ -291,7 +285,10 @@ namespace CircuitShop
             DrawingCanvas dc = SelectedCanvas;
             double lineWidth = 0.0;
             if (AskForNumber(args, "Line width", dc.LineWidth, TConvertControlTest.CCTestGELower, ref lineWidth))
+            {
                 dc.LineWidth = lineWidth;
+                HelperFunctions.ApplyLineWidth(dc, lineWidth, true);
+            }
         }
 
         public void ToolScaleCommandHandler(object sender, ExecutedRoutedEventArgs args)
@@ -329,7 +326,10 @@ namespace CircuitShop
             DrawingCanvas dc = SelectedCanvas;
             Color color = dc.ForegroundColor;
             if (AskForColor(ref color))
+            {
                 dc.ForegroundColor = color;
+                HelperFunctions.ApplyColor(dc, color, true);
+            }
         }
 
         /// <summary>
