@@ -36,19 +36,19 @@ namespace CircuitShop
             MainWindow.BindCommand(this, CustomCommands.ToolPointer, (s, e) => SelectedCanvas.Tool = ToolType.Pointer, DocumentOpen_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.ToolConnector, (s, e) => SelectedCanvas.Tool = ToolType.Connector, DocumentOpen_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.ToolWire, (s, e) => SelectedCanvas.Tool = ToolType.Wire, DocumentOpen_CanExecute);
-            MainWindow.BindCommand(this, CustomCommands.ToolAnalyze, (s, e) => CircuitAnalysis.AnalyzeCommand(SelectedCanvas), AnalyzeEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOn, (s, e) => SelectedCanvas.AnalysisLogEnabled = true, AnalysisLogEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOff, (s, e) => SelectedCanvas.AnalysisLogEnabled = false, AnalysisLogEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolAnalyze, (s, e) => CircuitAnalysis.AnalyzeCommand(SelectedCanvas), Analyze_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOn, (s, e) => SelectedCanvas.AnalysisLogEnabled = true, AnalysisLog_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolAnalysisLogOff, (s, e) => SelectedCanvas.AnalysisLogEnabled = false, AnalysisLog_CanExecute);
 
-            MainWindow.BindCommand(this, CustomCommands.ToolDigitalAnalysisOn, (s, e) => GotoSimulationState(TClockControlData.TOperationState.paused), DigitalEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolDigitalAnalysisOff, (s, e) => GotoSimulationState(TClockControlData.TOperationState.stopped), DigitalEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolDigitalStart, (s, e) => GotoSimulationState(TClockControlData.TOperationState.running), DigitalEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolDigitalPause, (s, e) => GotoSimulationState(TClockControlData.TOperationState.paused), DigitalEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolDigitalStop, (s, e) => GotoSimulationState(TClockControlData.TOperationState.stopped), DigitalEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.ToolDigitalStep, (s, e) => SimulationStep(), DigitalEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.ToolDigitalAnalysisOn, (s, e) => GotoSimulationState(TClockControlData.TOperationState.paused), DigitalSimulation_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolDigitalAnalysisOff, (s, e) => GotoSimulationState(TClockControlData.TOperationState.stopped), DigitalSimulation_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolDigitalStart, (s, e) => GotoSimulationState(TClockControlData.TOperationState.running), DigitalSimulation_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolDigitalPause, (s, e) => GotoSimulationState(TClockControlData.TOperationState.paused), DigitalSimulation_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolDigitalStop, (s, e) => GotoSimulationState(TClockControlData.TOperationState.stopped), DigitalSimulation_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolDigitalStep, (s, e) => SimulationStep(), DigitalSimulation_CanExecute);
 
-            MainWindow.BindCommand(this, CustomCommands.ToolEditDevice, (s, e) => EditSelectedObject(), SingleSelectionExists_CanExecute);
-            MainWindow.BindCommand(this, CustomCommands.ToolEditSymbol, (s, e) => EditSelectedObject(), SymbolSelectionExists_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolEditDevice, (s, e) => EditSelectedObject(), SingleSelection_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.ToolEditSymbol, (s, e) => EditSelectedObject(), SymbolSelection_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.ToolCreateSymbol, ToolCreateSymbolCommandHandler, SelectionExists_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.ToolDrawingGrid, ToolDrawingGridCommandHandler, DocumentOpen_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.ToolFont, ToolFontCommandHandler, DocumentOpen_CanExecute);
@@ -58,10 +58,10 @@ namespace CircuitShop
             MainWindow.BindCommand(this, CustomCommands.ToolScale, ToolScaleCommandHandler, DocumentOpen_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.ToolAngle, ToolAngleCommandHandler, SelectionExists_CanExecute);
 
-            MainWindow.BindCommand(this, CustomCommands.FilePrint, FilePrintCommandHandler, DrawingEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.FilePrint, FilePrintCommandHandler, DrawingExists_CanExecute);
             MainWindow.BindCommand(this, CustomCommands.FilePrinterSetup, (s, e) => globals.printDlg.ShowDialog(), null);
-            MainWindow.BindCommand(this, CustomCommands.FilePrintPreview, FilePrintPreviewCommandHandler, DrawingEnabled_Handler);
-            MainWindow.BindCommand(this, CustomCommands.FileOutputBMP, FileOutputBMPCommandHandler, DrawingEnabled_Handler);
+            MainWindow.BindCommand(this, CustomCommands.FilePrintPreview, FilePrintPreviewCommandHandler, DrawingExists_CanExecute);
+            MainWindow.BindCommand(this, CustomCommands.FileOutputBMP, FileOutputBMPCommandHandler, DrawingExists_CanExecute);
 
             MainWindow.BindCommand(this, CustomCommands.ViewDigitalToolkit, DigitalToolboxCommandHandler, null);
             MainWindow.BindCommand(this, CustomCommands.DigitalToolbox, DigitalToolboxCommandHandler, null);
@@ -69,34 +69,34 @@ namespace CircuitShop
             MainWindow.BindCommand(this, CustomCommands.PaintToolbox, PaintToolboxCommandHandler, null);
         }
 
-        #region Enabled handlers
+        #region Enabled states
 
-        private void AnalyzeEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
+        private void Analyze_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.CanAnalyze;
         }
 
-        private void AnalysisLogEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
+        private void AnalysisLog_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.AnalysisLogEnabled == (e.Command == CustomCommands.ToolAnalysisLogOff);
         }
 
-        private void SingleSelectionExists_CanExecute(object sender, CanExecuteRoutedEventArgs e)
+        private void SingleSelection_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfSelectedObjects == 1;
         }
 
-        private void SymbolSelectionExists_CanExecute(object sender, CanExecuteRoutedEventArgs e)
+        private void SymbolSelection_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfSelectedObjects == 1 &&
                 dc.BasicObjectsWithoutBaseObject.FirstSelectedObject() is TCustomSymbol;
         }
 
-        private void DrawingEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
+        private void DrawingExists_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             e.CanExecute = dc != null && dc.NumberOfNonBaseObjects > 0;
@@ -106,7 +106,7 @@ namespace CircuitShop
         /// On and Start leave the stopped state, Off and Stop return to it, Pause holds a running
         /// simulation and Step advances a paused one.
         /// </summary>
-        private void DigitalEnabled_Handler(object sender, CanExecuteRoutedEventArgs e)
+        private void DigitalSimulation_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             DrawingCanvas dc = SelectedCanvas;
             // A simulated document whose tab was closed is stopped and forgotten.
