@@ -93,9 +93,10 @@ namespace DrawToolsLib
         }
         void xInitPrivate(char A, TBasicObjects B, TBasicObjects C)
         {
-            this.TypeChar = A;
             this.OriginalSubObjects = B;
             this.CurrentSubObjects = C;
+            // Set last: its setter redraws the symbol, which needs the sub-objects.
+            this.TypeChar = A;
         }
 
         // Polymorphic copy
