@@ -186,7 +186,7 @@ namespace DrawToolsLib
             CurrentSubObjects.AddDelta(dx, dy);
         }
         //
-        public virtual void Normalize()
+        public override void Normalize()
         {
             // Offsets are taken before the anchor is moved to the origin, so nodes, adornments and
             // both sub-object lists shift by the same amount as the anchor.
