@@ -840,8 +840,8 @@ namespace DrawToolsLib
         }
         /// <summary>
         /// Turns the phase line into group delay, in place. Each neighbouring pair of points gives
-        /// (phase change in degrees / frequency change) / 360, placed at the mid frequency. For
-        /// example, points (100, -10) and (200, -46) give -36/100/360 = -0.001 at 150. The result
+        /// -(phase change in degrees / frequency change) / 360, placed at the mid frequency. For
+        /// example, points (100, -10) and (200, -46) give 36/100/360 = 0.001 at 150. The result
         /// has one point fewer than the input. A pair with zero frequency change is skipped, and
         /// the earlier point is kept as the reference.
         /// </summary>
@@ -872,7 +872,7 @@ namespace DrawToolsLib
                 test = (d2 == 0.0);
                 if (test)
                     continue;
-                d3 = ((d1 / d2) / 360.0);
+                d3 = -((d1 / d2) / 360.0);
                 midX = ((x0 + x1) / 2.0);
                 freq.Push(midX);
                 groupDelay.Push(d3);

@@ -833,7 +833,7 @@ public TAddObjectResult AddObject( TBasicObject obj ) {
                     // frequency, and each one overwrites the last, so with several sources the
                     // last one added wins. Setting it also turns HasFrequency on.
                     if ( source_Frequency > 0.0 ) Frequency = uSource.Frequency;   // parameters from voltages and currents only
-                    AddTwoTerminalObject( uSource, false );
+                    AddTwoTerminalObject( uSource, true );
                     return TAddObjectResult.objectAdded;
                 }
                 case TSource.TSourceType.VCVS:
@@ -1490,7 +1490,7 @@ public void BuildAugmentedNodeEqn( int _circuitNodes ) {
                 int _node4 = aList4.CircuitNodeId;
                 node4 = _node4;
             }
-            // The sign set for this list direction is passed along. A battery added in reverse
+            // The sign set for this list direction is passed along. A source added in reverse
             // gets -1 only from its second node.
             this.circuitNodeEqn.AddObjToNodeEqn( node1, node2, node3, node4, obj, aElement.sign );
 

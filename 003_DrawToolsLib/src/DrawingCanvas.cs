@@ -1112,11 +1112,11 @@ namespace DrawToolsLib
      ClearUndoRedoBuffers();
      DecideIfAnySelected();
      int numberOfLines = graphicsList.Count;
-     // The header line holds the object count including the base object, then " version " and the
-     // program's version number. For example, 11 user objects give "12 version" followed by the
-     // number.
+     // The header line holds the object count including the base object, four words and the
+     // program's version number, which Load reads as word 5. For example, 11 user objects give
+     // "12 objects in file version" followed by the number.
      outputStream.Output(NumberOfObjects);
-     outputStream.Output(" version ");
+     outputStream.Output(" objects in file version ");
      outputStream.Output(Definitions.thisExeVersion.Number);
      outputStream.OutputNewLine();
      foreach(TBasicObject basicObject in graphicsList)
@@ -1213,12 +1213,14 @@ namespace DrawToolsLib
    Definitions.InputTypeAndTypeString(out objectType, ref _iStream);
    // _obj is the caller's out argument. Load passes the static inputObject, so that field already
    // points at the new object before its Input runs, and a load error names the object being read.
-   _obj = inputDrawingCanvas.CreateDefaultObject(objectType);
-   _obj.Input(ref _iStream);
+   // The local keeps the object while the sub-objects of an IC or custom symbol are read through
+   // this method, which sets that field to each of them.
+   TBasicObject obj = _obj = inputDrawingCanvas.CreateDefaultObject(objectType);
+   obj.Input(ref _iStream);
    // The index counts only objects read in full, so it still reads 2 while the third object is
    // failing.
    ++inputObjectIndex;
-   inputObject = _obj;
+   inputObject = _obj = obj;
   }
 
   /// <summary>
@@ -1254,7 +1256,7 @@ namespace DrawToolsLib
      // Read in the number of primitive objects and the file version. The file version is not present in older(versions
      // 1 and 2) files.
      inputStream.InputLine(ref returnString);
-     if(returnString == "") // Input file is empty.
+     if(string.IsNullOrEmpty(returnString)) // Input file is empty.
      {
       errorString = "Unable to input starting characters. Maybe the file is empty?";
       ShowLoadError(errorString);
@@ -1302,9 +1304,13 @@ namespace DrawToolsLib
      for(int i = 1; i <= numberOfObjects; ++i)
      {
       // Objects are appended to whatever the list already holds, because the list is not cleared
-      // here. An exception part way through leaves the objects already read in the list.
+      // here; the file's base object replaces the canvas's own at index 0. An exception part way
+      // through leaves the objects already read in the list.
       InputObject(out inputObject, inputStream);
-      int index = graphicsList.Add(inputObject);
+      if(inputObject.ObjectType == TObjectTypeEnum.baseObject)
+       BaseObject = (TBaseObject)inputObject;
+      else
+       graphicsList.Add(inputObject);
       inputObject.RefreshDrawing();
       if(inputObject.ObjectType == TObjectTypeEnum.customSymbolObject)
       {

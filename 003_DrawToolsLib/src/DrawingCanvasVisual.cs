@@ -391,6 +391,8 @@ namespace DrawToolsLib
 
   void undoManager_StateChanged(object sender, EventArgs e)
   {
+   // Every edit, undo and redo passes here, so the digital analysis rebuilds its graph after it.
+   IncrementVersionNumber();
    CanUndo = m_undoManager.CanUndo;
    CanRedo = m_undoManager.CanRedo;
    bool undoManagerIsDirty = (m_undoManager.IsDirty);

@@ -566,9 +566,9 @@ namespace DrawToolsLib
             OutputTBasicObject(ref oStream);
 
             // Packs three flags into one int: line type in the units digit, arrow flag in the tens
-            // digit, and area fill as 1000. For example, an unfilled curved line with arrows
-            // writes 11.
-            int nData = (((Utilities.ctstr.BoolToNumber(AreaFill) * 100)
+            // digit, and area fill in the hundreds digit, where Input reads them. For example, an
+            // unfilled curved line with arrows writes 11.
+            int nData = (((Utilities.ctstr.BoolToNumber(AreaFill) * 10)
                             + Utilities.ctstr.BoolToNumber(arrowInfo.HasArrow)) * 10)
                             + (int)graphicsLineType;
 

@@ -12,9 +12,10 @@ namespace DrawToolsLib
     {
         /// <summary>
         /// The largest distance between a connector and a wire segment at which the connector
-        /// counts as lying on the wire.
+        /// counts as lying on the wire: half the click width that TWire.IsNear uses, since the
+        /// connector is dropped there by a free mouse drag, not snapped to the grid.
         /// </summary>
-        const double wireTolerance = 0.5;
+        const double wireTolerance = 7.0;
 
         delegate bool ChangeRoutine(TBasicObject obj);
 
@@ -154,30 +155,39 @@ namespace DrawToolsLib
         }
 
         /// <summary>
-        /// Draws the selection last (on top), keeping its order.
+        /// Draws the selection last (on top), keeping its order. The new order is one undo step.
         /// </summary>
         public static void MoveSelectionToFront(DrawingCanvas dc)
         {
             TBasicObjects selected = SelectedObjects(dc);
+            if (selected.NumberOfObjects == 0) return;
+            DrawApp.GraphicsListCommand command = new DrawApp.GraphicsListCommand(dc);
             foreach (TBasicObject obj in selected)
             {
                 dc.GraphicsList.Remove(obj);
                 dc.GraphicsList.Add(obj);
             }
+            command.SaveRedoState(dc);
+            dc.AddCommandToHistory(command);
         }
 
         /// <summary>
-        /// Draws the selection first, just after the base object, keeping its order.
+        /// Draws the selection first, just after the base object, keeping its order. The new
+        /// order is one undo step.
         /// </summary>
         public static void MoveSelectionToBack(DrawingCanvas dc)
         {
             TBasicObjects selected = SelectedObjects(dc);
+            if (selected.NumberOfObjects == 0) return;
+            DrawApp.GraphicsListCommand command = new DrawApp.GraphicsListCommand(dc);
             int index = dc.HasBaseObject ? 1 : 0;
             foreach (TBasicObject obj in selected)
             {
                 dc.GraphicsList.Remove(obj);
                 dc.GraphicsList.Insert(index++, obj);
             }
+            command.SaveRedoState(dc);
+            dc.AddCommandToHistory(command);
         }
 
         // ----- editing points

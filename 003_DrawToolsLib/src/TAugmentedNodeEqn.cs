@@ -111,7 +111,7 @@ namespace DrawToolsLib {
          matrix[row, col] = new Utilities.TComplex( c.re + delta_Real, c.im + delta_Imag );
       }
       /// <summary>
-      /// Stamps one part into the equation. sign only affects batteries. Zero-valued resistors,
+      /// Stamps one part into the equation. sign only affects sources. Zero-valued resistors,
       /// capacitors and inductors add nothing at all.
       /// </summary>
       public void AddObjToNodeEqn( int fromCircuitNode,
@@ -175,6 +175,7 @@ namespace DrawToolsLib {
                            Utilities.TComplex c =
                               new Utilities.TComplex( mag, phase,
                               Utilities.TComplex.TAngleType.angleInDegrees );
+                           if( sign < 0 ) c = new Utilities.TComplex( -c.re, -c.im );
                            dataNodeCurrents[last] = c;
                         }
                         break;
@@ -185,6 +186,7 @@ namespace DrawToolsLib {
                            double phase = s.Phase;
                            Utilities.TComplex c = new Utilities.TComplex( mag, phase,
                               Utilities.TComplex.TAngleType.angleInDegrees );
+                           if( sign < 0 ) c = new Utilities.TComplex( -c.re, -c.im );
                            dataNodeCurrents[fromCircuitNode] =
                               dataNodeCurrents[fromCircuitNode] + c;
                            dataNodeCurrents[toCircuitNode] =

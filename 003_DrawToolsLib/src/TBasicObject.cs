@@ -1137,7 +1137,7 @@ namespace DrawToolsLib
     // ------ input functions
     public void InputWithoutObjectType(ref ctistream iStream, TObjectTypeEnum _objectType)  // does the work of loading base class when we know the type
     {
-       TBasicObjectId id = TBasicObjectId.nilBasicObjectId; Point p = new Point(); COLORREF_T cr = new COLORREF_T(), cr1 = new COLORREF_T();
+       TBasicObjectId id = new TBasicObjectId(); Point p = new Point(); COLORREF_T cr = new COLORREF_T(), cr1 = new COLORREF_T();
        id.Input(ref iStream);
        iStream.Input(ref p);
 

@@ -115,6 +115,8 @@ namespace DrawToolsLib
             iStream.Input(out i);
 
             Id = i;
+            // Ids allocated after a load must not repeat the ids read.
+            SetNextObjectIdGreaterThan(i);
         }
 
         public void Output(ref ctostream oStream)

@@ -35,8 +35,9 @@ namespace DrawToolsLib
             if (_replaceObjects) globals.cutPasteBuffer.objects.DeleteObjects();    // *** Delete
 
             // This adds to the buffer unless it was cleared above, so appending copies accumulates
-            // objects.
-            globals.cutPasteBuffer.objects.DeepDeepCopy(copyOfSelectedObjects);
+            // objects (TBasicObjects.DeepDeepCopy would clear it first).
+            foreach (TBasicObject obj in copyOfSelectedObjects)
+                globals.cutPasteBuffer.objects.Add(obj.DeepDeepCopyOf());
 
             // *** Replace fonts in object contents with fonts in globals.cutPasteBuffer
             globals.cutPasteBuffer.objects.ReplaceFontStore(globals.cutPasteBuffer.fontStore);

@@ -261,6 +261,8 @@ namespace DrawToolsLib
             iStream.Input(ref _gateType);
 
             GateType = (TDigitalGateType)_gateType;
+            // The default object is an AND gate; a NOT gate read here keeps its one input.
+            InputLevel = ValuesOfInputNodes(GateType);
             int inputs = 0;
             iStream.Input(ref inputs);
             int notUsed = 0;

@@ -532,6 +532,8 @@ namespace DrawApp
         if (drawingCanvas.hitResults.hitObject != null)
         {
           drawingCanvas.hitResults.hitObject.NormalizeRect();
+          // A dragged handle or point changes the shape but not its cached bounds.
+          drawingCanvas.hitResults.hitObject.ResetBounds();
 
           TBasicObject tBasicObject = drawingCanvas.hitResults.hitObject;
 

@@ -108,5 +108,8 @@ namespace Utilities
         public override bool Equals(object obj) { return obj is TComplex c && c.re == re && c.im == im; }
 
         public override int GetHashCode() { return HashCode.Combine(re, im); }
+
+        /// <summary>For the analysis log, e.g. "3-j4" for 3 - 4j.</summary>
+        public override string ToString() { return re + (im < 0.0 ? "-j" : "+j") + Math.Abs(im); }
     }
 }
