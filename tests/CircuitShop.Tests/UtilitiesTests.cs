@@ -74,6 +74,10 @@ namespace CircuitShop.Tests
             Assert.Equal(0.0, polar.re, 12);
             Assert.Equal(2.0, polar.im, 12);
             Assert.False(polar.IsReal);
+
+            // A two-terminal voltage is the higher node voltage less the lower: 0 V is above -5 V.
+            Assert.True(new TComplex(0.0) > new TComplex(-5.0));
+            Assert.True(new TComplex(1, 2) > new TComplex(1, -3));
         }
 
         [Fact]

@@ -48,14 +48,13 @@ namespace Utilities
             if (angleType == TAngleType.angleInDegrees) angle = angle * 180.0 / Math.PI;
         }
 
-        /// <summary>Orders by magnitude, then by real part, then by imaginary part.</summary>
+        /// <summary>Orders by real part, then by imaginary part, so that real values keep their
+        /// natural order (a two-terminal voltage is the higher node voltage less the lower).</summary>
         public static int Compare(TComplex left, TComplex right)
         {
-            if (left.re == right.re && left.im == right.im) return 0;
-            double a = ValueOfAbs(left), b = ValueOfAbs(right);
-            if (a != b) return a < b ? -1 : 1;
             if (left.re != right.re) return left.re < right.re ? -1 : 1;
-            return left.im < right.im ? -1 : 1;
+            if (left.im != right.im) return left.im < right.im ? -1 : 1;
+            return 0;
         }
 
         /// <summary>a / b, or 0 where b is 0.</summary>
