@@ -325,9 +325,10 @@ namespace DialogLib
             if (_type == TAnalyzer.TAnalyzerType.digitalOscilloscope)
             {
                 // A scope may take a list of terminals, capped at 50; other analyzer types take
-                // exactly one.
+                // exactly one. The list is shown joined by ',' (FormatTerminalIds), and is split on
+                // white space.
                 res = localTerminalIdsControl.ConvertAndValidateIntArrayInRange(
-                    ref _terminalIdArr, _str, 50, this);
+                    ref _terminalIdArr, _str.Replace(',', ' '), 50, this);
             }
             else
             {

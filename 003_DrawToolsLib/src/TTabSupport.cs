@@ -66,8 +66,9 @@ namespace DrawToolsLib
           {
             DrawingCanvas dc3 = globals.MainWindow_MakeTabFromDrawingCanvas( null, _drawingCanvasSource );
             newTab = Tab_SelectedTabItem;
-            // Analyzer and IC tabs have no file name; they are identified by their header text.
-            newTab.HeaderText = _headerText;
+            // Analyzer and IC tabs have no file name; they are identified by their header text,
+            // which the window title shows too.
+            Tab_UpdateTitleAndTabItemHeaderText( null, _headerText );
             DrawingCanvas newDC3 = Tab_SelectedDrawingCanvas;
             return newDC3;
           }

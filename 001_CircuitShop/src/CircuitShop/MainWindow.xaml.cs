@@ -154,9 +154,20 @@ namespace CircuitShop
             scrollViewer.Content = grid;
             Utilities.CTTabItem tabItem = new Utilities.CTTabItem();
             tabItem.Content = scrollViewer;
+            tabItem.PreviewMouseLeftButtonDownHandler = TabHeader_PreviewMouseLeftButtonDown;
             DocumentTabControl.Items.Add(tabItem);
             DocumentTabControl.SelectedItem = tabItem;
             return dc;
+        }
+
+        /// <summary>
+        /// Double-clicking a tab's header closes the tab.
+        /// </summary>
+        private void TabHeader_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            Utilities.CTTabItem tabItem = Utilities.CTTabItem.TabItemForTextBlockObj(sender);
+            if (e.ClickCount == 2 && tabItem != null)
+                tabItem.CloseTab();
         }
 
         private void DrawingCanvas_IsDirtyChanged(object sender, RoutedEventArgs e)
@@ -231,6 +242,8 @@ namespace CircuitShop
             catch (DrawingCanvasException ex)
             {
                 MessageBox.Show(this, ex.Message, globals.mainWindowAppTitle, MessageBoxButton.OK, MessageBoxImage.Error);
+                // A recent file that cannot be opened leaves the list.
+                mruManager.Delete(fileName);
                 return;
             }
             dc.fileName = fileName;

@@ -110,6 +110,9 @@ namespace Utilities
 			Title = string.Copy (_title);
 			XAxisInfo = new TAxisInfo (_xAxisInfo);
 			YAxisInfo = new TAxisInfo (_yAxisInfo);
+			//no data yet, so autoscaled axes are set up again from this graph's points
+			XAxisInfo.DataMinMaxAreValid = false;
+			YAxisInfo.DataMinMaxAreValid = false;
 			LineArray = new TSimpleArray<TLineInfo> (0, TLineInfo.nilLineInfo, false, null);
 			SetupBasicBlueRedLines();
 		}//end constructor
@@ -243,9 +246,7 @@ namespace Utilities
 				if (lineIndex > LineArray.LastIndex)
 				{
 					int maxLine = LineArray.LastIndex;
-					// Starts at the current last index, so one more line than needed may be added
-					// before the new index is reached.
-					for (int i=maxLine; i <= lineIndex; i++)
+					for (int i=maxLine+1; i <= lineIndex; i++)
 					{
 						TLineInfo t1 = new TLineInfo (TLineInfo.TLineType.line);
 						LineArray.Push (t1);

@@ -361,6 +361,8 @@ namespace Utilities
 					max = max + step; 
 					min = max - axisRange;
 				}
+				// A window moved up past dataMin gets one more tic below, so both ends stay on it.
+				if (dataMinTol < min) { min = min - step; majorTics = majorTics + 1; axisRange = axisRange + step; }
 
 				axisMinimum = min;
 				axisMaximum = max;
@@ -399,8 +401,8 @@ namespace Utilities
 				int minDecade = (int)min;
 				// The cast cuts toward zero, so negative logs are moved down one decade; e.g.
 				// dataMin 0.05 gives log -1.3, cast -1, decade -2. An exact power below one, such
-				// as 0.1, also goes one decade lower.
-				if (min < 0) minDecade = minDecade - 1;
+				// as 0.1, stays on its own decade.
+				if (min < minDecade) minDecade = minDecade - 1;
 				log10Min = minDecade;
 			} 
 

@@ -188,6 +188,12 @@ namespace Utilities
             int[] iValues;
             string reason = null;
             bool convertRetval = ctstr.strToIntArray(valueStr, out iValues);
+            if (!convertRetval)
+            {
+                ConvertControl.DisplayConvertError(messageBoxText + ((parameterStr != null)? parameterStr : "") + " The integers are invalid.", null, caption, parent);
+                values.Flush();
+                return false;
+            }
             foreach (int value in iValues)
             {
                 bool inRangeRetval = InRangeRetval(value, out reason);
@@ -272,7 +278,7 @@ namespace Utilities
                 reason = "The string , " + tempValueStr + ", is not an double.";
             else
             {
-                if (InRangeRetval(dValue, out reason))
+                if (InRangeRetval(dValue * scale, out reason))
                 {
                     value = dValue * scale;
                     return true;
