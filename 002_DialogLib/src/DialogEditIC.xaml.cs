@@ -116,6 +116,9 @@ namespace DialogLib {
 
             // align newObj nodes with those of oldObj
             newObj.AlignNodeIdsToOldObj(staticDlg_DialogEditIC._mainDiagram_Current_digitalIC);
+            // An open tab of the IC's circuit now belongs to the new object.
+            newObj.ChildCircuitDrawingCanvas = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.ChildCircuitDrawingCanvas;
+            if(newObj.ChildCircuitDrawingCanvas != null) newObj.ChildCircuitDrawingCanvas.ParentIC = newObj;
 
          } else {
 
@@ -235,10 +238,13 @@ namespace DialogLib {
 
          // Make a new copy of the IC's child circuit BasicObjects (to avoid a byReference assignment) and install it
          TBasicObjects basicObjects = new TBasicObjects();
-         // A deep copy is installed so that drawing in the tab does not change the objects held
-         // inside the IC. The copy is made every time, so reopening a tab replaces whatever that
-         // tab held with the IC's stored circuit.
+         // A deep copy is installed so that the tab and the IC share no objects; the tab hands
+         // its drawing back to the IC on each edit (ParentIC). The copy is made every time, so
+         // reopening a tab replaces whatever that tab held with the IC's stored circuit.
          basicObjects.DeepDeepCopy(digitalIC.ChildCircuitBasicObjects);
+         // A new IC, or one read from a file, holds no base object; the tab keeps its own.
+         if(basicObjects.NumberOfObjects == 0 || basicObjects[0].ObjectType != TObjectTypeEnum.baseObject)
+            basicObjects.AddAt(diagram_Corresponding_To_IC_ChildCircuit_refObj.BaseObject, 0);
          diagram_Corresponding_To_IC_ChildCircuit_refObj.BasicObjects = basicObjects;
 
          // remember the opened drawingCanvas

@@ -1069,6 +1069,8 @@ namespace DrawToolsLib
                     IterativeDCAnalysis(dc);
                     return;
             }
+            // Before the graph is built, which takes a source's frequency when the source is added.
+            dc.UpdateValueSliderTargetDevices();
             dc.graph = null;
             dc.graph = new TGraph(dc.VersionNumber);
             dc.SetAnalysisLogFilename();
@@ -1093,7 +1095,6 @@ namespace DrawToolsLib
                 if (ok)
                 {
                     htmlMesssage = null;
-                    dc.UpdateValueSliderTargetDevices();
                     gamObj = null;
                     yObj = null;
                     yObj2 = null;

@@ -922,6 +922,9 @@ namespace DrawToolsLib
    m_versionNumber++;
    if(!IsSubDocument)
     return;
+   // An IC's tab hands its drawing back to the IC, so the parent's analysis and save see the edit.
+   if(m_parentIC != null)
+    m_parentIC.ChildCircuitBasicObjects.DeepDeepCopy(BasicObjects);
    DrawingCanvas parentDrawingCanvas = ParentDiagram;
    if(parentDrawingCanvas != null)
    {

@@ -143,9 +143,9 @@ namespace DrawToolsLib
             MinValue = minValue;
             MaxValue = maxValue;
             CurrentValue = currentValue;
-            // This must come before SavedValue, because that setter forces the flag to true.
-            HasSavedValue = hasSavedValue;
             SavedValue = savedValue;
+            // This must come after SavedValue, because that setter forces the flag to true.
+            HasSavedValue = hasSavedValue;
         }
 
         //TObject virtuals
@@ -193,7 +193,7 @@ namespace DrawToolsLib
         {
             get { return _savedValue; }
             // Assigning SavedValue always sets HasSavedValue as well, so SetTValueSlider must
-            // assign the flag before the value or a false flag would be overwritten.
+            // assign the flag after the value or a false flag would be overwritten.
             set { this.HasSavedValue = true; this._savedValue = value; }
         }
         public double CurrentValue
@@ -254,10 +254,9 @@ namespace DrawToolsLib
                 Rect vob = ValueOfBounds();
                 double left = vob.Left + (double)TSliderOutline.xOrgOutline;
                 double top = vob.Top + (double)TSliderOutline.yOrgOutline;
-                // Right and bottom are offset by the thumb max coordinates, extending past the
-                // bitmap bounds.
-                double right = vob.Right + (double)TSliderOutline.xMaxThumb;
-                double bottom = vob.Bottom + (double)TSliderOutline.yMaxThumb;
+                // Right and bottom are the far ends of the max arrow, from the same origin.
+                double right = vob.Left + (double)TSliderOutline.xMaxThumb;
+                double bottom = vob.Top + (double)TSliderOutline.yMaxThumb;
                 Rect retRect = new Rect(left, top, right - left, bottom - top);
                 return retRect;
             }

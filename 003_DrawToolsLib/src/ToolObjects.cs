@@ -60,7 +60,7 @@ namespace DrawToolsLib {
             // object, so it matches the current drawing settings.
             DrawToolsLib.TMiscellaneous miscellaneousObject = new TMiscellaneous(TBasicObjectId.AllocateObjectId(), p,
                 bo.LineWidth, bo.ForegroundColor, bo.BackgroundColor, bo.ActualScale, Definitions.defaultDeviceAngle, deviceOutline, "",
-                0, 0.0, bo.CurrentFontStoreRef, toolType, 0.0, 0.0, 0, null);
+                0, 0.0, bo.CurrentFontStoreRef, toolType, 0.0, 0.0, -1, null);
 
             // Placement happens on mouse down; this tool does not override mouse up.
             AddNewObject(drawingCanvas, miscellaneousObject);
