@@ -19,20 +19,13 @@ namespace DrawToolsLib
 
         delegate bool ChangeRoutine(TBasicObject obj);
 
-        static bool IsBaseObject(TBasicObject obj)
-        {
-            return obj.ObjectType == TObjectTypeEnum.baseObject;
-        }
-
         /// <summary>
         /// The selected objects, the base object left out, in drawing order.
         /// </summary>
         static TBasicObjects SelectedObjects(DrawingCanvas dc)
         {
             TBasicObjects selected = new TBasicObjects();
-            foreach (TBasicObject obj in dc.GraphicsList)
-                if (obj.IsSelected && !IsBaseObject(obj))
-                    selected.Add(obj);
+            selected.ShallowCopySelectedObjects(dc.BasicObjectsWithoutBaseObject);
             return selected;
         }
 
@@ -47,9 +40,7 @@ namespace DrawToolsLib
 
         public static void SelectAll(DrawingCanvas dc)
         {
-            foreach (TBasicObject obj in dc.GraphicsList)
-                if (!IsBaseObject(obj))
-                    obj.SelectedState = TSelected.isSelected;
+            dc.BasicObjectsWithoutBaseObject.SetSelected(TSelected.isSelected);
         }
 
         // ----- adding, deleting, cut, copy and paste

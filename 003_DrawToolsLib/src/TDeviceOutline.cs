@@ -147,20 +147,14 @@ namespace DrawToolsLib
 
         public void AddNode(TStaticOutlinePoint node)
         {
-            TStaticOutlinePoint[] nodes = new TStaticOutlinePoint[NumberOfNodes + 1];
-            if (NumberOfNodes > 0)
-                Array.Copy(nodeArray, nodes, NumberOfNodes);
-            nodes[NumberOfNodes] = node;
-            nodeArray = nodes;
+            Array.Resize(ref nodeArray, NumberOfNodes + 1);
+            nodeArray[NumberOfNodes - 1] = node;
         }
 
         public void AddSegment(TStaticOutlineSegment seg)
         {
-            TStaticOutlineSegment[] segs = new TStaticOutlineSegment[NumberOfSegments + 1];
-            if (NumberOfSegments > 0)
-                Array.Copy(segmentArray, segs, NumberOfSegments);
-            segs[NumberOfSegments] = seg;
-            segmentArray = segs;
+            Array.Resize(ref segmentArray, NumberOfSegments + 1);
+            segmentArray[NumberOfSegments - 1] = seg;
         }
 
         public void FlushNodeArray()

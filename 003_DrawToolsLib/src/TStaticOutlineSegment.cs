@@ -137,22 +137,16 @@ namespace DrawToolsLib
             switch (outlineType)
             {
                 case TOutlineType.outlineLineSegment:
-                    DrawPath(dc, pen, null, pointArray, pointArray.Length, false);
+                    DrawPath(dc, pen, null, Positions(), false);
                     break;
                 case TOutlineType.outlineFilledPolygon:
-                    DrawPath(dc, pen, brush, pointArray, pointArray.Length, true);
+                    DrawPath(dc, pen, brush, Positions(), true);
                     break;
                 case TOutlineType.outlineArcSegment:
                     if (pointArray[0].x == pointArray[1].x && pointArray[0].y == pointArray[1].y)
                         dc.DrawEllipse(null, pen, pointArray[2].ConvertToPoint, pointArray[3].x, pointArray[3].x);
                     else
-                    {
-                        ArrayList arc = ArcPoints();
-                        TStaticOutlinePoint[] pts = new TStaticOutlinePoint[arc.Count];
-                        for (int i = 0; i < arc.Count; i++)
-                            pts[i] = new TStaticOutlinePoint((Point)arc[i]);
-                        DrawPath(dc, pen, null, pts, pts.Length, false);
-                    }
+                        DrawPath(dc, pen, null, (Point[])ArcPoints().ToArray(typeof(Point)), false);
                     break;
                 case TOutlineType.outlineFilledCircle:
                     dc.DrawEllipse(brush, pen, pointArray[2].ConvertToPoint, pointArray[3].x, pointArray[3].x);
@@ -163,16 +157,23 @@ namespace DrawToolsLib
             }
         }
 
-        static void DrawPath(DrawingContext dc, Pen pen, Brush brush, TStaticOutlinePoint[] pts, int n, bool closed)
+        Point[] Positions()
         {
-            if (n < 2)
+            Point[] pts;
+            TStaticOutlinePoint.Convert(pointArray, out pts, pointArray.Length);
+            return pts;
+        }
+
+        static void DrawPath(DrawingContext dc, Pen pen, Brush brush, Point[] pts, bool closed)
+        {
+            if (pts.Length < 2)
                 return;
             StreamGeometry figure = new StreamGeometry();
             using (StreamGeometryContext ctx = figure.Open())
             {
-                ctx.BeginFigure(pts[0].ConvertToPoint, brush != null, closed);
-                for (int i = 1; i < n; i++)
-                    ctx.LineTo(pts[i].ConvertToPoint, true, true);
+                ctx.BeginFigure(pts[0], brush != null, closed);
+                for (int i = 1; i < pts.Length; i++)
+                    ctx.LineTo(pts[i], true, true);
             }
             figure.Freeze();
             dc.DrawGeometry(brush, pen, figure);

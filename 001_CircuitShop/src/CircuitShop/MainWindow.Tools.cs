@@ -242,8 +242,7 @@ namespace CircuitShop
             dc.AddCommandToHistory(command);
             command.Redo(dc);
             dc.IncrementVersionNumber();
-            // Selecting the symbol also draws it: its copy on the canvas was drawn before its
-            // sub-objects were set.
+            // The symbol is left selected in place of the objects it replaces.
             dc.BasicObjects.FindObject(symbol.ObjectId).SelectedState = TSelected.isSelected;
         }
 
@@ -316,7 +315,6 @@ namespace CircuitShop
                     basicObject.RotateAndScale(basicObject.Anchor, angle, basicObject.ActualScale, TRotateAdornments.enableRotateAdornments);
             }
             TBasicObjects.UpdateConnectionLocations(dc.BasicObjects);
-            dc.IncrementVersionNumber();
             command.NewState(dc);
             dc.AddCommandToHistory(command);
         }
