@@ -11,7 +11,7 @@ namespace DialogLib {
    /// Modal editor for the id, name and, where the device has one, the value of a
    /// TBasicAnalogObject. The result comes back through the ref parameter, or null on Cancel.
    /// </summary>
-   public partial class DialogEditDevice : Window, System.Windows.Markup.IComponentConnector {
+   public class DialogEditDevice : Window, System.Windows.Markup.IComponentConnector {
 
       #region Fields 
 
@@ -25,6 +25,21 @@ namespace DialogLib {
       // this value is the deviceId that we're creating -- read in okButton_Click()
       private int deviceIdNew;
       private double deviceValueNew;
+
+      // to keep track of all components in the window
+      internal System.Windows.Controls.Button CancelButton;
+
+      internal System.Windows.Controls.Button HelpButton;
+
+      internal System.Windows.Controls.Label TypeStrLabel;
+      internal System.Windows.Controls.Label NameLabel;
+      internal System.Windows.Controls.Label TypeCharLabel;
+      internal System.Windows.Controls.Label ValueLabel;
+      internal System.Windows.Controls.Label IdLabel;
+      internal System.Windows.Controls.TextBox DeviceIdTextBox;
+      internal System.Windows.Controls.TextBox DeviceValueTextBox;
+      internal System.Windows.Controls.Button OkButton;
+      internal System.Windows.Controls.TextBox DeviceNameTextBox;
 
       #endregion Fields 
 
@@ -135,6 +150,75 @@ namespace DialogLib {
       private void Window_Loaded(object sender, RoutedEventArgs e) {
       }
 
+      # region Windows Form Designer generated code
+      private bool _contentLoaded;
+
+      /// <summary>
+      /// InitializeComponent
+      /// </summary>
+      [System.Diagnostics.DebuggerNonUserCode]
+      public void InitializeComponent() {
+         if(_contentLoaded) {
+            return;
+         }
+         _contentLoaded = true;
+         System.Uri resourceLocater = new System.Uri(TR.h3799, System.UriKind.Relative);
+
+
+         System.Windows.Application.LoadComponent(this, resourceLocater);
+      }
+
+
+      [System.Diagnostics.DebuggerNonUserCode()]
+      [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+      void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
+         switch(connectionId) {
+            case 1:
+               ((DialogLib.DialogEditDevice)(target)).Loaded += new System.Windows.RoutedEventHandler(this.Window_Loaded);
+               break;
+            case 2:
+               this.CancelButton = ((System.Windows.Controls.Button)(target));
+               this.CancelButton.Click += new System.Windows.RoutedEventHandler(this.cancelButton_Click);
+               break;
+            case 3:
+               this.HelpButton = ((System.Windows.Controls.Button)(target));
+               this.HelpButton.Click += new System.Windows.RoutedEventHandler(this.helpButton_Click);
+               break;
+            case 4:
+               this.TypeStrLabel = ((System.Windows.Controls.Label)(target));
+               break;
+            case 5:
+               this.NameLabel = ((System.Windows.Controls.Label)(target));
+               break;
+            case 6:
+               this.TypeCharLabel = ((System.Windows.Controls.Label)(target));
+               break;
+            case 7:
+               this.ValueLabel = ((System.Windows.Controls.Label)(target));
+               break;
+            case 8:
+               this.IdLabel = ((System.Windows.Controls.Label)(target));
+               break;
+            case 9:
+               this.DeviceIdTextBox = ((System.Windows.Controls.TextBox)(target));
+               break;
+            case 10:
+               this.DeviceValueTextBox = ((System.Windows.Controls.TextBox)(target));
+               break;
+            case 11:
+               this.OkButton = ((System.Windows.Controls.Button)(target));
+               this.OkButton.Click += new System.Windows.RoutedEventHandler(this.okButton_Click);
+               break;
+            case 12:
+               this.DeviceNameTextBox = ((System.Windows.Controls.TextBox)(target));
+               break;
+            default:
+               _contentLoaded = true;
+               break;
+         }
+      }
+
+      #endregion
 
       #endregion Methods 
    

@@ -11,7 +11,7 @@ namespace DialogLib {
    /// Modal editor for a TDigitalIC. EditICDialog hands back a new object through its ref
    /// parameter, or null when the dialog is cancelled or left through the View button.
    /// </summary>
-   public partial class DialogEditIC : Window, System.Windows.Markup.IComponentConnector {
+   public class DialogEditIC : Window, System.Windows.Markup.IComponentConnector {
 
       #region Fields 
 
@@ -50,6 +50,26 @@ namespace DialogLib {
       internal DrawingCanvas _internal_Current_DrawingCanvas = null;
       
  
+      // for keeping track of components
+      internal System.Windows.Controls.Button OkButton;
+      internal System.Windows.Controls.Button CancelButton;
+      internal System.Windows.Controls.Button HelpButton;
+
+      internal System.Windows.Controls.Label DeviceIdLabel;
+      internal System.Windows.Controls.CheckBox ShowPinsCheckBox;
+      internal System.Windows.Controls.Button ViewButton;
+
+      internal System.Windows.Controls.TextBox DeviceIdTextBox;
+      internal System.Windows.Controls.Label PartNameLabel;
+      internal System.Windows.Controls.TextBox PartNameTextBox;
+      internal System.Windows.Controls.Label PartNumLabel;
+      internal System.Windows.Controls.TextBox PartNumTextBox;
+      internal System.Windows.Controls.Label DescriptionLabel;
+      internal System.Windows.Controls.Label SideInputsLabel;
+      internal System.Windows.Controls.Label TopInputsLabel;
+      internal System.Windows.Controls.TextBox SideInputsTextBox = null;
+      internal System.Windows.Controls.TextBox TopInputsTextBox = null;
+      internal System.Windows.Controls.CheckBox ShowPinNumbersCheckBox;
 
       #endregion Fields 
 
@@ -301,6 +321,100 @@ namespace DialogLib {
 	      // store
       return dg_title;
       }
+      # region Windows Form Designer generated code
+      /// <summary>
+      /// This guard makes InitializeComponent load the XAML only once per instance.
+      /// </summary>
+      private bool _contentLoaded;
+
+      /// <summary>
+      /// InitializeComponent
+      /// </summary>
+      [System.Diagnostics.DebuggerNonUserCode]
+      public void InitializeComponent() {
+         if(_contentLoaded) {
+            return;
+         }
+         _contentLoaded = true;
+         System.Uri resourceLocater = new System.Uri(TR.h3730, System.UriKind.Relative);
+
+
+
+         System.Windows.Application.LoadComponent(this, resourceLocater);
+      }
+
+
+      [System.Diagnostics.DebuggerNonUserCode()]
+      [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+      void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
+         // The connection ids follow the element order in the XAML. Adding or reordering named
+         // elements there requires matching cases here.
+         switch(connectionId) {
+            case 1:
+               ((DialogLib.DialogEditIC)(target)).Loaded += new System.Windows.RoutedEventHandler(this.Window_Loaded);
+               break;
+            case 2:
+               this.CancelButton = ((System.Windows.Controls.Button)(target));
+               this.CancelButton.Click += new System.Windows.RoutedEventHandler(this.cancelButton_Click);
+               break;
+            case 3:
+               this.HelpButton = ((System.Windows.Controls.Button)(target));
+               this.HelpButton.Click += new System.Windows.RoutedEventHandler(this.helpButton_Click);
+               break;
+            case 4:
+               this.DeviceIdLabel = ((System.Windows.Controls.Label)(target));
+               break;
+            case 5:
+               this.ShowPinsCheckBox = ((System.Windows.Controls.CheckBox)(target));
+               break;
+            case 6:
+               this.OkButton = ((System.Windows.Controls.Button)(target));
+               this.OkButton.Click += new System.Windows.RoutedEventHandler(this.okButton_Click);
+               break;
+         case 7:
+            this.DeviceIdTextBox = ((System.Windows.Controls.TextBox)(target));
+            break;
+         case 8:
+            this.PartNameLabel = ((System.Windows.Controls.Label)(target));
+            break;
+         case 9:
+            this.PartNameTextBox = ((System.Windows.Controls.TextBox)(target));
+            break;
+         case 10:
+            this.PartNumLabel = ((System.Windows.Controls.Label)(target));
+            break;
+         case 11:
+            this.PartNumTextBox = ((System.Windows.Controls.TextBox)(target));
+            break;
+         case 12:
+            this.DescriptionLabel = ((System.Windows.Controls.Label)(target));
+            break;
+         case 13:
+            this.SideInputsLabel = ((System.Windows.Controls.Label)(target));
+            break;
+         case 14:
+            this.TopInputsLabel = ((System.Windows.Controls.Label)(target));
+            break;
+         case 15:
+            this.SideInputsTextBox = ((System.Windows.Controls.TextBox)(target));
+            break;
+         case 16:
+            this.TopInputsTextBox = ((System.Windows.Controls.TextBox)(target));
+            break;
+         case 17:
+            this.ShowPinNumbersCheckBox = ((System.Windows.Controls.CheckBox)(target));
+            break;
+         case 18:
+            this.ViewButton = ((System.Windows.Controls.Button)(target));
+            this.ViewButton.Click += new System.Windows.RoutedEventHandler(this.viewButton_Click);
+            break;
+            default:
+               _contentLoaded = true;
+               break;
+         }
+      }
+
+	   #endregion
 
       #endregion Methods 
    }

@@ -3,8 +3,8 @@ using System;
 namespace DialogLib
 {
     /// <summary>
-    /// Hidden-string accessor (Resource.strwNNN). The first commit lacks it and its strings; it is
-    /// declared with only the members called, holds no strings and decodes nothing.
+    /// Hidden-string accessor (Resource.strwNNN), with only the members called. It holds no strings
+    /// and decodes nothing: each member throws.
     /// </summary>
     internal static class Resource
     {
@@ -27,7 +27,7 @@ namespace DialogLib
 
         private static NotSupportedException Hidden(int index)
         {
-            return new NotSupportedException("hidden string (Resource.strw" + index + ") is not in the first commit");
+            return new NotSupportedException("hidden string Resource.strw" + index + " is not available");
         }
     }
 }

@@ -1,8 +1,7 @@
 namespace lib
 {
     /// <summary>
-    /// The help keyword of the transformer dialog. The first commit calls it and lacks it; its text
-    /// is taken from its name.
+    /// The help keyword of the transformer dialog; its text is taken from its name.
     /// </summary>
     internal static class languageInfo
     {
