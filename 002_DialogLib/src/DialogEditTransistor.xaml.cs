@@ -162,6 +162,8 @@ namespace DialogLib
                     theDialog.currentTransistorParam,
                     oldObj.Adornments
                     );
+                // Wires find their ends by node id: the new transistor keeps the old one's.
+                retVal.AlignNodeIdsToOldObj(oldObj);
             }
             else
                 retVal = null;

@@ -386,19 +386,22 @@ public void FormatNode( int listId, ref string buf ) {
 
 // continue the popup string
 public static string MakePopupVoltageStr( TComplex v ) {
-    // A purely real value is shown as a peak value in volts; any other value is shown as magnitude
-    // and phase.
-    TMeter.TMeterType _meterType = v.IsReal ? TMeter.TMeterType.voltageAndCurrentMagnitudes : TMeter.TMeterType.voltageMagnitudeAndPhaseInDegrees;
+    // A purely real value is shown as its signed value in volts; any other value is shown as
+    // magnitude and phase.
+    TMeter.TMeterType _meterType = TMeter.TMeterType.voltageMagnitudeAndPhaseInDegrees;
     string vstr = null, angle_vstr = null, popupMeterStr = null;
-    TMeter.MakeMeterStrings( _meterType, TObjectTypeEnum.resistorObject, v, v, v, ref vstr, ref angle_vstr );
+    if( v.IsReal ) ValueFormatter.MakeNumberAndUnitsString( ref vstr, v.re, TObjectValueType.voltageValueType, 4 );
+    else TMeter.MakeMeterStrings( _meterType, TObjectTypeEnum.resistorObject, v, v, v, ref vstr, ref angle_vstr );
     popupMeterStr = vstr + ( v.IsReal ? "" : "  " + angle_vstr );
     return popupMeterStr;
 }
 // continue the popup string
 public static string MakePopupCurrentStr( TComplex c ) {
-    TMeter.TMeterType _meterType = c.IsReal ? TMeter.TMeterType.currentMagnitudeAndPhaseInDegrees : TMeter.TMeterType.currentMagnitudeAndPhaseInDegrees;
+    // A purely real value is shown as its signed value in amps, as the voltage is.
+    TMeter.TMeterType _meterType = TMeter.TMeterType.currentMagnitudeAndPhaseInDegrees;
     string cstr = null, angle_cstr = null, popupMeterStr = null;
-    TMeter.MakeMeterStrings( _meterType, TObjectTypeEnum.resistorObject, c, c, c, ref cstr, ref angle_cstr );
+    if( c.IsReal ) ValueFormatter.MakeNumberAndUnitsString( ref cstr, c.re, TObjectValueType.currentValueType, 4 );
+    else TMeter.MakeMeterStrings( _meterType, TObjectTypeEnum.resistorObject, c, c, c, ref cstr, ref angle_cstr );
     popupMeterStr = cstr + ( c.IsReal ? "" : "  " + angle_cstr );
     return popupMeterStr;
 }

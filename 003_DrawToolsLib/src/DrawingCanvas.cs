@@ -1244,10 +1244,11 @@ namespace DrawToolsLib
    // Clearing graph makes UpdateMeters and UpdateDigiScopes return at once until a new graph is
    // assigned.
    graph = null;
+   ctistream inputStream = new ctistream();
+   int error = -1;
    try
    {
-    ctistream inputStream = new ctistream();
-    int error = inputStream.Open(fileName, false);
+    error = inputStream.Open(fileName, false);
     // A -1 code is raised as DrawingCanvasException, which none of the handlers below catches, so
     // it reaches the caller. Any other non-zero code skips the load without a message.
     if(error == -1)
@@ -1374,6 +1375,12 @@ namespace DrawToolsLib
    catch(ArgumentNullException ex)
    {
     throw new DrawingCanvasException(ex.Message, ex);
+   }
+   finally
+   {
+    // The file is released on every path out, so that it can be saved over at once.
+    if(error == 0)
+     inputStream.Close();
    }
    // This is reached only on success or a silent open failure. The early returns above leave the
    // loading text in the status bar.

@@ -546,6 +546,8 @@ namespace DrawToolsLib
    // The snapshot is taken before the swap so undo restores the old object. The new object is
    // appended, so it moves to the front of the drawing order.
    CommandChangeState commandModifyProperty = new CommandChangeState(this);
+   // The replacement keeps the selection, so that the after state (selected objects) holds it for Redo.
+   objectToAdd.SelectedState = objectToDelete.SelectedState;
    graphicsList.Remove(objectToDelete);
    graphicsList.Add(objectToAdd);
    IncrementVersionNumber();

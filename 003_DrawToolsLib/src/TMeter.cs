@@ -445,7 +445,11 @@ namespace DrawToolsLib
             {
                 case TMeterType.voltageAndCurrentMagnitudes:
                 case TMeterType.voltageAndCurrentRMS:
-                    magnitude1 = _measuredVoltage_1.Abs;
+                    // Between two terminals the voltage is V1 - V2, as in the phasor modes.
+                    volts = _measuredVoltage_1;
+                    if (_meteredDeviceType == TObjectTypeEnum.terminalToTerminalObject)
+                        volts -= _measuredVoltage_2;
+                    magnitude1 = volts.Abs;
                     magnitude2 = _measuredCurrent.Abs;
 
                     // Dividing peak magnitudes by the square root of 2 gives the sinusoidal RMS

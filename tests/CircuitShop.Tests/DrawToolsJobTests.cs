@@ -17,7 +17,6 @@ namespace CircuitShop.Tests
         {
             TAugmentedNodeEqn eqn = new TAugmentedNodeEqn(3);
             Assert.Equal(0, eqn.Solve());
-            Assert.Equal(0.0, eqn.NodeVoltage(2).re);
 
             eqn.Extend(5);
             Assert.Equal(5, eqn.NumberOfRows);

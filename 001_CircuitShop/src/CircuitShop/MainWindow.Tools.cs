@@ -373,16 +373,21 @@ namespace CircuitShop
 
         /// <summary>
         /// The document drawn without selection marks, moved to the origin and shrunk, never
-        /// enlarged, to fit the page.
+        /// enlarged, to fit the page. It is measured by its objects: the base object's grid spans
+        /// the whole diagram, so it is clipped to them.
         /// </summary>
         private static DrawingGroup MakePageDrawing(DrawingCanvas dc, double pageWidth, double pageHeight)
         {
             DrawingGroup drawing = new DrawingGroup();
             using (DrawingContext context = drawing.Open())
                 dc.Draw(context, false);
-            Rect bounds = drawing.Bounds;
+            Rect bounds = Rect.Empty;
+            foreach (TBasicObject basicObject in dc.GraphicsList)
+                if (basicObject.ObjectType != TObjectTypeEnum.baseObject)
+                    bounds.Union(basicObject.ContentBounds);
             if (bounds.IsEmpty)
                 bounds = new Rect(0, 0, 1, 1);
+            drawing.ClipGeometry = new RectangleGeometry(bounds);
             double scale = Math.Min(1.0, Math.Min(pageWidth / bounds.Width, pageHeight / bounds.Height));
             DrawingGroup page = new DrawingGroup();
             page.Transform = new MatrixTransform(scale, 0, 0, scale, -bounds.X * scale, -bounds.Y * scale);
