@@ -64,7 +64,8 @@ namespace DrawToolsLib
                     break;
             }
             SetVisibleItems();
-            MoveClockAdornment();
+            // Old adornments come with their positions, the clock's raised one included.
+            if (_oldAdornments == null) MoveClockAdornment();
         }
 
         private TDigitalSource(TDigitalSource _source)

@@ -121,14 +121,14 @@ namespace CircuitShop
             d[(int)Dialogs.TDialogEnum.EditSource] = DialogEditSource.EditSourceDialog;
             d[(int)Dialogs.TDialogEnum.EditTransformer] = DialogEditTransformer.EditTransformerDialog;
             d[(int)Dialogs.TDialogEnum.EditTransistor] = DialogEditTransistor.EditTransistorDialog;
-            d[(int)Dialogs.TDialogEnum.EditLamp] = DialogEditDevice.EditDeviceDialog;
+            d[(int)Dialogs.TDialogEnum.EditLamp] = DialogEditLamp.EditLampDialog;
             d[(int)Dialogs.TDialogEnum.EditMeter] = DialogEditMeter.EditMeterDialog;
             d[(int)Dialogs.TDialogEnum.EditAnalyzer] = DialogEditAnalyzer.EditAnalyzerDialog;
             d[(int)Dialogs.TDialogEnum.EditValueSlider] = DialogEditValueSlider.EditValueSliderDialog;
             d[(int)Dialogs.TDialogEnum.EditGoalSeeker] = DialogEditGoalSeeker.EditGoalSeekerDialog;
             d[(int)Dialogs.TDialogEnum.EditLogicGate] = DialogEditLogicGate.EditLogicGateDialog;
             d[(int)Dialogs.TDialogEnum.EditFlipFlop] = DialogEditFipFlop.EditFlipFlopDialog;
-            d[(int)Dialogs.TDialogEnum.EditDigitalClock] = DialogEditDevice.EditDeviceDialog;
+            d[(int)Dialogs.TDialogEnum.EditDigitalClock] = DialogEditDigitalClock.EditDigitalClockDialog;
             d[(int)Dialogs.TDialogEnum.EditIC] = DialogEditIC.EditICDialog;
             d[(int)Dialogs.TDialogEnum.EditCustomSymbol] = DialogEditDevice.EditDeviceDialog;
             d[(int)Dialogs.TDialogEnum.AboutCircuitShop] = DialogAboutCircuitShop.EditAboutCircuitShopDialog;
