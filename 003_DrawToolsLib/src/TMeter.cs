@@ -441,14 +441,16 @@ namespace DrawToolsLib
             double magnitude2;
             TComplex volts, impedance, power;
 
+            // For a meter between two terminals, the displayed voltage is the difference
+            // V1 - V2. Every other device type uses V1 as an absolute node voltage.
+            volts = _measuredVoltage_1;
+            if (_meteredDeviceType == TObjectTypeEnum.terminalToTerminalObject)
+                volts -= _measuredVoltage_2;
+
             switch (_meterType)
             {
                 case TMeterType.voltageAndCurrentMagnitudes:
                 case TMeterType.voltageAndCurrentRMS:
-                    // Between two terminals the voltage is V1 - V2, as in the phasor modes.
-                    volts = _measuredVoltage_1;
-                    if (_meteredDeviceType == TObjectTypeEnum.terminalToTerminalObject)
-                        volts -= _measuredVoltage_2;
                     magnitude1 = volts.Abs;
                     magnitude2 = _measuredCurrent.Abs;
 
@@ -476,13 +478,6 @@ namespace DrawToolsLib
                 case TMeterType.voltageMagnitudeAndPhaseInDegrees:
                 case TMeterType.voltageMagnitudeAndPhaseInRadians:
                 case TMeterType.voltageRealAndImaginaryPhasor:
-
-                    // first, adjust voltage for relative voltage
-                    volts = _measuredVoltage_1;
-                    // For a meter between two terminals, the displayed voltage is the difference
-                    // V1 - V2. Every other device type uses V1 as an absolute node voltage.
-                    if (_meteredDeviceType == TObjectTypeEnum.terminalToTerminalObject)
-                        volts -= _measuredVoltage_2;
 
                     switch (_meterType)
                     {
