@@ -23,6 +23,7 @@ namespace DrawToolsLib {
             // The cursor array is indexed by the enum value, so the order of the capacitor types
             // must match the order of the streams in the array. The static stream is shared by
             // every instance and is left at its end after a read.
+            cursorStream.Position = 0;
             ToolCursor = new Cursor(cursorStream);
         }
 
