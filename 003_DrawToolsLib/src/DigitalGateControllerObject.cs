@@ -44,11 +44,11 @@ namespace DrawToolsLib {
 
       // The enum value indexes the cursor table directly, so the order of gateCursor must match
       // the order of TDigitalGateType.
-      MemoryStream ms = gateCursor[(int)DigitalGateToolType];
+      MemoryStream ms = new MemoryStream(gateCursor[(int)DigitalGateToolType].ToArray());
       // The stream is read while the cursor is built, so it can be closed right after.
       ToolCursor = new Cursor(ms);
-      // Closing it releases the shared static stream; building the same gate tool again reuses
-      // that stream object.
+      // Closing it releases only this copy; the shared static stream stays open so building the
+      // same gate tool again can reuse it.
       ms.Close();
     }
     //
