@@ -39,10 +39,10 @@ namespace DrawToolsLib {
       DigitalSourceToolType = type1;
 
       // The enum value indexes sourceCursor, so the table order must match TDigitalSourceType.
-      MemoryStream ms = sourceCursor[(int)DigitalSourceToolType];
+      MemoryStream ms = new MemoryStream(sourceCursor[(int)DigitalSourceToolType].ToArray());
       ToolCursor = new Cursor(ms);
-      // The stream was read when the cursor was built; closing it releases the shared static
-      // stream.
+      // The stream was read when the cursor was built; closing it releases this copy of the
+      // shared static stream.
       ms.Close();
     }
     //
