@@ -20,6 +20,7 @@ namespace DrawToolsLib {
             /* Load the particular cursor for the type of diode tool that this object will 
              * produce. */
             MemoryStream cursorStream = _embeddedCursorStreams[(int) diodeType];
+            cursorStream.Position = 0;
             // The cursor array is indexed by the enum value, so its five entries must follow the
             // order of the diode types. The stream is static and shared by every instance.
             ToolCursor = new Cursor(cursorStream);
