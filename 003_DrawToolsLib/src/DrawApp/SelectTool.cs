@@ -207,7 +207,9 @@ namespace DrawApp
 
                     // add a handle for new vertix
                     objectHit.AddAt(point, drawingCanvas.hitResults.handle2);
+                    objectChanged = true;
                     CommitStateChange(drawingCanvas); // we just changed the selection state
+                    objectChanged = false;
 
                     // The new vertex took number handle2, so the hit is redirected to that handle
                     // and the drag that follows moves the new vertex.
@@ -255,7 +257,9 @@ namespace DrawApp
                         stateCommand = new CommandChangeState(drawingCanvas);
                         obj.AddAt(point, drawingCanvas.hitResults.handle2);
                         drawingCanvas.hitResults = TBasicObject.MakeHitHandleResults(drawingCanvas.hitResults.hitObject, drawingCanvas.hitResults.handle2);
+                        objectChanged = true;
                         CommitStateChange(drawingCanvas); // we just changed the selection state
+                        objectChanged = false;
                       }
                     }
                   }
