@@ -1009,6 +1009,7 @@ namespace DrawToolsLib
    if(drawingContext == null)
     return;
    Draw(drawingContext);
+   drawingContext.Close();
   }
 
   public void Draw(DrawingContext drawingContext)
@@ -1340,6 +1341,7 @@ namespace DrawToolsLib
       basicObject.Clip = clipGeometry;
       basicObject.Draw(context);
       context.Pop();
+      context.Close();
      }
      // Loading cannot be undone, because history starts empty.
      ClearUndoRedoBuffers();
