@@ -745,6 +745,7 @@ namespace DrawToolsLib
 
         public TGlobalMoveData()
         {
+            context = new TPointerContextData(null, TNearResults.nilTNearResults, null, null);
         }
 
         /// <summary>
