@@ -556,7 +556,7 @@ namespace DrawToolsLib
                 // Files before 204 store no corners for this shape.
                 if (globals.currentInputFileVersion < 204)
                 {
-                    Rect rect = ValueOfBounds();
+                    Rect rect = Bounds;
                     UpperLeft = rect.TopLeft;
                     LowerRight = rect.BottomRight;
                 }
