@@ -26,8 +26,8 @@ namespace DrawToolsLib
     public GraphicsText(GraphicsText t)
       : base(t)
     {
-      // string.Copy throws on null, so copying a label whose Text is null fails.
-      setFieldsToDefaults(string.Copy(t.Text), new TFontStoreReference(t.FontStoreRef));
+      // A null Text is copied as null.
+      setFieldsToDefaults(t.Text == null ? null : string.Copy(t.Text), new TFontStoreReference(t.FontStoreRef));
     } // copy constructor
 
     public GraphicsText(TBasicObjectId _id, string _str, TFontStoreReference fsr)
@@ -309,8 +309,8 @@ namespace DrawToolsLib
         throw new ArgumentNullException("drawingContext");
       }
 
-      // When there is no text nothing is drawn, and base.Draw is skipped too.
-      if(Text == null)
+      // When there is no text or no formatted text nothing is drawn, and base.Draw is skipped too.
+      if(Text == null || LazyFormattedText == null)
       {
         return;
       }
