@@ -24,7 +24,7 @@ namespace DrawToolsLib {
             MemoryStream cursorStream = _embeddedCursorStreams[(int) inductorType];
             // The cursor array is indexed by the enum value, so its four entries must follow the
             // order of the inductor types. The stream is static and shared by every instance.
-            ToolCursor = new Cursor(cursorStream);
+            ToolCursor = new Cursor(new MemoryStream(cursorStream.ToArray()));
         }
 
         /// <summary>
