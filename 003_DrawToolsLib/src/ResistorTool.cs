@@ -19,12 +19,12 @@ namespace DrawToolsLib {
             ResistorToolType = resistorType;
             /* Load the particular cursor for the type of resistor tool that this object will 
              * produce. */
-            MemoryStream cursorStream = _embeddedCursorStreams[(int) resistorType];
+            MemoryStream cursorStream = new MemoryStream(_embeddedCursorStreams[(int) resistorType].ToArray());
             // The cursor array is indexed by the enum value, so the order of the resistor types
             // must match the order of the streams in the array.
             ToolCursor = new Cursor(cursorStream);
-            // The streams are static and shared by every instance. Once a stream is closed, a
-            // second ResistorTool of the same type cannot read it.
+            // The streams are static and shared by every instance, so each instance reads and
+            // closes its own copy of the stream.
             cursorStream.Close();
         }
 
