@@ -40,7 +40,7 @@ namespace DrawToolsLib {
       }
       public void InvalidateIndex(int P) {
          SC a = this;
-         a.NewIndex(P);
+         if (P < a.SCdata.Length) a.SCdata[P] = -1;
       }
       /// <summary>
       /// Marks P valid with the next order number, starting at 1. Past maxdepth the array grows to
