@@ -44,18 +44,18 @@ namespace DrawToolsLib
         }
 
         /// <summary>
-        /// Compares by Id value, not by reference; both operands are dereferenced.
+        /// Compares by Id value, not by reference; null operands are equal only to null.
         /// </summary>
         public static bool operator ==(TBasicObjectId left, TBasicObjectId right)
         {
-            bool result = (left.Id == right.Id);
+            bool result = (ReferenceEquals(left, null) || ReferenceEquals(right, null)) ? ReferenceEquals(left, right) : (left.Id == right.Id);
 
             return result;
         }
 
         public static bool operator !=(TBasicObjectId left, TBasicObjectId right)
         {
-            bool result = (left.Id != right.Id);
+            bool result = (ReferenceEquals(left, null) || ReferenceEquals(right, null)) ? !ReferenceEquals(left, right) : (left.Id != right.Id);
 
             return result;
         }
@@ -69,7 +69,7 @@ namespace DrawToolsLib
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
 
         public static void Reset()
