@@ -974,6 +974,8 @@ namespace DrawToolsLib
 			//  PrevQLevel: previous Q output
 			if (NodeIsPresent(TNodeIndex.Q_outputNodeIndex))
 				PrevQLevel = NodeLevel(TNodeIndex.Q_outputNodeIndex);
+			else if (NodeIsPresent(TNodeIndex.notQ_outputNodeIndex))
+				PrevQLevel = OppositeLevel(NodeLevel(TNodeIndex.notQ_outputNodeIndex));
 		}
 		
 		private static int BasicKey(TFlipFlopType ffType, TOutputType output)
