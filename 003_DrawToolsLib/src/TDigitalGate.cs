@@ -176,9 +176,11 @@ namespace DrawToolsLib
             switch (GateType)
             {
                 case TDigitalGateType.or:
+                case TDigitalGateType.nor:
                     extraSegmentArray = OutlineStore.DigitalGate.extraOrGate_Seg;
                     break;
                 case TDigitalGateType.exclusiveOr:
+                case TDigitalGateType.exclusiveNor:
                     extraSegmentArray = OutlineStore.DigitalGate.extraExOrGate_Seg;
                     break;
                 default:
