@@ -273,8 +273,8 @@ namespace DrawToolsLib
             // Each pass draws a pair of vertical lines, down one and up the next, so the path
             // snakes across and i steps by twice the grid size. With a size of 10 the lines fall
             // at 10, 20, 30 and so on. The last pair can extend past screenWidth. A size of zero
-            // or less never ends the loop.
-            for ( double i = 0; i <= screenWidth; i += (this.XGridSize * 2) ) {
+            // or less draws no vertical lines.
+            for ( double i = 0; this.XGridSize > 0 && i <= screenWidth; i += (this.XGridSize * 2) ) {
 
                 Point  p0       = new Point ( probeLeftTop.X + XGridSize, 0 );
                 Point  p1       = new Point ( p0.X, yLength );
@@ -294,9 +294,9 @@ namespace DrawToolsLib
 
             probeLeftTop            = o;
                 
-            // Horizontal lines snake in the same way, stepping by twice YGridSize. This needs a
-            // YGridSize above zero.
-            for ( double i = 0; i <= screenHeight; i += (this.YGridSize * 2) ) {
+            // Horizontal lines snake in the same way, stepping by twice YGridSize. A YGridSize of
+            // zero or less draws no horizontal lines.
+            for ( double i = 0; this.YGridSize > 0 && i <= screenHeight; i += (this.YGridSize * 2) ) {
             
                 Point  p0       = new Point ( 0, probeLeftTop.Y + YGridSize );
                 Point  p1       = new Point ( xLength, p0.Y );
