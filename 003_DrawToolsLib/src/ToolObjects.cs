@@ -87,7 +87,7 @@ namespace DrawToolsLib {
             GroundToolType = groundToolType;
             // The ground type is cast straight to an array index, so a type beyond the third entry
             // throws.
-            MemoryStream toolCursorMemStream = makeGroundMemoryStream[(int)groundToolType];
+            MemoryStream toolCursorMemStream = new MemoryStream(makeGroundMemoryStream[(int)groundToolType].ToArray());
             ToolCursor = new Cursor(toolCursorMemStream);
         }
 
@@ -135,9 +135,9 @@ namespace DrawToolsLib {
         /// </summary>
         public TAllTerminalTool(TTerminal.TTerminalType terminalToolType) : base() {
             TerminalToolType = terminalToolType;
-            MemoryStream toolCursorMemStream = makeTerminalMemoryStream[(int)terminalToolType];
+            MemoryStream toolCursorMemStream = new MemoryStream(makeTerminalMemoryStream[(int)terminalToolType].ToArray());
             ToolCursor = new Cursor(toolCursorMemStream);
-            // Closes the stream that belongs to the static array.
+            // Closes this instance's copy of the stream; the static array's stream stays open.
             toolCursorMemStream.Close();
         }
 
@@ -261,7 +261,7 @@ namespace DrawToolsLib {
 
         public TAllMetersTool(TMeter.TMeterType toolType) : base() {
             MeterToolType = toolType;
-            MemoryStream toolCursorMemStream = makeMeterMemoryStream[0];
+            MemoryStream toolCursorMemStream = new MemoryStream(makeMeterMemoryStream[0].ToArray());
             ToolCursor = new Cursor(toolCursorMemStream);
         }
 
@@ -299,7 +299,7 @@ namespace DrawToolsLib {
         static MemoryStream[] makeAnalyzerMemoryStream = { new MemoryStream(Properties.Resources.analyzerCursor) };
 
         public TAllAnalyzersTool() : base() {
-            MemoryStream toolCursorMemStream = makeAnalyzerMemoryStream[0];
+            MemoryStream toolCursorMemStream = new MemoryStream(makeAnalyzerMemoryStream[0].ToArray());
             ToolCursor = new Cursor(toolCursorMemStream);
         }
 
@@ -330,7 +330,7 @@ namespace DrawToolsLib {
         static MemoryStream[] makeValueSliderMemoryStream = { new MemoryStream(Properties.Resources.valueSliderCursor) };
 
         public TAllValueSlidersTool() : base() {
-            MemoryStream toolCursorMemStream = makeValueSliderMemoryStream[0];
+            MemoryStream toolCursorMemStream = new MemoryStream(makeValueSliderMemoryStream[0].ToArray());
             ToolCursor = new Cursor(toolCursorMemStream);
         }
 
@@ -359,7 +359,7 @@ namespace DrawToolsLib {
         static MemoryStream[] makeGoalSeekerMemoryStream = { new MemoryStream(Properties.Resources.goalSeekerCursor) };
 
         public TAllGoalSeekerTool() : base() {
-            MemoryStream toolCursorMemStream = makeGoalSeekerMemoryStream[0];
+            MemoryStream toolCursorMemStream = new MemoryStream(makeGoalSeekerMemoryStream[0].ToArray());
             ToolCursor = new Cursor(toolCursorMemStream);
         }
 
