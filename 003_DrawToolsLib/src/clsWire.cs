@@ -53,8 +53,8 @@ namespace DrawToolsLib
                     break;
                 case TIsNearType.isBetweenLastVertexAndEnd:
                     // Past the last vertex, so an insert here goes after every existing bend
-                    // point. For example, three vertices give 4.
-                    insertAtIndex = branches.NumberOfObjects + 1;
+                    // point. For example, three vertices give 3.
+                    insertAtIndex = branches.NumberOfObjects;
                     break;
                 case TIsNearType.isNearVertix:
                     insertAtIndex = index;
