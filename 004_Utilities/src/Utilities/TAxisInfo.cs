@@ -106,6 +106,7 @@ namespace Utilities
 				a.axisRange,a.axisValuePerMajorTic, a.axisValuePerMinorTic,
 				a.axisLog10Minimum, a.axisLog10Maximum, a.axisLog10Range,
 				a.userAxisInfo);
+			axisCaption = a.axisCaption;
 		}//end constructor
 
 		public TAxisInfo(string _title, TAxisType _axisType)
