@@ -155,8 +155,8 @@ namespace Utilities
 
 		public override bool Equals(Object obj)
 		{
-			TDate d = (TDate) obj;
-			return base.Equals(obj) && this == d;
+			TDate d = obj as TDate;
+			return !ReferenceEquals(d, null) && Julnum == d.Julnum;
 		}
 
 		public int FirstDayOfMonth() { return FirstDayOfMonth(Month); }
@@ -309,9 +309,14 @@ namespace Utilities
 
 		public static bool operator >= (TDate left, TDate right) { return left.Julnum >= right.Julnum; }
 
-		public static bool operator == (TDate left, TDate right) { return left.Julnum == right.Julnum; }
+		public static bool operator == (TDate left, TDate right)
+		{
+			if (ReferenceEquals(left, right)) return true;
+			if (ReferenceEquals(left, null) || ReferenceEquals(right, null)) return false;
+			return left.Julnum == right.Julnum;
+		}
 
-		public static bool operator != (TDate left, TDate right) { return ! (left.Julnum == right.Julnum ); }
+		public static bool operator != (TDate left, TDate right) { return ! (left == right); }
 
 		public static int operator - (TDate left, TDate right) { return left.Julnum - right.Julnum; }
 
