@@ -82,7 +82,7 @@ namespace Utilities
                     ArrayList rList = (ArrayList)theList[row];
                     for (int col = firstNewCol; col <= lastNewCol; col++)
                     {
-                        _ElementType newT = MakeCopy(this.initialValue);
+                        _ElementType newT = MakeCopy(_value);
                         rList.Add(newT);
                     }
                 }
@@ -92,10 +92,10 @@ namespace Utilities
             {
                 for (int row = firstNewRow; row <= lastNewRow; row++)
                 {
-                    ArrayList rowList = ArrayListHelper.MakeArrayList(NumberOfColumns);
+                    ArrayList rowList = ArrayListHelper.MakeArrayList(Math.Max(NumberOfColumns, lastNewCol + 1));
                     for (int col = FirstColumnIndex; col <= lastNewCol; col++)
                     {
-                        _ElementType newT = MakeCopy(this.initialValue);
+                        _ElementType newT = MakeCopy(_value);
                         rowList[col] = newT;
                     }
                     theList.Add(rowList);
