@@ -114,10 +114,14 @@ namespace Utilities
                 windowStateInfo.Top = SystemParameters.WorkArea.Height - roomAtOrigin;
             // The clamped values were also written back into windowStateInfo above, so the saved
             // state is corrected as well.
-            ownerWindow.Left = windowStateInfo.Left;
-            ownerWindow.Top = windowStateInfo.Top;
-            ownerWindow.Width = windowStateInfo.Width;
-            ownerWindow.Height = windowStateInfo.Height;
+            double left = windowStateInfo.Left;
+            double top = windowStateInfo.Top;
+            double width = windowStateInfo.Width;
+            double height = windowStateInfo.Height;
+            ownerWindow.Left = left;
+            ownerWindow.Top = top;
+            ownerWindow.Width = width;
+            ownerWindow.Height = height;
 
             //restore the window state      
             if (windowStateInfo.State == WindowState.Normal || windowStateInfo.State == WindowState.Maximized)
