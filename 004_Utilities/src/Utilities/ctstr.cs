@@ -287,21 +287,21 @@ namespace Utilities
         */
         public static Boolean strToIntWithConsume(ref string str, out Int32 i)
         {
-            // Leading delimiters are stripped from a copy first because Int32.TryParse would fail
-            // on the remainder of a multi-token string.
+            // Leading delimiters are stripped from a copy first, and only the first token is
+            // parsed, since Int32.TryParse fails on a string of several tokens.
             string trimedStr = str;
             string etchOutput =
                 ctstr.unpadLeading(ref trimedStr, ctstr.stdDelimeterCharArray);
 
+            int tokenEnd = ctstr.strIndex(trimedStr, ctstr.stdDelimeterCharArray);
             Boolean convergence =
-                 ctstr.strToInt(trimedStr, out i);
+                 ctstr.strToInt(tokenEnd < 0 ? trimedStr : trimedStr.Substring(0, tokenEnd), out i);
 
             if (convergence)
             {
-                // Index of the first delimiter after the number, not of a non-delimiter. If no
-                // delimiter follows, -1 makes strSubString return "", consuming the whole string.
-                int indexOfFirstNonDelimiter = ctstr.strIndex(trimedStr, ctstr.stdDelimeterCharArray);
-                str = ctstr.strSubString(trimedStr, indexOfFirstNonDelimiter);
+                // The rest starts at the first delimiter after the number. If no delimiter
+                // follows, -1 makes strSubString return "", consuming the whole string.
+                str = ctstr.strSubString(trimedStr, tokenEnd);
             }
             return convergence;
         }
