@@ -325,14 +325,14 @@ namespace Utilities
 		}
 
 		/// <summary>
-		/// Needs at least one point when the rect is nil. Index 0 is otherwise skipped, so with a
-		/// non-nil rect the first point is never included.
+		/// Needs at least one point when the rect is nil. Every point, index 0 included, is merged
+		/// into the rect.
 		/// </summary>
 		static public void Enclosing(ref Rect rectangle, Point[] pts, int numPoints)
 		{
 			if (IsNil(rectangle))
 				Set(ref rectangle, pts[0].X, pts[0].Y, pts[0].X, pts[0].Y);
-			for (int j = 1; j < numPoints; j++)
+			for (int j = 0; j < numPoints; j++)
 				AdjustBounds(ref rectangle, pts[j].X, pts[j].Y);
 		}
 
@@ -666,7 +666,7 @@ namespace Utilities
 			// tolerance below 0.5 gives a step of zero and a divide-by-zero.
 			double angle1 = -AngleInDegrees(anchor.X, anchor.Y, pt1.X, pt1.Y, (int)(angleTolerance + 0.5));
 			double angle2 = -AngleInDegrees(anchor.X, anchor.Y, pt2.X, pt2.Y, (int)(angleTolerance + 0.5));
-			if (Math.Abs(angle1 - angle2) <= angleTolerance)
+			if (Math.Abs(angle1 - angle2) <= angleTolerance || 360.0 - Math.Abs(angle1 - angle2) <= angleTolerance)
 				return true;
 			return false;
 		}
@@ -724,9 +724,8 @@ namespace Utilities
 			}
 			// Segment count grows with arc length and diameter and shrinks with tolerance.
 			// Example: r = 10, a quarter turn, tolerance 1 gives 4*20*0.25/1 = 20, so 21 points.
-			// If n works out to 0, the division below is 0/0 and the single point added is not a
-			// number.
-			int n = (int)(4 * (r + r) * Math.Abs(end - start) / (2 * pi) / tolerance);
+			// At least one segment is always used, so the division below never has a zero divisor.
+			int n = Math.Max(1, (int)(4 * (r + r) * Math.Abs(end - start) / (2 * pi) / tolerance));
 			for (int i = 0; i <= n; i++)
 			{
 				// Interpolates linearly in angle from start at i = 0 to end at i = n, so both
