@@ -38,9 +38,9 @@ namespace DrawToolsLib {
       DigitalDisplayToolType = type1;
 
       // The display enum value indexes displayCursor, so this is lamp at 0 and seven-segment at 1.
-      MemoryStream ms = displayCursor[(int)DigitalDisplayToolType];
+      MemoryStream ms = new MemoryStream(displayCursor[(int)DigitalDisplayToolType].ToArray());
       ToolCursor = new Cursor(ms);
-      // The cursor already holds the stream's data, so the shared stream is closed here.
+      // The cursor already holds the stream's data, so this copy of the shared stream is closed here.
       ms.Close();
     }
     //

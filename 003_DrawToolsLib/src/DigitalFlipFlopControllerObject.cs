@@ -23,9 +23,9 @@ namespace DrawToolsLib {
     public DigitalFlipFlopControllerObject()
       : base() {
       // There is only one flip-flop cursor, so index 0 is always used.
-      MemoryStream ms = flopCursor[(int)0];
+      MemoryStream ms = new MemoryStream(flopCursor[(int)0].ToArray());
       ToolCursor = new Cursor(ms);
-      // Closing the shared static stream after the cursor is built matches the other tool
+      // Closing this copy of the shared static stream after the cursor is built matches the other tool
       // controllers.
       ms.Close();
     }

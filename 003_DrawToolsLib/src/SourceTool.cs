@@ -21,7 +21,9 @@ namespace DrawToolsLib {
              * produce. */
             MemoryStream cursorStream = _embeddedCursorStreams[(int) sourceType];
             // The cursor array is indexed by the enum value, so its seven entries must follow the
-            // order of the source types. The stream is static and shared by every instance.
+            // order of the source types. The stream is static and shared by every instance, so it is
+            // rewound before each read.
+            cursorStream.Position = 0;
             ToolCursor = new Cursor(cursorStream);
         }
 
