@@ -21,7 +21,10 @@ namespace CircuitShop.Tests
             eqn.Extend(5);
             Assert.Equal(5, eqn.NumberOfRows);
             Assert.Equal(3, eqn.NumberOfCircuitNodes);
-            Assert.Equal(0, new TAugmentedNodeEqn(0).Solve());
+            TAugmentedNodeEqn empty = new TAugmentedNodeEqn(0);
+            Assert.Equal(0, empty.Solve());
+            empty.Extend(2);
+            Assert.Equal(2, empty.NumberOfRows);
         }
 
         // File versions are kept as the version times 100 and shown with two decimals.

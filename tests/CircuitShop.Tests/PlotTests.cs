@@ -36,6 +36,7 @@ namespace CircuitShop.Tests
         public void FrequencySweepGraphSetsUpItsAxesFromItsOwnPoints()
         {
             var x = new TAxisInfo("f", TAxisInfo.TAxisType.linear);
+            x.axisCaption = "x";
             x.SetupAxisInfo(0, 60);
             x.AxisType = TAxisInfo.TAxisType.logarithmic;
             var y = new TAxisInfo("v", TAxisInfo.TAxisType.linear);
@@ -45,6 +46,7 @@ namespace CircuitShop.Tests
             line.AddPoint(10, 1);
             line.AddPoint(1000, 2);
 
+            Assert.Equal("x", g.XAxisInfo.axisCaption);
             Assert.False(g.AxisAreValid);   // so the paint sets the axes up
             g.SetupAxisInfo();
             Assert.Equal(1.0, g.XAxisInfo.axisLog10Minimum);

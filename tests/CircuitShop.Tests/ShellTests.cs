@@ -39,6 +39,8 @@ namespace CircuitShop.Tests
             Assert.Equal("Saturday", date.NameOfDay());
             Assert.Equal(date.WeekDay, TDate.DayOfWeek("Sat"));
             Assert.Equal(new TDate(27, 12, 1999).Julnum, date.Previous("Mon").Julnum);
+            Assert.True(date.Previous("Xyz") == null);
+            Assert.True(date.Equals(new TDate(1, 1, 2000)));
         }
 
         // A lamp's resistance comes from its rated voltage and power.
