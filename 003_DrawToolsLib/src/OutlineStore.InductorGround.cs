@@ -397,7 +397,7 @@ namespace DrawToolsLib
         }
         #endregion
         #region Terminal...
-#if OUTLINE_REPEAT // placeholder geometry; the Terminal built is the static constructor of OutlineStore.4.cs
+#if OUTLINE_REPEAT // placeholder geometry; the Terminal built is the static constructor of OutlineStore.Terminal.cs
         public class Terminal
         {
             #region Segment Coordinates...
@@ -626,7 +626,7 @@ namespace DrawToolsLib
             #endregion
         }
 #else
-        // The fields that OutlineStore.4.cs assigns in its static constructor.
+        // The fields that OutlineStore.Terminal.cs assigns in its static constructor.
         public partial class Terminal
         {
             public static readonly TStaticOutlinePoint[] terminalSeg1Pts, terminalSeg2Pts, plugInSeg1Pts, plugInSeg2Pts, receptacalSeg1Pts, receptacalSeg2Pts,

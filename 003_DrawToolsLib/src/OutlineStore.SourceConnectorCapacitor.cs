@@ -322,7 +322,7 @@ namespace DrawToolsLib {
 			};
 		}
 
-#if OUTLINE_REPEAT // repeats the Inductor of OutlineStore.3.cs without its initializers; that one is built
+#if OUTLINE_REPEAT // repeats the Inductor of OutlineStore.InductorGround.cs without its initializers; that one is built
 		public partial class Inductor {
 			// constants used uniquely in the inductor class
 			const int NUM_ARC_STEPS = 3;

@@ -565,7 +565,7 @@ namespace DrawToolsLib {
             };
         }
 
-#if OUTLINE_REPEAT // an earlier Audio; the one built is the static constructor of OutlineStore.6.cs
+#if OUTLINE_REPEAT // an earlier Audio; the one built is the static constructor of OutlineStore.AudioDiode.cs
         public partial class Audio {
             private const int PHONE_LENGTH = 7;
             private const int EndcapWidth = 1;

@@ -1087,7 +1087,7 @@ namespace DrawToolsLib
 
 
 
-#if OUTLINE_REPEAT // a second Switch design; the one built is OutlineStore.5.cs, which fits TSwitch
+#if OUTLINE_REPEAT // a second Switch design; the one built is OutlineStore.Switch.cs, which fits TSwitch
         public partial class Switch
 
         {
