@@ -59,7 +59,7 @@ namespace DrawToolsLib
   private TClockControlData m_viewClockControlData; // Stores the clock control data from the associated clock control window.
 
   private static ToolClass[] toolClass;
-  internal A.TextTool inPlaceEdit;      // this canvas's own in-place text box; the shared text tool opens it
+  internal TextTool inPlaceEdit;      // this canvas's own in-place text box; the shared text tool opens it
   private static SelectTool selectTool;
   private UndoManager m_undoManager;
 
@@ -92,10 +92,10 @@ namespace DrawToolsLib
     toolClass[3] = new RectangleTool(true);
     toolClass[4] = new EllipseTool(false);
     toolClass[5] = new EllipseTool(true);
-    toolClass[6] = new A.tool_line(GraphicsLine.TLineType.straightLine);
-    toolClass[7] = new A.tool_line(GraphicsLine.TLineType.curvedLine);
+    toolClass[6] = new tool_line(GraphicsLine.TLineType.straightLine);
+    toolClass[7] = new tool_line(GraphicsLine.TLineType.curvedLine);
     toolClass[8] = new LineTool();
-    toolClass[9] = new A.TextTool(this);
+    toolClass[9] = new TextTool(this);
     toolClass[10] = new TWireTool();
     toolClass[11] = new TConnectTool();
     toolClass[12] = new ResistorTool(TResistor.TResistorType.resistor);
@@ -200,7 +200,7 @@ namespace DrawToolsLib
     toolClass[111] = new DigitalDisplayControllerObject(TDigitalDisplay.TDigitalDisplayType.sevenSegment);
     toolClass[112] = new DigitalICControllerObject();
    }
-   inPlaceEdit = new A.TextTool(this);
+   inPlaceEdit = new TextTool(this);
    m_undoManager = new UndoManager(this);
    m_undoManager.StateChanged += new EventHandler(undoManager_StateChanged);
    FocusVisualStyle = null;

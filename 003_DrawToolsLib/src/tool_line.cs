@@ -6,7 +6,7 @@ using System.Windows.Input;
 using Utilities;
 using KB = DrawToolsLib.Properties.Resources;
 
-namespace A
+namespace DrawToolsLib
 {
    /// <summary>
    /// Line tool that makes a straight or a curved line depending on the canvas tool.

@@ -1,4 +1,4 @@
-namespace A
+namespace DrawToolsLib
 {
     using DrawToolsLib;
     using System;
