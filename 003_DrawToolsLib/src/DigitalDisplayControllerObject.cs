@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.IO;
 using Utilities;
-using StaticStreamObjects = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib {
   /// <summary>
@@ -19,8 +19,8 @@ namespace DrawToolsLib {
     //Tool cursors
     //
     static MemoryStream[] displayCursor = {
-          new MemoryStream(StaticStreamObjects.digitalDisplayLamp),
-          new MemoryStream(StaticStreamObjects.digitalDisplay7Seg)
+          new MemoryStream(Resources.digitalDisplayLamp),
+          new MemoryStream(Resources.digitalDisplay7Seg)
     };
 
     //==========

@@ -2,7 +2,7 @@ using System.Windows;
 using System.IO;
 using System.Windows.Input;
 using Utilities;
-using StaticStreamObjects = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib {
   /// <summary>
@@ -14,7 +14,7 @@ namespace DrawToolsLib {
     //Tool cursors
     //
     static MemoryStream[] flopCursor = {
-          new MemoryStream(StaticStreamObjects.digitalFlipFlop)
+          new MemoryStream(Resources.digitalFlipFlop)
     };
 
     //=======

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Input;
 using Utilities;
-using StaticStreamObjects = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib {
   /// <summary>
@@ -19,13 +19,13 @@ namespace DrawToolsLib {
     //Tool cursors
     //
     static MemoryStream[] gateCursor = {
-          new MemoryStream(StaticStreamObjects.gateAnd),
-          new MemoryStream(StaticStreamObjects.gateOr),
-          new MemoryStream(StaticStreamObjects.gateNot),
-          new MemoryStream(StaticStreamObjects.gateExclusiveOr),
-          new MemoryStream(StaticStreamObjects.gateNand),
-          new MemoryStream(StaticStreamObjects.gateNor),
-          new MemoryStream(StaticStreamObjects.gateExclusiveNor)
+          new MemoryStream(Resources.gateAnd),
+          new MemoryStream(Resources.gateOr),
+          new MemoryStream(Resources.gateNot),
+          new MemoryStream(Resources.gateExclusiveOr),
+          new MemoryStream(Resources.gateNand),
+          new MemoryStream(Resources.gateNor),
+          new MemoryStream(Resources.gateExclusiveNor)
     };
     //==========
     //Properties

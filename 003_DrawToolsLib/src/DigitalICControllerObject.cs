@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.IO;
 using Utilities;
-using StaticStreamObjects = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib {
   /// <summary>
@@ -14,7 +14,7 @@ namespace DrawToolsLib {
     //Tool cursors
     //
     static MemoryStream[] ICCursor = {
-          new MemoryStream(StaticStreamObjects.IC)
+          new MemoryStream(Resources.IC)
     };
 
     //=======

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.IO;
 using Utilities;
-using StaticStreamObjects = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib {
   /// <summary>
@@ -19,10 +19,10 @@ namespace DrawToolsLib {
     //Tool cursors
     //
     static MemoryStream[] sourceCursor = {
-          new MemoryStream(StaticStreamObjects.digitalSource0),
-          new MemoryStream(StaticStreamObjects.digitalSource1),
-          new MemoryStream(StaticStreamObjects.digitalSourceSwitch),
-          new MemoryStream(StaticStreamObjects.digitalSourceClock)
+          new MemoryStream(Resources.digitalSource0),
+          new MemoryStream(Resources.digitalSource1),
+          new MemoryStream(Resources.digitalSourceSwitch),
+          new MemoryStream(Resources.digitalSourceClock)
     };
     //==========
     //Properties

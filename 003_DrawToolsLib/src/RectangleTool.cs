@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using A;
-using KB = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib
 {
@@ -10,7 +10,7 @@ namespace DrawToolsLib
         public RectangleTool(bool rectangleOption) {
             // FillShape is passed to every rectangle this tool makes.
             FillShape = rectangleOption;
-            var ms = new System.IO.MemoryStream(KB.Rectangle);
+            var ms = new System.IO.MemoryStream(Resources.Rectangle);
             ToolCursor = new Cursor(ms);
         }
 

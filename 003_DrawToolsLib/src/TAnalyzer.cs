@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Utilities;
-using StaticStreamObjects = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib {
   /// <summary>
@@ -386,7 +386,7 @@ namespace DrawToolsLib {
         // against threads.
         if (TAnalyzer.AnalyzerImg == null) {
           TAnalyzer.AnalyzerImg = WindowsSupport.SetupBitmapImage(
-            StaticStreamObjects.Analyzer
+            Resources.Analyzer
           );
         }
         return TAnalyzer.AnalyzerImg;

@@ -5,7 +5,7 @@ using System.Windows.Media.Imaging;
 using Utilities;
 using A;
 using FD = A.FD;
-using KB = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib
 {
@@ -312,7 +312,7 @@ namespace DrawToolsLib
 			get {
 				if( goalSeekerBitmapImage == null ) {
 					goalSeekerBitmapImage = WindowsSupport.SetupBitmapImage(
-					   KB.GoalSeeker );
+					   Resources.GoalSeeker );
 				}
 				return goalSeekerBitmapImage;
 			}

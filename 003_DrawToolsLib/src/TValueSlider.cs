@@ -7,7 +7,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using System.Windows.Media.TextFormatting;
 using Utilities;
-using Images = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib
 {
@@ -210,7 +210,7 @@ namespace DrawToolsLib
                 // used for the thumb and the typeface.
                 if (vsBitmap == null)
                 {
-                    vsBitmap = WindowsSupport.SetupBitmapImage(Images.ValueSlider);
+                    vsBitmap = WindowsSupport.SetupBitmapImage(Resources.ValueSlider);
                 }
                 return vsBitmap;
             }
@@ -231,7 +231,7 @@ namespace DrawToolsLib
             {
                 if (thumbBitmap == null)
                 {
-                    thumbBitmap = WindowsSupport.SetupBitmapImage(Images.SliderThumb);
+                    thumbBitmap = WindowsSupport.SetupBitmapImage(Resources.SliderThumb);
                 }
                 return thumbBitmap;
             }

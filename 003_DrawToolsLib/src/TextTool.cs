@@ -8,7 +8,7 @@ namespace DrawToolsLib
     using System.Windows.Controls;
     using System.Windows.Input;
     using System.Windows.Media;
-    using KB = DrawToolsLib.Properties.Resources;
+    using DrawToolsLib.Properties;
 
     internal class TextTool : DrawApp.FillableTool
     {
@@ -33,7 +33,7 @@ namespace DrawToolsLib
         {
             this.canvas = drawingCanvas;
             // The cursor is loaded from resource bytes in memory.
-            MemoryStream stream = new MemoryStream(KB.Text);
+            MemoryStream stream = new MemoryStream(Resources.Text);
             base.ToolCursor = new System.Windows.Input.Cursor(stream);
         }
 

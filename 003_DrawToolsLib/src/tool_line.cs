@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Input;
 using Utilities;
-using KB = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawToolsLib
 {
@@ -21,9 +21,9 @@ namespace DrawToolsLib
       {
          LineToolType = typ;
          if (typ == GraphicsLine.TLineType.curvedLine)
-            ToolCursor = new Cursor(new MemoryStream(KB.CurvedLine));
+            ToolCursor = new Cursor(new MemoryStream(Resources.CurvedLine));
          else
-            ToolCursor = new Cursor(new MemoryStream(KB.Line));
+            ToolCursor = new Cursor(new MemoryStream(Resources.Line));
       }
       //
    	// Attribute accessor

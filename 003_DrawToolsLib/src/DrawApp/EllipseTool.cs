@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using DrawToolsLib;
-using CursorData = DrawToolsLib.Properties.Resources;
+using DrawToolsLib.Properties;
 
 namespace DrawApp
 {
@@ -11,7 +11,7 @@ namespace DrawApp
         public EllipseTool(Boolean filled)
         {
             FillShape = filled;
-            var stream = new System.IO.MemoryStream(CursorData.Ellipse);
+            var stream = new System.IO.MemoryStream(Resources.Ellipse);
             ToolCursor = new Cursor(stream);
         }
 
