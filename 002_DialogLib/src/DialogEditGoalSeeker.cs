@@ -45,12 +45,12 @@ namespace DialogLib
         /// <summary>
         /// Validates the Y device id, or id pair, with a minimum of 1.
         /// </summary>
-        static TConvertIntControl maxItControlInfo = new TConvertIntControl(1, 0, TConvertControlTest.CCTestGELower,
+        static TConvertIntControl yDeviceIdControlInfo = new TConvertIntControl(1, 0, TConvertControlTest.CCTestGELower,
              "1st element in range is not valid.", null, "2nd element in range is not valid.");
         /// <summary>
         /// Parses the goal value; unlike the other controls, its test mode is noTest.
         /// </summary>
-        static TConvertDoubleControl accuracyControlInfo = new TConvertDoubleControl(0d, 0d, TConvertControlTest.CCTestNeither, TConvertControlScale.CCScaleEnabled,
+        static TConvertDoubleControl valueControlInfo = new TConvertDoubleControl(0d, 0d, TConvertControlTest.CCTestNeither, TConvertControlScale.CCScaleEnabled,
             "Lower limit for accurcay is not valid.", null, "Upper limit for accuracy is not valid.");
         /// <summary>
         /// Validates the X target device id, with a minimum of 1.
@@ -60,7 +60,7 @@ namespace DialogLib
         /// <summary>
         /// Max iterations must lie in 1 to 1000000.
         /// </summary>
-        static TConvertIntControl actualIterationsControlInfo = new TConvertIntControl(1, 1000000, TConvertControlTest.CCTestBoth,
+        static TConvertIntControl maxIterationsControlInfo = new TConvertIntControl(1, 1000000, TConvertControlTest.CCTestBoth,
             "Minimum iterations:", null, "Maximum iterations:");
         /// <summary>
         /// Accuracy must lie in 0 to 1.
@@ -175,7 +175,7 @@ namespace DialogLib
             if (yObjectType == TObjectTypeEnum.terminalToTerminalObject)
             {
                 // two integer device id numbers separated by delimiter ("-")
-                int rv = maxItControlInfo.ConvertAndValidateIntPairInRange(ref single.yDeviceId1, 
+                int rv = yDeviceIdControlInfo.ConvertAndValidateIntPairInRange(ref single.yDeviceId1, 
                     ref single.yDeviceId2, single.yDeviceIdText.Text, this);
                 // Only a result of 1 counts as success; any other value leaves the dialog open.
                 if (rv != 1) return;
@@ -183,7 +183,7 @@ namespace DialogLib
             else
             {
                 // single device id number. All others.
-                resp = maxItControlInfo.ConvertAndValidateIntInRange(ref yDeviceId1, 
+                resp = yDeviceIdControlInfo.ConvertAndValidateIntInRange(ref yDeviceId1, 
                                 single.yDeviceIdText.Text, this);
                 // A failed conversion leaves the dialog open for correction.
                 if (!resp)
@@ -205,7 +205,7 @@ namespace DialogLib
             else
             {
                 // goal value.
-                resp = accuracyControlInfo.ConvertAndValidateDoubleInRange(ref yGoalValue, 
+                resp = valueControlInfo.ConvertAndValidateDoubleInRange(ref yGoalValue, 
                                 single.goalValueText.Text, this);
                 if (!resp)
                     return;
@@ -223,12 +223,12 @@ namespace DialogLib
                     return;
 
                 // target output value.
-                resp = accuracyControlInfo.ConvertAndValidateDoubleInRange(ref xValue, single.xValueText.Text, this);
+                resp = valueControlInfo.ConvertAndValidateDoubleInRange(ref xValue, single.xValueText.Text, this);
                 if (!resp)
                     return;
 
                 // max iterations
-                resp = actualIterationsControlInfo.ConvertAndValidateIntInRange(ref maxIterations, 
+                resp = maxIterationsControlInfo.ConvertAndValidateIntInRange(ref maxIterations, 
                                 single.maxIterationsText.Text, this);
                 if (!resp)
                     return;
