@@ -76,8 +76,8 @@ namespace DialogLib
         public static void EditGoalSeekerDialog(TBasicObject _oldObj, ref TBasicObject _newObj)
         {
             // old (passed) object.
-            TGoalSeeker po = (TGoalSeeker)_oldObj;
-            TGoalSeeker po2 = null;
+            TGoalSeeker oldGoalSeeker = (TGoalSeeker)_oldObj;
+            TGoalSeeker newGoalSeeker = null;
 
             single = new DialogEditGoalSeeker();
             // With CenterOwner in the window markup, this centres the dialog over the main window.
@@ -94,79 +94,79 @@ namespace DialogLib
 
                 // The tag is the enum value; the item matching the current type is preselected.
                 WindowsSupport.AddComboItem(cb, GlobalObjectInfo.ObjectString(i),
-                                (int)i, (i == po.YObjectType));
+                                (int)i, (i == oldGoalSeeker.YObjectType));
             }
 
             // YObject device ID
-            string s = po.YDeviceId1.ToString();
+            string shownIds = oldGoalSeeker.YDeviceId1.ToString();
             // Pairs are shown as two ids joined by "-", e.g. "3-7", the same form the OK handler
             // parses.
-            if (po.IsTerminalToTerminalYObject)
-                s += "-" + po.YDeviceId2.ToString();
-            single.yDeviceIdText.Text = s;
+            if (oldGoalSeeker.IsTerminalToTerminalYObject)
+                shownIds += "-" + oldGoalSeeker.YDeviceId2.ToString();
+            single.yDeviceIdText.Text = shownIds;
 
             // goal seeker type and value
             WindowsSupport.SetupComboBox(single.goalSeekerTypeCombo,
-                TGoalSeeker.goalSeekerValueTypeStr, (int)po.YGoalSeekerValueType);
+                TGoalSeeker.goalSeekerValueTypeStr, (int)oldGoalSeeker.YGoalSeekerValueType);
 
             // goal seeker target value
-            single.goalValueText.Text = po.YGoalValue.ToString();
+            single.goalValueText.Text = oldGoalSeeker.YGoalValue.ToString();
 
             // X target type
-            TValueSlider.TTargetDeviceTypeAndValue targetType = TValueSlider.Map(po.XObjectType, po.XObjectValueType);
+            TValueSlider.TTargetDeviceTypeAndValue targetType = TValueSlider.Map(oldGoalSeeker.XObjectType, oldGoalSeeker.XObjectValueType);
             // The combo index is the enum value, so the OK handler casts SelectedIndex straight
             // back. The string table order must match the enum.
             WindowsSupport.SetupComboBox(single.xTargetCombo, TValueSlider.targetDeviceTypeAndValueStr, 
                 (int)targetType);
 
             // target device id
-            single.xDeviceIdText.Text = po.XDeviceId.ToString();
+            single.xDeviceIdText.Text = oldGoalSeeker.XDeviceId.ToString();
 
             // target output value
-            single.xValueText.Text = po.XValue.ToString();
+            single.xValueText.Text = oldGoalSeeker.XValue.ToString();
 
             // max iterations.
-            single.maxIterationsText.Text = po.MaxIterations.ToString();
+            single.maxIterationsText.Text = oldGoalSeeker.MaxIterations.ToString();
 
             // accuracy
-            single.yAccuracyText.Text = po.YAccuracy.ToString();
+            single.yAccuracyText.Text = oldGoalSeeker.YAccuracy.ToString();
 
             // actual iterations.
-            single.actualIterationsText.Text = po.ActualIterations.ToString();
+            single.actualIterationsText.Text = oldGoalSeeker.ActualIterations.ToString();
 
             // Blocks until the window closes; only the OK handler sets DialogResult true.
             bool resp = (bool)(single.ShowDialog());
             if (resp == true)
             {
                 // create new goal seeker in exact same position but with user's modified properties.
-                po2 = (TGoalSeeker)po.CopyOf();
+                newGoalSeeker = (TGoalSeeker)oldGoalSeeker.CopyOf();
 
                 // The copy keeps position and every other property; only these fields take the
                 // user's values.
-                po2.YObjectType = single.yObjectType;
-                po2.YDeviceId1 = single.yDeviceId1;
-                po2.YDeviceId2 = single.yDeviceId2;
-                po2.YGoalSeekerValueType = single.yGoalSeekerValueType;
-                po2.YGoalValue = single.yGoalValue;
-                po2.XObjectType = single.xObjectType;
-                po2.XObjectValueType = single.xObjectValueType;
-                po2.XDeviceId = single.xDeviceId;
-                po2.XValue = single.xValue;
-                po2.MaxIterations = single.maxIterations;
-                po2.YAccuracy = single.yAccuracy;
+                newGoalSeeker.YObjectType = single.yObjectType;
+                newGoalSeeker.YDeviceId1 = single.yDeviceId1;
+                newGoalSeeker.YDeviceId2 = single.yDeviceId2;
+                newGoalSeeker.YGoalSeekerValueType = single.yGoalSeekerValueType;
+                newGoalSeeker.YGoalValue = single.yGoalValue;
+                newGoalSeeker.XObjectType = single.xObjectType;
+                newGoalSeeker.XObjectValueType = single.xObjectValueType;
+                newGoalSeeker.XDeviceId = single.xDeviceId;
+                newGoalSeeker.XValue = single.xValue;
+                newGoalSeeker.MaxIterations = single.maxIterations;
+                newGoalSeeker.YAccuracy = single.yAccuracy;
             }
             else
-                po2 = null;
+                newGoalSeeker = null;
 
             // Null tells the caller the edit was cancelled.
-            _newObj = po2;
+            _newObj = newGoalSeeker;
         }
 
         // OK button pressed.
         private void okButton_Click(object sender, RoutedEventArgs e)
         {
             bool resp;
-            string s = "";
+            string warning = "";
 
             // Read by tag, not index, because the list skips non-meterable types.
             yObjectType = (TObjectTypeEnum)(WindowsSupport.SelectedComboBoxItemTag(single.yObjectTypeCombo));
@@ -175,10 +175,10 @@ namespace DialogLib
             if (yObjectType == TObjectTypeEnum.terminalToTerminalObject)
             {
                 // two integer device id numbers separated by delimiter ("-")
-                int rv = yDeviceIdControlInfo.ConvertAndValidateIntPairInRange(ref single.yDeviceId1, 
+                int pairResult = yDeviceIdControlInfo.ConvertAndValidateIntPairInRange(ref single.yDeviceId1, 
                     ref single.yDeviceId2, single.yDeviceIdText.Text, this);
                 // Only a result of 1 counts as success; any other value leaves the dialog open.
-                if (rv != 1) return;
+                if (pairResult != 1) return;
             }
             else
             {
@@ -198,7 +198,7 @@ namespace DialogLib
             // A mismatched type skips every later check and only shows the warning below.
             if (!okCombination)
             {
-                s = "You cannot use goal seeker type \"" + TGoalSeeker.goalSeekerValueTypeStr[(int)yGoalSeekerValueType] +
+                warning = "You cannot use goal seeker type \"" + TGoalSeeker.goalSeekerValueTypeStr[(int)yGoalSeekerValueType] +
                     "\" with some of the choice of goal seekable object. E.g. \"Switch\" goal seeker " + 
                     "type won't work with voltmeter type objects.";
             }
@@ -247,8 +247,8 @@ namespace DialogLib
                 return;
             }
 
-            // s is set only in the mismatch branch; every other failure has already returned.
-            MessageBoxResult rs = MessageBox.Show(s, "Information", MessageBoxButton.OK, MessageBoxImage.Warning);
+            // warning is set only in the mismatch branch; every other failure has already returned.
+            MessageBoxResult rs = MessageBox.Show(warning, "Information", MessageBoxButton.OK, MessageBoxImage.Warning);
         }
 
         // cancel button pressed.
