@@ -119,47 +119,47 @@ namespace DialogLib
     // ***************************************************************************
 
     private void okButton_Click(Object sender, RoutedEventArgs e) {
-      bool convertError;
+      bool converted;
 
       // An empty box means zero rather than an error.
       if (dialog.deviceIdTextBox.Text.Length > 0) {
-        convertError = DrawToolsLib.Definitions.deviceIdControlInfo.ConvertAndValidateIntInRange(
+        converted = DrawToolsLib.Definitions.deviceIdControlInfo.ConvertAndValidateIntInRange(
           ref deviceId,
           dialog.deviceIdTextBox.Text,
           dialog);
         // A failed check returns with the dialog still open. The fields after this one are not
         // checked until OK is pressed again.
-        if (!convertError) return;
+        if (!converted) return;
       } else {
         deviceId = 0;
       }
 
       if (dialog.primaryInductanceTextBox.Text.Length > 0) {
-        convertError = ConvertInductancePrim.ConvertAndValidateDoubleInRange(
+        converted = ConvertInductancePrim.ConvertAndValidateDoubleInRange(
           ref primaryInductance,
           dialog.primaryInductanceTextBox.Text,
           dialog);
-        if (!convertError) return;
+        if (!converted) return;
       } else {
         primaryInductance = 0.0;
       }
 
       if (dialog.secondaryInductanceTextBox.Text.Length > 0) {
-        convertError = ConvertInductanceSec.ConvertAndValidateDoubleInRange(
+        converted = ConvertInductanceSec.ConvertAndValidateDoubleInRange(
           ref secondaryInductance,
           dialog.secondaryInductanceTextBox.Text,
           dialog);
-        if (!convertError) return;
+        if (!converted) return;
       } else {
         secondaryInductance = 0.0;
       }
 
       if (dialog.mutualInductanceTextBox.Text.Length > 0) {
-        convertError = ConvertInductanceMut.ConvertAndValidateDoubleInRange(
+        converted = ConvertInductanceMut.ConvertAndValidateDoubleInRange(
           ref mutualInductance,
           dialog.mutualInductanceTextBox.Text,
           dialog);
-        if (!convertError) return;
+        if (!converted) return;
       } else {
         mutualInductance = 0.0;
       }
