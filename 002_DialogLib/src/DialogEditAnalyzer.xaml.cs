@@ -359,7 +359,7 @@ namespace DialogLib
         private bool validateDialog()
         {
 
-            bool i;
+            bool valid;
 
             // Analyzer name.
             localAnalyzerName = myThis.analyzerNameTextBox.Text;
@@ -369,45 +369,45 @@ namespace DialogLib
 
             // Each step returns at the first failure, leaving the later fields of this instance
             // with their previous values.
-            i = validateTerminalListInDialog(localAnalyzerType, myThis.terminalIdsTextBox.Text, ref localTerminalIds);
-            if (i == false)
+            valid = validateTerminalListInDialog(localAnalyzerType, myThis.terminalIdsTextBox.Text, ref localTerminalIds);
+            if (valid == false)
                 return false;
 
             // Plot options.
-            i = localFreqMinControl.ConvertAndValidateDoubleInRange(ref localFreqMin, myThis.freqMinTextBox.Text, this);
-            if (i == false)
+            valid = localFreqMinControl.ConvertAndValidateDoubleInRange(ref localFreqMin, myThis.freqMinTextBox.Text, this);
+            if (valid == false)
                 return false;
 
             // Freq Max
-            i = localFreqMinControl.ConvertAndValidateDoubleInRange(ref localFreqMax, myThis.freqMaxTextBox.Text, this);
-            if (i == false)
+            valid = localFreqMinControl.ConvertAndValidateDoubleInRange(ref localFreqMax, myThis.freqMaxTextBox.Text, this);
+            if (valid == false)
                 return false;
 
             // Freq Points/decade
-            i = localFreqPointsPerDecadeControl.ConvertAndValidateIntInRange(ref localFreqPointsPerDecade, myThis.pointsPerDecadeTextBox.Text, this);
-            if (i == false)
+            valid = localFreqPointsPerDecadeControl.ConvertAndValidateIntInRange(ref localFreqPointsPerDecade, myThis.pointsPerDecadeTextBox.Text, this);
+            if (valid == false)
                 return false;
 
             // freq plot type
             // Remember that numbers in the combo box correspond to the list #define numbers.
             localFreqPlotType = (TAnalyzer.TFreqPlotType)myThis.freqPlotTypeComboBox.SelectedIndex;
 
-            i = localFreqZeroDbRefControl.ConvertAndValidateDoubleInRange(ref localFreqZeroDbRef, myThis.zeroDbRefTextBox.Text, this);
-            if (i == false)
+            valid = localFreqZeroDbRefControl.ConvertAndValidateDoubleInRange(ref localFreqZeroDbRef, myThis.zeroDbRefTextBox.Text, this);
+            if (valid == false)
                 return false;
 
             // DigiScope as well.
-            i = validateDigiScopeMinPeriod(ref localDigiScopeMinPeriod);
-            if (i == false)
+            valid = validateDigiScopeMinPeriod(ref localDigiScopeMinPeriod);
+            if (valid == false)
                 return false;
 
-            i = validateDigiScopeMaxPeriod(ref localDigiScopeMaxPeriod);
-            if (i == false)
+            valid = validateDigiScopeMaxPeriod(ref localDigiScopeMaxPeriod);
+            if (valid == false)
                 return false;
 
             // Axis setup runs last because it reads the plot type and the periods validated above.
-            i = setUpXAxisForFreqPlot(localAnalyzerType);
-            if (i == false)
+            valid = setUpXAxisForFreqPlot(localAnalyzerType);
+            if (valid == false)
                 return false;
 
             return true;
