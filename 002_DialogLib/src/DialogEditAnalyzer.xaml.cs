@@ -252,9 +252,8 @@ namespace DialogLib
 
             if (localAnalyzerType == TAnalyzer.TAnalyzerType.digitalOscilloscope)
             {
-                // The name says frequency plot, but this call with DigiScope sets the scope's time
-                // and terminal axes.
-                res = setUpXAxisForFreqPlot(TAnalyzer.TAnalyzerType.digitalOscilloscope);
+                // With DigiScope this call sets the scope's time and terminal axes.
+                res = setUpAxesForAnalyzerType(TAnalyzer.TAnalyzerType.digitalOscilloscope);
                 if (false == res)
                     return;
             }
@@ -277,7 +276,7 @@ namespace DialogLib
 
             if (localAnalyzerType == TAnalyzer.TAnalyzerType.digitalOscilloscope)
             {
-                res = setUpXAxisForFreqPlot(TAnalyzer.TAnalyzerType.digitalOscilloscope);
+                res = setUpAxesForAnalyzerType(TAnalyzer.TAnalyzerType.digitalOscilloscope);
                 if (false == res)
                     return;
             }
@@ -406,7 +405,7 @@ namespace DialogLib
                 return false;
 
             // Axis setup runs last because it reads the plot type and the periods validated above.
-            valid = setUpXAxisForFreqPlot(localAnalyzerType);
+            valid = setUpAxesForAnalyzerType(localAnalyzerType);
             if (valid == false)
                 return false;
 
@@ -415,7 +414,7 @@ namespace DialogLib
 
         //************************************************************************************
 
-        private bool setUpXAxisForFreqPlot(TAnalyzer.TAnalyzerType _analyzerType)
+        private bool setUpAxesForAnalyzerType(TAnalyzer.TAnalyzerType _analyzerType)
         {
             double minVal, maxVal;
 
