@@ -150,9 +150,7 @@ namespace DialogLib
             // Assumes the combo was filled from freqPlotTypeStr in enumeration order.
             int i = (int)myThis.freqPlotTypeComboBox.SelectedIndex;
             //  The following cast is OK because the list index order exactly matches the enumeration.
-            TAnalyzer.TFreqPlotType rtnVal = (TAnalyzer.TFreqPlotType)i;
-
-            return rtnVal;
+            return (TAnalyzer.TFreqPlotType)i;
         }
 
         //************************************************************************************
@@ -171,8 +169,7 @@ namespace DialogLib
         //************************************************************************************
         private bool validateDigiScopeMinPeriod(ref double _val)
         {
-            bool rtn = digiScopeMinPeriodControl.ConvertAndValidateDoubleInRange(ref _val, myThis.digiScopeMinPeriodTextBox.Text, this);
-            return rtn;
+            return digiScopeMinPeriodControl.ConvertAndValidateDoubleInRange(ref _val, myThis.digiScopeMinPeriodTextBox.Text, this);
         }
 
 

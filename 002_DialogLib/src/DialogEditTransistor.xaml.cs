@@ -32,8 +32,7 @@ namespace DialogLib
             get
             {
                 int currentListIndex = theDialog.TransistorTypeComboBox.SelectedIndex;
-                TTransistor.TTransistorType retVal = (TTransistor.TTransistorType)currentListIndex;
-                return retVal;
+                return (TTransistor.TTransistorType)currentListIndex;
             }
         }
 
@@ -56,8 +55,7 @@ namespace DialogLib
             else if (OutlineRadioButton4.IsChecked == true)
                 radioButtonIndex = 3;
 
-            int retVal = transistorTypeFirstOutlineIndex + radioButtonIndex;
-            return retVal;
+            return transistorTypeFirstOutlineIndex + radioButtonIndex;
         }
 
         /// <summary>

@@ -87,8 +87,7 @@ namespace DialogLib
         {
             int i = (int)iType;
             double scale = TTransistorParam.scalingFactor[i];
-            string ns = (obj.ValueOf(iType) / scale).ToString();
-            return ns;
+            return (obj.ValueOf(iType) / scale).ToString();
         }
 
         /// <summary>
@@ -124,8 +123,7 @@ namespace DialogLib
             }
             // The text is in display units, so it is multiplied back by the same factor nameStr
             // divides by before being stored.
-            double sVal = val * scale;
-            paramsNow.Set(iType, sVal);
+            paramsNow.Set(iType, val * scale);
 
             // Recomputing after every accepted entry keeps the read-only boxes in step with the
             // inputs.
@@ -144,8 +142,7 @@ namespace DialogLib
             for (int i = (int)TTransistorParam.TParameterType.gm; 
                                         i <= (int)TTransistorParam.TParameterType.ro; i++ )
             {
-                string ns = nameStr(paramN, (TTransistorParam.TParameterType)i);
-                tBox[i].Text = ns;
+                tBox[i].Text = nameStr(paramN, (TTransistorParam.TParameterType)i);
             }
         }
 
