@@ -24,7 +24,7 @@ namespace DialogLib
         /// Slots 0 to 5 hold the editable inputs and 6 to 9 the read-only calculated boxes, so each
         /// index equals the numeric value of the matching TParameterType.
         /// </summary>
-        private System.Windows.Controls.TextBox[] tBox = new System.Windows.Controls.TextBox[10];
+        private System.Windows.Controls.TextBox[] parameterTextBoxes = new System.Windows.Controls.TextBox[10];
         private TTransistorParam paramsNow = null;
 
         public DialogEditTransistorParameters()
@@ -46,25 +46,25 @@ namespace DialogLib
             // Edits go into a separate copy so that cancelling leaves the caller's object as it
             // was.
             dlg.paramsNow = new TTransistorParam(_oldParams);
-            // tBox must be filled before any Text is set below, because setting Text fires
-            // TextChanged, which reads tBox through testValue.
-            dlg.tBox[0] = dlg.IcTextBox;
-            dlg.tBox[1] = dlg.FtTextBox;
-            dlg.tBox[2] = dlg.BetaTextBox;
-            dlg.tBox[3] = dlg.CmuTextBox;
-            dlg.tBox[4] = dlg.HoeTextBox;
-            dlg.tBox[5] = dlg.RxTextBox;
-            dlg.tBox[6] = dlg.CalculatedTextBoxOne;
-            dlg.tBox[7] = dlg.CalculatedTextBoxTwo;
-            dlg.tBox[8] = dlg.CalculatedTextBoxThree;
-            dlg.tBox[9] = dlg.CalculatedTextBoxFour;
-            TTransistorParam.TParameterType iType = 0;
-            for (; iType <= TTransistorParam.TParameterType.ro; 
-                                                                                    iType++)
+            // parameterTextBoxes must be filled before any Text is set below, because setting Text fires
+            // TextChanged, which reads parameterTextBoxes through validateParameter.
+            dlg.parameterTextBoxes[0] = dlg.IcTextBox;
+            dlg.parameterTextBoxes[1] = dlg.FtTextBox;
+            dlg.parameterTextBoxes[2] = dlg.BetaTextBox;
+            dlg.parameterTextBoxes[3] = dlg.CmuTextBox;
+            dlg.parameterTextBoxes[4] = dlg.HoeTextBox;
+            dlg.parameterTextBoxes[5] = dlg.RxTextBox;
+            dlg.parameterTextBoxes[6] = dlg.CalculatedTextBoxOne;
+            dlg.parameterTextBoxes[7] = dlg.CalculatedTextBoxTwo;
+            dlg.parameterTextBoxes[8] = dlg.CalculatedTextBoxThree;
+            dlg.parameterTextBoxes[9] = dlg.CalculatedTextBoxFour;
+            TTransistorParam.TParameterType parameterType = 0;
+            for (; parameterType <= TTransistorParam.TParameterType.ro; 
+                                                                                    parameterType++)
             {
                 // Each assignment raises TextChanged for the editable boxes, which validates the
                 // value and refreshes the calculated boxes while the dialog is still being filled.
-                dlg.tBox[(int)iType].Text =  nameStr(dlg.paramsNow,iType);
+                dlg.parameterTextBoxes[(int)parameterType].Text =  valueText(dlg.paramsNow,parameterType);
             }
             // ShowDialog blocks until the handlers set DialogResult, so the null check on Value
             // only fails if the window closes another way.
@@ -83,18 +83,18 @@ namespace DialogLib
         /// Shows a stored value divided by its scaling factor, so the text is in the units the user
         /// types; a factor of 1e-3 turns a stored 0.002 into "2".
         /// </summary>
-        static string nameStr(TTransistorParam obj,TTransistorParam.TParameterType iType)
+        static string valueText(TTransistorParam obj,TTransistorParam.TParameterType parameterType)
         {
-            int i = (int)iType;
+            int i = (int)parameterType;
             double scale = TTransistorParam.scalingFactor[i];
-            return (obj.ValueOf(iType) / scale).ToString();
+            return (obj.ValueOf(parameterType) / scale).ToString();
         }
 
         /// <summary>
         /// Called both on each keystroke and from OK; a failure shows a message and leaves
         /// paramsNow unchanged for that parameter.
         /// </summary>
-        bool testValue(TTransistorParam.TParameterType iType)
+        bool validateParameter(TTransistorParam.TParameterType parameterType)
         {
             /// Test if value in text string is legal. If test passes, return true and
             /// set value in paramsNow. Otherwise return false;
@@ -102,8 +102,8 @@ namespace DialogLib
             bool test;
             double val = 0.0;
 
-            int i = (int)iType;
-            string s = dlg.tBox[i].Text;
+            int i = (int)parameterType;
+            string s = dlg.parameterTextBoxes[i].Text;
             
             double scale = TTransistorParam.scalingFactor[i];
 
@@ -112,18 +112,18 @@ namespace DialogLib
                                                     "EditTransistorParameters dialog\n";
             // The lower bound 0 with GE means negative entries are rejected; the -1 upper bound
             // goes with a GE-only test.
-            TConvertDoubleControl convC = new TConvertDoubleControl(0.0, -1, 
+            TConvertDoubleControl valueControl = new TConvertDoubleControl(0.0, -1, 
                                                         TConvertControlTest.CCTestGELower, 
                                                         TConvertControlScale.CCScaleDisabled, 
                                                         errMsg, null, null);
-            test = convC.ConvertAndValidateDoubleInRange(ref val, s, dlg);
+            test = valueControl.ConvertAndValidateDoubleInRange(ref val, s, dlg);
             if (!test) {
                 // Entry is illegal and has already triggered an error message
                 return false;
             }
-            // The text is in display units, so it is multiplied back by the same factor nameStr
+            // The text is in display units, so it is multiplied back by the same factor valueText
             // divides by before being stored.
-            paramsNow.Set(iType, val * scale);
+            paramsNow.Set(parameterType, val * scale);
 
             // Recomputing after every accepted entry keeps the read-only boxes in step with the
             // inputs.
@@ -142,7 +142,7 @@ namespace DialogLib
             for (int i = (int)TTransistorParam.TParameterType.gm; 
                                         i <= (int)TTransistorParam.TParameterType.ro; i++ )
             {
-                tBox[i].Text = nameStr(paramN, (TTransistorParam.TParameterType)i);
+                parameterTextBoxes[i].Text = valueText(paramN, (TTransistorParam.TParameterType)i);
             }
         }
 
@@ -158,7 +158,7 @@ namespace DialogLib
             {
                 // The loop also covers the calculated slots, since their boxes were filled from
                 // valid values; the first failure keeps the dialog open.
-                test = testValue((TTransistorParam.TParameterType)i);
+                test = validateParameter((TTransistorParam.TParameterType)i);
                 if (!test) return;
             }
 
@@ -195,32 +195,32 @@ namespace DialogLib
 
         private void textChangedIc(object sender, TextChangedEventArgs e)
         {
-            testValue(TTransistorParam.TParameterType.ic); 
+            validateParameter(TTransistorParam.TParameterType.ic); 
         }
 
         private void textChangedfT(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.ft);
+            bool test = validateParameter(TTransistorParam.TParameterType.ft);
         }
 
         private void textChangedBeta(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.beta);
+            bool test = validateParameter(TTransistorParam.TParameterType.beta);
         }
 
         private void textChangedCmu(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.cmu);
+            bool test = validateParameter(TTransistorParam.TParameterType.cmu);
         }
 
         private void textChangedHoe(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.hoe);
+            bool test = validateParameter(TTransistorParam.TParameterType.hoe);
         }
 
         private void textChangedRx(object sender, TextChangedEventArgs e)
         {
-            bool test = testValue(TTransistorParam.TParameterType.rx);
+            bool test = validateParameter(TTransistorParam.TParameterType.rx);
         }
     }
 }
