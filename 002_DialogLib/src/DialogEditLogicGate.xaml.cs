@@ -84,7 +84,7 @@ namespace DialogLib
 
             // Most gates allow 2 to 25 inputs; an inverter is fixed at exactly 1.
             int gateTypeMinNumberOfInputs = 2;
-            int gateTypeMaxNumberOfInputs = 25;
+            int gateTypeMaxNumberOfInputs = TDigitalGate.maxInputs;
             if (dlg.obj.GateType == TDigitalGate.TDigitalGateType.not)
             {
                 gateTypeMinNumberOfInputs = 1;

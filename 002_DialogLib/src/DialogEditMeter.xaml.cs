@@ -50,7 +50,7 @@ namespace DialogLib
             // Setup the Metered Device combo box.
             TObjectTypeEnum ot;
             // Walks every object type and adds only those that can be metered.
-            for (ot = 0; ot <= TObjectTypeEnum.lastObject; ot++)
+            for (ot = TObjectTypeEnum.firstObject; ot <= TObjectTypeEnum.lastObject; ot++)
                 if (GlobalObjectInfo.CanBeMetered(ot))
                 {
                     WindowsSupport.AddComboItem(myThis.DeviceTypeComboBox, GlobalObjectInfo.ObjectString(ot),

@@ -24,7 +24,7 @@ namespace DialogLib
         /// Slots 0 to 5 hold the editable inputs and 6 to 9 the read-only calculated boxes, so each
         /// index equals the numeric value of the matching TParameterType.
         /// </summary>
-        private System.Windows.Controls.TextBox[] parameterTextBoxes = new System.Windows.Controls.TextBox[10];
+        private System.Windows.Controls.TextBox[] parameterTextBoxes = new System.Windows.Controls.TextBox[(int)TTransistorParam.TParameterType.numOfParameters];
         private TTransistorParam paramsNow = null;
 
         public DialogEditTransistorParameters()
@@ -58,7 +58,7 @@ namespace DialogLib
             dlg.parameterTextBoxes[7] = dlg.CalculatedTextBoxTwo;
             dlg.parameterTextBoxes[8] = dlg.CalculatedTextBoxThree;
             dlg.parameterTextBoxes[9] = dlg.CalculatedTextBoxFour;
-            TTransistorParam.TParameterType parameterType = 0;
+            TTransistorParam.TParameterType parameterType = TTransistorParam.TParameterType.firstParameter;
             for (; parameterType <= TTransistorParam.TParameterType.ro; 
                                                                                     parameterType++)
             {
