@@ -36,7 +36,7 @@ namespace DialogLib
             dlg.VersionLabel.Content = content;
             // The shared icon is cloned before being assigned so this window does not hold the
             // shared instance.
-            dlg.LogoImage.Source = (ImageSource)Definitions.csIcon.Clone();
+            dlg.LogoImage.Source = Definitions.csIcon.Clone();
             dlg.ShowDialog();
         }
 

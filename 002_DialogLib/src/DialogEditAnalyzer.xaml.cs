@@ -148,7 +148,7 @@ namespace DialogLib
         private TAnalyzer.TFreqPlotType getSelectedFreqPlotType()
         {
             // Assumes the combo was filled from freqPlotTypeStr in enumeration order.
-            int i = (int)myThis.freqPlotTypeComboBox.SelectedIndex;
+            int i = myThis.freqPlotTypeComboBox.SelectedIndex;
             //  The following cast is OK because the list index order exactly matches the enumeration.
             return (TAnalyzer.TFreqPlotType)i;
         }

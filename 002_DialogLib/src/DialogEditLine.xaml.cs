@@ -52,8 +52,8 @@ namespace DialogLib
                 // Edits are applied to a copy so the original line stays unchanged if the caller
                 // discards the result.
                 retVal = (GraphicsLine)oldObj.CopyOf();
-                retVal.LineType = GraphicsLine.indexToLineType[(int)theDialog.LineTypeComboBox.SelectedIndex];
-                retVal.arrowInfo.Location = TArrowInfo.indexToLocationType[(int)theDialog.LocationComboBox.SelectedIndex];
+                retVal.LineType = GraphicsLine.indexToLineType[theDialog.LineTypeComboBox.SelectedIndex];
+                retVal.arrowInfo.Location = TArrowInfo.indexToLocationType[theDialog.LocationComboBox.SelectedIndex];
 
                 retVal.arrowInfo.Width = theDialog.newWidth;
                 retVal.arrowInfo.Length = theDialog.newLength;

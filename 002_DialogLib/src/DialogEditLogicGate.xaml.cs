@@ -38,7 +38,7 @@ namespace DialogLib
             dlg = new DialogEditLogicGate();
             dlg.Owner = globals.mainWindow;
 
-            dlg.obj = (TDigitalGate)oldObj;
+            dlg.obj = oldObj;
 
             dlg.GateTypeLabel.Content = TDigitalGate.digitalGateTypeStr[(int)oldObj.GateType];
             dlg.DeviceIdTextBox.Text = oldObj.DeviceId.ToString();

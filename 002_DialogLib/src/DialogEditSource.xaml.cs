@@ -51,7 +51,7 @@ namespace DialogLib
             dlg = new DialogEditSource();
             dlg.Owner = globals.mainWindow;
 
-            dlg.obj = (TSource)oldObj;
+            dlg.obj = oldObj;
 
             dlg.ObjectTypeLabel.Content = oldObj.ObjectTypeStr();
             dlg.ObjectTypeCharLabel.Content = oldObj.ObjectTypeChar();
