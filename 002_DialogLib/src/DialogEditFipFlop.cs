@@ -14,7 +14,7 @@ namespace DialogLib
         private static DialogEditFipFlop single = null;
 
         // Data about flip flop gate.
-        private TDigitalFlipFlop po;
+        private TDigitalFlipFlop oldFlipFlop;
         /// <summary>
         /// deviceId is 0 when the id box is left empty.
         /// </summary>
@@ -40,41 +40,41 @@ namespace DialogLib
         EditFlipFlopDialog(TBasicObject _oldObj, ref TBasicObject _newObj)
         {
             // old (passed) object.
-            TDigitalFlipFlop po = (TDigitalFlipFlop)_oldObj;
+            TDigitalFlipFlop oldFlipFlop = (TDigitalFlipFlop)_oldObj;
             // On OK, _newObj ends up a newly built flip-flop; on cancel it is null. _oldObj must
             // be a TDigitalFlipFlop.
-            TDigitalFlipFlop po2 = null;
+            TDigitalFlipFlop newFlipFlop = null;
 
             single = new DialogEditFipFlop();
             single.Owner = globals.mainWindow;       // ensures Dialog inside its parent's window, and in centre.
 
-            single.po = po;
+            single.oldFlipFlop = oldFlipFlop;
 
             // device id.
-            single.deviceIdText.Text = po.DeviceId.ToString();
+            single.deviceIdText.Text = oldFlipFlop.DeviceId.ToString();
 
             // device name.
-            single.deviceNameText.Text = po.DeviceName;
+            single.deviceNameText.Text = oldFlipFlop.DeviceName;
 
             // flip flop type: D, T, RS, JK.
             WindowsSupport.SetupComboBox(single.flipFlopTypeCombo, TDigitalFlipFlop.flipFlopTypeStr,
-                (int)po.FlipFlopType);
+                (int)oldFlipFlop.FlipFlopType);
 
             // output type: single or dual.
             WindowsSupport.SetupComboBox(single.outputTypeCombo, TDigitalFlipFlop.outputStr,
-                (int)po.OutputType);
+                (int)oldFlipFlop.OutputType);
 
             // clock type: straight or with prenegation symbols.
             WindowsSupport.SetupComboBox(single.clockTypeCombo, TDigitalFlipFlop.clockTypeStr,
-                (int)po.ClockType);
+                (int)oldFlipFlop.ClockType);
 
             // preset type: straigh or with prenegation symbols.
             WindowsSupport.SetupComboBox(single.presetTypeCombo, TDigitalFlipFlop.presetStr,
-                (int)po.PresetType);
+                (int)oldFlipFlop.PresetType);
 
             // clear type: straigh or with prenegation symbols.
             WindowsSupport.SetupComboBox(single.clearTypeCombo, TDigitalFlipFlop.clearStr,
-                (int)po.ClearType);
+                (int)oldFlipFlop.ClearType);
 
             // Blocks until the window closes; only the OK handler sets DialogResult true.
             bool resp = (bool)(single.ShowDialog());
@@ -82,34 +82,34 @@ namespace DialogLib
             if (resp == true)
             {
                 // obtain out line of modified gate.
-                TNormalizedOutlineStruct ret = TDigitalFlipFlop.NormalizedOutlineInfo(single.flipFlopType,
+                TNormalizedOutlineStruct outlineInfo = TDigitalFlipFlop.NormalizedOutlineInfo(single.flipFlopType,
                     single.clockType, single.presetType, single.clearType, single.outputType);
                 // The outline comes from the chosen type, clock, preset, clear and output options,
                 // so changing an option changes the shape.
-                TDeviceOutline outline = ret.outline;
-                TStaticOutlinePoint createOffset = ret.createOffset;
+                TDeviceOutline outline = outlineInfo.outline;
+                TStaticOutlinePoint createOffset = outlineInfo.createOffset;
 
                 // Create a new flip flop with new params AND in exact same position as old one.
-                TFontStoreReference fnt = po.FontStoreRef;
+                TFontStoreReference fnt = oldFlipFlop.FontStoreRef;
                 // Built new instead of copied, because the outline changes. It keeps the old
                 // object id, anchor, colours, scale, rotation, font and adornments.
-                po2 = new TDigitalFlipFlop(po.ObjectId, po.Anchor, po.LineWidth,
-                            po.ForegroundColor, po.BackgroundColor, po.ActualScale, po.RotationAngle, outline,
+                newFlipFlop = new TDigitalFlipFlop(oldFlipFlop.ObjectId, oldFlipFlop.Anchor, oldFlipFlop.LineWidth,
+                            oldFlipFlop.ForegroundColor, oldFlipFlop.BackgroundColor, oldFlipFlop.ActualScale, oldFlipFlop.RotationAngle, outline,
                             single.deviceName, single.deviceId, fnt, single.flipFlopType,
-                            single.clockType, single.presetType, single.clearType, single.outputType, po.Adornments);
+                            single.clockType, single.presetType, single.clearType, single.outputType, oldFlipFlop.Adornments);
 
                 // Node ids are aligned to the old object before the bounds are recomputed.
-                po2.AlignNodeIdsToOldObj(po);
+                newFlipFlop.AlignNodeIdsToOldObj(oldFlipFlop);
 
-                po2.ResetBounds();     // need to do this lest old device id didn't use actual minimum space it needed to draw with (e.g. number < 10)
+                newFlipFlop.ResetBounds();     // need to do this lest old device id didn't use actual minimum space it needed to draw with (e.g. number < 10)
             }
             else
             {
-                po2 = null;
+                newFlipFlop = null;
             }
 
             // Null tells the caller the edit was cancelled.
-            _newObj = po2;
+            _newObj = newFlipFlop;
         }
 
         // OK button pressed.
