@@ -15,7 +15,7 @@ namespace DialogLib
     {
         private static DialogEditLogicGate dlg;
 
-        private TDigitalGate obj;
+        private TDigitalGate oldGate;
         private int deviceIdNow;
         private string deviceNameNow;
         private int numberOfInputsNow;
@@ -38,7 +38,7 @@ namespace DialogLib
             dlg = new DialogEditLogicGate();
             dlg.Owner = globals.mainWindow;
 
-            dlg.obj = oldObj;
+            dlg.oldGate = oldObj;
 
             dlg.GateTypeLabel.Content = TDigitalGate.digitalGateTypeStr[(int)oldObj.GateType];
             dlg.DeviceIdTextBox.Text = oldObj.DeviceId.ToString();
@@ -85,7 +85,7 @@ namespace DialogLib
             // Most gates allow 2 to 25 inputs; an inverter is fixed at exactly 1.
             int gateTypeMinNumberOfInputs = 2;
             int gateTypeMaxNumberOfInputs = TDigitalGate.maxInputs;
-            if (dlg.obj.GateType == TDigitalGate.TDigitalGateType.not)
+            if (dlg.oldGate.GateType == TDigitalGate.TDigitalGateType.not)
             {
                 gateTypeMinNumberOfInputs = 1;
                 gateTypeMaxNumberOfInputs = 1;
@@ -93,13 +93,13 @@ namespace DialogLib
 
             // The range depends on the gate type, so this converter is built per click rather than
             // held as a static like the device id converter.
-            TConvertIntControl digGateParamsConvert = 
+            TConvertIntControl numberOfInputsConvert = 
                                     new TConvertIntControl(gateTypeMinNumberOfInputs,
                                                                 gateTypeMaxNumberOfInputs,
                                                             TConvertControlTest.CCTestBoth,
                                                                 global::Resources.StringDecoder.DecodeString(4510),
                                                                 null, null);
-            test = digGateParamsConvert.ConvertAndValidateIntInRange
+            test = numberOfInputsConvert.ConvertAndValidateIntInRange
                                     (ref dlg.numberOfInputsNow, NumberOfInputsTextBox.Text, this);
             if (!test) return;
 
