@@ -48,13 +48,13 @@ namespace DialogLib
             WindowsSupport.SetupComboBox(myThis.MeterTypeComboBox, TMeter.meterTypeStr, (int)oldMeterObj.MeterType);
 
             // Setup the Metered Device combo box.
-            TObjectTypeEnum ot;
+            TObjectTypeEnum objectType;
             // Walks every object type and adds only those that can be metered.
-            for (ot = TObjectTypeEnum.firstObject; ot <= TObjectTypeEnum.lastObject; ot++)
-                if (GlobalObjectInfo.CanBeMetered(ot))
+            for (objectType = TObjectTypeEnum.firstObject; objectType <= TObjectTypeEnum.lastObject; objectType++)
+                if (GlobalObjectInfo.CanBeMetered(objectType))
                 {
-                    WindowsSupport.AddComboItem(myThis.DeviceTypeComboBox, GlobalObjectInfo.ObjectString(ot),
-                        (int)ot, ot == oldMeterObj.MeteredDeviceType);
+                    WindowsSupport.AddComboItem(myThis.DeviceTypeComboBox, GlobalObjectInfo.ObjectString(objectType),
+                        (int)objectType, objectType == oldMeterObj.MeteredDeviceType);
                 }
             // A meter not yet attached to a meterable type starts on the first listed type.
             if (myThis.DeviceTypeComboBox.SelectedIndex < 0) myThis.DeviceTypeComboBox.SelectedIndex = 0;
@@ -82,7 +82,7 @@ namespace DialogLib
         }
 
         //************************************************************************************
-        //  Function: checkComboCrossProductInDialog
+        //  Function: checkMeterTypeAgainstDeviceType
         //
         //  Purpose:  Performs data integrity check on a combo box cross product, which
         //            is the "enabled device type" combo box.
@@ -96,7 +96,7 @@ namespace DialogLib
         //
         //************************************************************************************
 
-        private string checkComboCrossProductInDialog(TMeter.TMeterType _MeterType, TObjectTypeEnum _MeteredDeviceType)
+        private string checkMeterTypeAgainstDeviceType(TMeter.TMeterType _MeterType, TObjectTypeEnum _MeteredDeviceType)
         {
 
             string errorStr = null;
@@ -155,7 +155,7 @@ namespace DialogLib
             // Both ids are reset so a single-id device leaves the second id at 0.
             myThis.localMeteredDeviceId_2 = 0;
 
-            errorStr = checkComboCrossProductInDialog(myThis.localMeterType, myThis.localMeteredDeviceType);
+            errorStr = checkMeterTypeAgainstDeviceType(myThis.localMeterType, myThis.localMeteredDeviceType);
 
             if (errorStr != null)
                 ConvertControl.DisplayConvertError(errorStr, Resource.strw401, null, this);//"Input error",
