@@ -27,7 +27,7 @@ namespace DialogLib
         /// Converts the combo box index straight to the enum, so the order of transistorTypeStr
         /// must match the order of TTransistorType values.
         /// </summary>
-        private TTransistor.TTransistorType CurrentTransistorTypeSellection
+        private TTransistor.TTransistorType CurrentTransistorTypeSelection
         {
             get
             {
@@ -127,7 +127,7 @@ namespace DialogLib
             bool userResult = (bool)theDialog.ShowDialog();
             if (userResult)
             {
-                TTransistor.TTransistorType newTransistorType = theDialog.CurrentTransistorTypeSellection;
+                TTransistor.TTransistorType newTransistorType = theDialog.CurrentTransistorTypeSelection;
                 int newTransistorOutlineIndex = theDialog.CurrentRadioButtonSelectionOutlineNumber(newTransistorType);
                 TDeviceOutline newOutline = OutlineStore.Transistor.staticOutlineInfo[newTransistorOutlineIndex].outline;
 
@@ -229,7 +229,7 @@ namespace DialogLib
         /// </summary>
         private void cmbBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            TTransistor.TTransistorType transistorType = CurrentTransistorTypeSellection;
+            TTransistor.TTransistorType transistorType = CurrentTransistorTypeSelection;
             int outlineIndex = TTransistorOutlineData.FirstOutlineIndexForType(transistorType);
             DisplayTransistor(transistorType, outlineIndex);
         }
