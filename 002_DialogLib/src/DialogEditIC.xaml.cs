@@ -22,8 +22,8 @@ namespace DialogLib {
       /// </summary>
       private static DialogEditIC staticDlg_DialogEditIC = null;
 
-      // the _mainDiagram_Current_digitalIC we are editing
-      private TDigitalIC _mainDiagram_Current_digitalIC;
+      // the oldIC we are editing
+      private TDigitalIC oldIC;
 
       // new deviceId
       private int deviceIdNew;
@@ -47,7 +47,7 @@ namespace DialogLib {
       private bool ShowPinNumbersNew = false;
 
       // the internal diagram we are editing
-      internal DrawingCanvas _internal_Current_DrawingCanvas = null;
+      internal DrawingCanvas openedChildCanvas = null;
       
  
       // for keeping track of components
@@ -100,22 +100,22 @@ namespace DialogLib {
          // create the dialogBox, storing in a static var that can be accessed from outside the OK button's code
          staticDlg_DialogEditIC = new DialogEditIC();
          // This cast throws InvalidCastException if _oldObj is not a TDigitalIC.
-         staticDlg_DialogEditIC._mainDiagram_Current_digitalIC = (TDigitalIC)_oldObj;
+         staticDlg_DialogEditIC.oldIC = (TDigitalIC)_oldObj;
          staticDlg_DialogEditIC.Owner = globals.mainWindow;
 
          // set the initial data values
-         staticDlg_DialogEditIC.DeviceIdTextBox.Text = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.DeviceId.ToString();
-         staticDlg_DialogEditIC.PartNameTextBox.Text = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.PartName;
-         staticDlg_DialogEditIC.PartNumTextBox.Text = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.PartNum;
+         staticDlg_DialogEditIC.DeviceIdTextBox.Text = staticDlg_DialogEditIC.oldIC.DeviceId.ToString();
+         staticDlg_DialogEditIC.PartNameTextBox.Text = staticDlg_DialogEditIC.oldIC.PartName;
+         staticDlg_DialogEditIC.PartNumTextBox.Text = staticDlg_DialogEditIC.oldIC.PartNum;
 
-         staticDlg_DialogEditIC.SideInputsTextBox.Text = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.NumOfSideInputs.ToString();
-         staticDlg_DialogEditIC.TopInputsTextBox.Text = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.NumOfTopInputs.ToString();
+         staticDlg_DialogEditIC.SideInputsTextBox.Text = staticDlg_DialogEditIC.oldIC.NumOfSideInputs.ToString();
+         staticDlg_DialogEditIC.TopInputsTextBox.Text = staticDlg_DialogEditIC.oldIC.NumOfTopInputs.ToString();
 
-         staticDlg_DialogEditIC.ShowPinsCheckBox.IsChecked = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.ShowPins;
-         staticDlg_DialogEditIC.ShowPinNumbersCheckBox.IsChecked = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.ShowPinNumbers;
+         staticDlg_DialogEditIC.ShowPinsCheckBox.IsChecked = staticDlg_DialogEditIC.oldIC.ShowPins;
+         staticDlg_DialogEditIC.ShowPinNumbersCheckBox.IsChecked = staticDlg_DialogEditIC.oldIC.ShowPinNumbers;
 
          // no longer opened
-         staticDlg_DialogEditIC._internal_Current_DrawingCanvas = null;
+         staticDlg_DialogEditIC.openedChildCanvas = null;
          // This is cleared again after construction so a stale canvas cannot be reported when the
          // dialog ends by OK or Cancel.
          globals.staticOpenedICCircuitDrawingCanvas = null;
@@ -129,24 +129,24 @@ namespace DialogLib {
             // make a new object using proper parts of _oldObj and read values from the Dialog
             newObj = new TDigitalIC(_oldObj.ObjectId, _oldObj.Anchor, _oldObj.LineWidth,
                _oldObj.ForegroundColor, _oldObj.BackgroundColor, _oldObj.ActualScale, _oldObj.RotationAngle,
-               staticDlg_DialogEditIC.nameNew, staticDlg_DialogEditIC.deviceIdNew, staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.FontStoreRef,
+               staticDlg_DialogEditIC.nameNew, staticDlg_DialogEditIC.deviceIdNew, staticDlg_DialogEditIC.oldIC.FontStoreRef,
                 staticDlg_DialogEditIC.devicePartNumNew, staticDlg_DialogEditIC.NumOfSideInputsNew,
                 staticDlg_DialogEditIC.NumOfTopInputsNew, staticDlg_DialogEditIC.ShowPinsNew, staticDlg_DialogEditIC.ShowPinNumbersNew,
-                staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.ChildCircuitBasicObjects, staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.Adornments);
+                staticDlg_DialogEditIC.oldIC.ChildCircuitBasicObjects, staticDlg_DialogEditIC.oldIC.Adornments);
 
             // align newObj nodes with those of oldObj
-            newObj.AlignNodeIdsToOldObj(staticDlg_DialogEditIC._mainDiagram_Current_digitalIC);
+            newObj.AlignNodeIdsToOldObj(staticDlg_DialogEditIC.oldIC);
             // An open tab of the IC's circuit now belongs to the new object.
-            newObj.ChildCircuitDrawingCanvas = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC.ChildCircuitDrawingCanvas;
+            newObj.ChildCircuitDrawingCanvas = staticDlg_DialogEditIC.oldIC.ChildCircuitDrawingCanvas;
             if(newObj.ChildCircuitDrawingCanvas != null) newObj.ChildCircuitDrawingCanvas.ParentIC = newObj;
 
          } else {
 
-            // Only viewButton_Click sets _internal_Current_DrawingCanvas. After a plain Cancel it
+            // Only viewButton_Click sets openedChildCanvas. After a plain Cancel it
             // stays null and the global stays null, so the caller can tell a View exit from a
             // Cancel.
-            if(null != staticDlg_DialogEditIC._internal_Current_DrawingCanvas)
-               globals.staticOpenedICCircuitDrawingCanvas = staticDlg_DialogEditIC._internal_Current_DrawingCanvas;
+            if(null != staticDlg_DialogEditIC.openedChildCanvas)
+               globals.staticOpenedICCircuitDrawingCanvas = staticDlg_DialogEditIC.openedChildCanvas;
 
             // A null result means no edit, for both Cancel and View.
             newObj = null;
@@ -207,16 +207,16 @@ namespace DialogLib {
       // the viewButton_Click event to allow the user to see the internal circuitry of the IC
       private void viewButton_Click(object sender, RoutedEventArgs e) {
          // work our the object in question
-         TDigitalIC digitalIC = staticDlg_DialogEditIC._mainDiagram_Current_digitalIC;
+         TDigitalIC digitalIC = staticDlg_DialogEditIC.oldIC;
          // The IC's child circuit objects.
          TBasicObjects mainDiagram_IC_ChildCircuit_basicObjects = digitalIC.ChildCircuitBasicObjects;
 
          // the (single) connection to the parent diagram (our main window uses tabs)
-			DrawingCanvas mainDiagram_internalDrawingCanvas = TTabSupport.Tab_SelectedDrawingCanvas;
+			DrawingCanvas parentCanvas = TTabSupport.Tab_SelectedDrawingCanvas;
 
 
          // This stays null until an existing tab is found or a new tab is made.
-         DrawingCanvas diagram_Corresponding_To_IC_ChildCircuit_refObj = null;
+         DrawingCanvas childCanvas = null;
 
          // and see if we have an existing tab
 		 CTTabItem tabItem = TTabSupport.Tab_FindTabItemForDrawingCanvas(digitalIC.ChildCircuitDrawingCanvas);
@@ -224,34 +224,34 @@ namespace DialogLib {
 
 
          // if needed, now make it
-         string dg_title;
+         string header;
          // When no open tab shows this IC's child canvas, a new tab is made and its canvas is
          // stored on the IC. A second View can then find and reuse that tab instead of opening
          // another one.
          if(tabItem == null) {
             // make the header text for the new tab page
 
-			   dg_title = DlgIc_Make_TabPageHeaderText_For_Window(mainDiagram_internalDrawingCanvas, digitalIC, false);
+			   header = DlgIc_Make_TabPageHeaderText_For_Window(parentCanvas, digitalIC, false);
 
 
 				// and make the new page
-				diagram_Corresponding_To_IC_ChildCircuit_refObj =
+				childCanvas =
 				   TTabSupport.Tab_MakeNewTab(DrawingCanvas.TDrawingCanvasSource.ic,
-				   null, null, dg_title);
+				   null, null, header);
 
 
 
 				// to be tidy:
-				diagram_Corresponding_To_IC_ChildCircuit_refObj.ParentDiagram = mainDiagram_internalDrawingCanvas;
+				childCanvas.ParentDiagram = parentCanvas;
 				// These back-references tie the child canvas to the diagram and the IC it was
 				// opened from.
-				diagram_Corresponding_To_IC_ChildCircuit_refObj.ParentIC = digitalIC;
+				childCanvas.ParentIC = digitalIC;
 
 				// store this new page in the parent circuit's TDigitalIC
-				digitalIC.ChildCircuitDrawingCanvas = diagram_Corresponding_To_IC_ChildCircuit_refObj;
+				digitalIC.ChildCircuitDrawingCanvas = childCanvas;
 			} else {
             // exists, set it up 
-            diagram_Corresponding_To_IC_ChildCircuit_refObj = TTabSupport.Tab_GetDrawingCanvas(tabItem);
+            childCanvas = TTabSupport.Tab_GetDrawingCanvas(tabItem);
 			}
 
 
@@ -264,11 +264,11 @@ namespace DialogLib {
          basicObjects.DeepDeepCopy(digitalIC.ChildCircuitBasicObjects);
          // A new IC, or one read from a file, holds no base object; the tab keeps its own.
          if(basicObjects.NumberOfObjects == 0 || basicObjects[0].ObjectType != TObjectTypeEnum.baseObject)
-            basicObjects.AddAt(diagram_Corresponding_To_IC_ChildCircuit_refObj.BaseObject, 0);
-         diagram_Corresponding_To_IC_ChildCircuit_refObj.BasicObjects = basicObjects;
+            basicObjects.AddAt(childCanvas.BaseObject, 0);
+         childCanvas.BasicObjects = basicObjects;
 
          // remember the opened drawingCanvas
-         staticDlg_DialogEditIC._internal_Current_DrawingCanvas = diagram_Corresponding_To_IC_ChildCircuit_refObj;
+         staticDlg_DialogEditIC.openedChildCanvas = childCanvas;
 
          // now terminate this dialog
          staticDlg_DialogEditIC.DialogResult = false;
