@@ -119,11 +119,11 @@ namespace Utilities
 		public static double AngleInDegrees(Point c, Point p0, Point p1)
 		{
 
-			double dx = Math.Sqrt(Math.Pow(c.X - p0.X, 2) + Math.Pow(c.Y - p0.Y, 2));
-			double dy = Math.Sqrt(Math.Pow(c.X - p1.X, 2) + Math.Pow(c.Y - p1.Y, 2));
-			double L = Math.Sqrt(Math.Pow(p1.X - p0.X, 2) + Math.Pow(p1.Y - p0.Y, 2));
-			double cos_a_ = Math.Acos(((dy * dy) + (dx * dx) - (L * L)) / (2.0 * dy * dx));
-			double degree_a_ = cos_a_ * radiansToDegrees;
+			double sideToP0 = Math.Sqrt(Math.Pow(c.X - p0.X, 2) + Math.Pow(c.Y - p0.Y, 2));
+			double sideToP1 = Math.Sqrt(Math.Pow(c.X - p1.X, 2) + Math.Pow(c.Y - p1.Y, 2));
+			double sideP0P1 = Math.Sqrt(Math.Pow(p1.X - p0.X, 2) + Math.Pow(p1.Y - p0.Y, 2));
+			double angleRadians = Math.Acos(((sideToP1 * sideToP1) + (sideToP0 * sideToP0) - (sideP0P1 * sideP0P1)) / (2.0 * sideToP1 * sideToP0));
+			double degree_a_ = angleRadians * radiansToDegrees;
 			return degree_a_;
 		}
 
@@ -159,9 +159,9 @@ namespace Utilities
 		{
 			// The angles are negated so the result counts positive in the opposite direction to
 			// Atan2 in screen coordinates.
-			int oldAngle = -AngleInDegrees(origin.X, origin.Y, newPoint.X, newPoint.Y, moduloDegrees);
+			int newAngle = -AngleInDegrees(origin.X, origin.Y, newPoint.X, newPoint.Y, moduloDegrees);
 			int startAngle = -AngleInDegrees(origin.X, origin.Y, startPoint.X, startPoint.Y, moduloDegrees);
-			int deltaAngle = oldAngle - startAngle;
+			int deltaAngle = newAngle - startAngle;
 			return deltaAngle;
 		}
 
@@ -364,11 +364,11 @@ namespace Utilities
 				}
 		}
 
-		public static bool IsNear(double i, double gridSize, double j)
+		public static bool IsNear(double value, double gridSize, double target)
 		{
-			double lowerLimit = i - gridSize / 2.0;
-			double upperLimit = i + gridSize / 2.0;
-			if ((double)lowerLimit <= j && j <= (double)upperLimit)
+			double lowerLimit = value - gridSize / 2.0;
+			double upperLimit = value + gridSize / 2.0;
+			if ((double)lowerLimit <= target && target <= (double)upperLimit)
 				return true;
 			return false;
 		}
@@ -730,9 +730,9 @@ namespace Utilities
 			{
 				// Interpolates linearly in angle from start at i = 0 to end at i = n, so both
 				// endpoints are always emitted.
-				double campher = ((n - i) * start + i * end) / (double)n;
-				double x = centre.X + r * Math.Cos(campher);
-				double y = centre.Y + r * Math.Sin(campher);
+				double angle = ((n - i) * start + i * end) / (double)n;
+				double x = centre.X + r * Math.Cos(angle);
+				double y = centre.Y + r * Math.Sin(angle);
 				Point pt = new Point(x, y);
 				points.Add(pt);
 			}
