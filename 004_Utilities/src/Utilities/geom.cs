@@ -368,7 +368,7 @@ namespace Utilities
 		{
 			double lowerLimit = value - gridSize / 2.0;
 			double upperLimit = value + gridSize / 2.0;
-			if ((double)lowerLimit <= target && target <= (double)upperLimit)
+			if (lowerLimit <= target && target <= upperLimit)
 				return true;
 			return false;
 		}
@@ -563,12 +563,12 @@ namespace Utilities
 			if (x != refx)
 			{       // regular case
 				deltaX = x * magX - refx * magX;
-				x = (double)(refx + deltaX);
+				x = refx + deltaX;
 			}
 			if (y != refy)
 			{
 				double deltaY = y * magY - refy * magY;
-				y = (double)(refy + deltaY);
+				y = refy + deltaY;
 			}
 		}
 
@@ -730,7 +730,7 @@ namespace Utilities
 			{
 				// Interpolates linearly in angle from start at i = 0 to end at i = n, so both
 				// endpoints are always emitted.
-				double angle = ((n - i) * start + i * end) / (double)n;
+				double angle = ((n - i) * start + i * end) / n;
 				double x = centre.X + r * Math.Cos(angle);
 				double y = centre.Y + r * Math.Sin(angle);
 				Point pt = new Point(x, y);
