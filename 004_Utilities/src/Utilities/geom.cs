@@ -14,14 +14,12 @@ namespace Utilities
 
 		public static Point Copy(Point _p)
 		{
-			Point p = new Point(_p.X, _p.Y);
-			return p;
+			return new Point(_p.X, _p.Y);
 		}	
 		
 		public static Rect Copy(Rect _r)
 		{
-			Rect r = new Rect(_r.X, _r.Y, _r.Width, _r.Height);
-			return r;
+			return new Rect(_r.X, _r.Y, _r.Width, _r.Height);
 		}	
 
 		public static void AddDelta(ref Point p, double dx, double dy)
@@ -38,15 +36,13 @@ namespace Utilities
 
 		public static Point Midpoint(Point startPoint, Point endPoint)
 		{
-			Point midpt = new Point((startPoint.X + endPoint.X) / 2.0,
+			return new Point((startPoint.X + endPoint.X) / 2.0,
 					(startPoint.Y + endPoint.Y) / 2.0);
-			return midpt;
 		}
 
 		public static double Area(Rect r)
 		{
-			double area =  r.Width * r.Height;
-			return area;
+			return r.Width * r.Height;
 		}
 
 		public static void AdjustBounds(ref Rect bounds, double x, double y)
@@ -89,8 +85,7 @@ namespace Utilities
 
 		public static double AngleInDegrees(Point start, Point end)
 		{
-			double degrees = AngleInDegrees(start.X, start.Y, end.X, end.Y);
-			return degrees;
+			return AngleInDegrees(start.X, start.Y, end.X, end.Y);
 		}
 
 		/// <summary>
@@ -123,16 +118,14 @@ namespace Utilities
 			double sideToP1 = Math.Sqrt(Math.Pow(c.X - p1.X, 2) + Math.Pow(c.Y - p1.Y, 2));
 			double sideP0P1 = Math.Sqrt(Math.Pow(p1.X - p0.X, 2) + Math.Pow(p1.Y - p0.Y, 2));
 			double angleRadians = Math.Acos(((sideToP1 * sideToP1) + (sideToP0 * sideToP0) - (sideP0P1 * sideP0P1)) / (2.0 * sideToP1 * sideToP0));
-			double degree_a_ = angleRadians * radiansToDegrees;
-			return degree_a_;
+			return angleRadians * radiansToDegrees;
 		}
 
 		public static double AngleInDegrees(double startX, double startY, double endX, double endY)
 		{
 			double dx = endX - startX;
 			double dy = endY - startY;
-			double degrees = (dx == 0 && dy == 0) ? 0 : Math.Atan2(dy, dx) * radiansToDegrees;
-			return degrees;
+			return (dx == 0 && dy == 0) ? 0 : Math.Atan2(dy, dx) * radiansToDegrees;
 		}
 
 		/// <summary>
@@ -161,14 +154,12 @@ namespace Utilities
 			// Atan2 in screen coordinates.
 			int newAngle = -AngleInDegrees(origin.X, origin.Y, newPoint.X, newPoint.Y, moduloDegrees);
 			int startAngle = -AngleInDegrees(origin.X, origin.Y, startPoint.X, startPoint.Y, moduloDegrees);
-			int deltaAngle = newAngle - startAngle;
-			return deltaAngle;
+			return newAngle - startAngle;
 		}
 
 		public static Point CentreOf(Rect rectangle)
 		{
-			Point c = new Point(rectangle.Left + rectangle.Width / 2.0, rectangle.Top + rectangle.Height / 2.0);
-			return c;
+			return new Point(rectangle.Left + rectangle.Width / 2.0, rectangle.Top + rectangle.Height / 2.0);
 		}
 
 		/// <summary>
@@ -359,8 +350,7 @@ namespace Utilities
 					double bottom = b1.Bottom >= b2.Bottom ? b1.Bottom : b2.Bottom;
 					Point p1 = new Point(left, top);
 					Point p2 = new Point(right, bottom);
-					Rect r = new Rect(p1, p2);
-					return r;
+					return new Rect(p1, p2);
 				}
 		}
 
@@ -405,8 +395,7 @@ namespace Utilities
 		{
 			double dx =  endPoint.X - startPoint.X;
 			double dy = endPoint.Y - startPoint.Y;
-			double lineLength = Math.Sqrt(dx * dx + dy * dy);
-			return lineLength;
+			return Math.Sqrt(dx * dx + dy * dy);
 		}
 
 		/// <summary>
@@ -547,9 +536,7 @@ namespace Utilities
 			double dh = (newHeight - r.Height) / 2.0;
 			double newX = r.Left - dw;
 			double newY = r.Top - dh;
-			Rect newR = new Rect(newX, newY, newWidth, newHeight);
-
-			return newR;
+			return new Rect(newX, newY, newWidth, newHeight);
 		}
 
 		/// <summary>
@@ -639,8 +626,7 @@ namespace Utilities
 		public static double SmartRound(double x)
 		{
 			double fudge = x >= 0.0 ? 0.50000001 : -0.50000001;
-			double y = x + fudge;
-			return y;
+			return x + fudge;
 		}
 
 		/// <summary>
