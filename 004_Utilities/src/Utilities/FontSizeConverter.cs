@@ -23,13 +23,13 @@ namespace Utilities
 
             // Our double value is DIP, so we scale it by 75% to get points.
 
-            double twips      = ((double) value) * 0.75;
+            double points        = ((double) value) * 0.75;
             // Adding 0.5 before truncating rounds positive sizes to the nearest point: 16 DIP
             // gives 12, 15 DIP gives 11.25, shown as 11.
-            int    int_pixels = (int) (twips + 0.5);
+            int    roundedPoints = (int) (points + 0.5);
             
             // Invariant culture keeps the digits independent of the binding's culture.
-            return int_pixels.ToString (CultureInfo.InvariantCulture);
+            return roundedPoints.ToString (CultureInfo.InvariantCulture);
         }
 
         

@@ -326,8 +326,8 @@ namespace Utilities
 		{
 			if (XAxisInfo.IsAutoScale)
 			{
-				double minPixels = 0;
-				double maxPixels = 0;
+				double dataMin = 0;
+				double dataMax = 0;
 				for (int i = LineArray.FirstIndex; i <= LineArray.LastIndex; i++)
 				{
 					TLineInfo t = LineArray[i];
@@ -335,31 +335,31 @@ namespace Utilities
 					double currentMax = t.xValue.Max();
 					// The first line sets the starting minimum and maximum so that the zero start
 					// values are not counted as data.
-					if (i == LineArray.FirstIndex) { minPixels = currentMin; maxPixels = currentMax; }
+					if (i == LineArray.FirstIndex) { dataMin = currentMin; dataMax = currentMax; }
 					else {
-						if (currentMin < minPixels) minPixels = currentMin;
-						if (currentMax > maxPixels) maxPixels = currentMax;
+						if (currentMin < dataMin) dataMin = currentMin;
+						if (currentMax > dataMax) dataMax = currentMax;
 					}
 				}
-				XAxisInfo.SetupAxisInfo (minPixels, maxPixels);
+				XAxisInfo.SetupAxisInfo (dataMin, dataMax);
 			}
 
 			if (YAxisInfo.IsAutoScale)
 			{
-				double minPixels = 0;
-				double maxPixels = 0;
+				double dataMin = 0;
+				double dataMax = 0;
 				for (int i = LineArray.FirstIndex; i <= LineArray.LastIndex; i++)
 				{
 					TLineInfo t = LineArray[i];
 					double currentMin = t.yValue.Min();
 					double currentMax = t.yValue.Max();
-					if (i == LineArray.FirstIndex) { minPixels = currentMin; maxPixels = currentMax; }
+					if (i == LineArray.FirstIndex) { dataMin = currentMin; dataMax = currentMax; }
 					else {
-						if (currentMin < minPixels) minPixels = currentMin;
-						if (currentMax > maxPixels) maxPixels = currentMax;
+						if (currentMin < dataMin) dataMin = currentMin;
+						if (currentMax > dataMax) dataMax = currentMax;
 					}
 				}
-				YAxisInfo.SetupAxisInfo (minPixels, maxPixels);
+				YAxisInfo.SetupAxisInfo (dataMin, dataMax);
 			}
 		}//end SetupAxisInfo()
 
