@@ -87,7 +87,7 @@ namespace Utilities
             caption = _caption;
         }
 
-        private bool InRangeRetval(int val, out string reason)
+        private bool IsInRange(int val, out string reason)
         {
             if (IsSet(TConvertControlTest.CCTestGELower) && val < lower)
             {
@@ -119,7 +119,7 @@ namespace Utilities
 
             else
             {
-                if (InRangeRetval(iValue, out reason))
+                if (IsInRange(iValue, out reason))
                 {
                     value = iValue;
                     return true;
@@ -143,32 +143,32 @@ namespace Utilities
             ctstr.unpadTrailing(ref valueStr, ' ');
             // return value is position of '-' or -1 on error.
             string reason;
-            int retval = ctstr.strIndex(valueStr, '-');
-            if (retval < 0)
+            int dashIndex = ctstr.strIndex(valueStr, '-');
+            if (dashIndex < 0)
                 reason = "No '-' found in pair string.";
 
             else
             {
-                int upper = retval - 1;
-                if (upper < 0)
+                int leftEnd = dashIndex - 1;
+                if (leftEnd < 0)
                     reason = "No number in pair string to the left of the '-'.";
 
                 else
                 {
-                    string value1Str = valueStr.Substring(0, retval);
+                    string value1Str = valueStr.Substring(0, dashIndex);
                     bool convertRetval = ConvertAndValidateIntInRange(ref value1, value1Str, parent);
                     if (!convertRetval)
                         reason = "String 1 of pair," + value1Str + ", is invalid - part of the pair " + valueStr + ".";
                     else
                     {
-                        int lower = retval + 1;
-                        int upper2 = ctstr.strLength(valueStr) - 1;
-                        if (upper2 < lower)
+                        int rightStart = dashIndex + 1;
+                        int rightEnd = ctstr.strLength(valueStr) - 1;
+                        if (rightEnd < rightStart)
                             reason = "No number in pair string to the right of the '-'.";
                         else
                         {
-                            int length = (upper2 - lower) + 1;
-                            string value2Str = valueStr.Substring(lower, length);
+                            int length = (rightEnd - rightStart) + 1;
+                            string value2Str = valueStr.Substring(rightStart, length);
 
                             convertRetval = ConvertAndValidateIntInRange(ref value2, value2Str, parent);
                             if (!convertRetval)
@@ -196,7 +196,7 @@ namespace Utilities
             }
             foreach (int value in iValues)
             {
-                bool inRangeRetval = InRangeRetval(value, out reason);
+                bool inRangeRetval = IsInRange(value, out reason);
                 if (!inRangeRetval)
                 {
                     // fail
@@ -241,7 +241,7 @@ namespace Utilities
             caption = _caption;
         }
 
-        private bool InRangeRetval(double val, out string reason)
+        private bool IsInRange(double val, out string reason)
         {
             if (IsSet(TConvertControlTest.CCTestGELower) && val < lower)
             {
@@ -278,7 +278,7 @@ namespace Utilities
                 reason = "The string , " + tempValueStr + ", is not an double.";
             else
             {
-                if (InRangeRetval(dValue * scale, out reason))
+                if (IsInRange(dValue * scale, out reason))
                 {
                     value = dValue * scale;
                     return true;
