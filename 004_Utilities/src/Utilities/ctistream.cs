@@ -14,18 +14,18 @@ public class ctistream
 
     // 2009-04-03.
 
-    const int C_stlen = 1000; // A string can't be longer than this when read from file.
+    const int MaxStringLength = 1000; // A string can't be longer than this when read from file.
 
     Stream       stm;
     StreamReader stmReader;
-    char[]       stlen;
+    char[]       readBuffer;
 
     /******/
 
     public ctistream ()
     {
-        // GetData stops at C_stlen characters, so the extra 20 are never written.
-        stlen     = new char [C_stlen + 20]; // Used to read string data. Assume string won't be longer.
+        // GetData stops at MaxStringLength characters, so the extra 20 are never written.
+        readBuffer = new char [MaxStringLength + 20]; // Used to read string data. Assume string won't be longer.
     }
 
     /// <summary>
@@ -114,7 +114,7 @@ public class ctistream
 
 
     /// <summary>
-    /// Reads the longest run of characters found in charsToRead, up to C_stlen, leaving the first
+    /// Reads the longest run of characters found in charsToRead, up to MaxStringLength, leaving the first
     /// other character unread. With no match it returns an empty string, which makes the numeric
     /// Convert calls fail and fall back to 0.
     /// </summary>
@@ -133,11 +133,11 @@ public class ctistream
           while (ctstr.IsInString (charsToRead,ch))
           {
              // Longer runs are cut here; the rest is left for the next read.
-             if (count >= C_stlen)
+             if (count >= MaxStringLength)
                 break;
 
              ch          = (char) this.stmReader.Read();
-             stlen[count]= ch;
+             readBuffer[count]= ch;
              count++;
              ch          = (char) this.stmReader.Peek ();
           }
@@ -147,7 +147,7 @@ public class ctistream
        {
        }
 
-       retstr = new string (stlen,0,count);
+       retstr = new string (readBuffer,0,count);
        return retstr;
     }
 
@@ -337,11 +337,11 @@ public class ctistream
              // Skips the single space after the length.
              ch = (char) this.stmReader.Read ();
 
-             char[] readstlen = new char[length+100];
+             char[] buffer = new char[length+100];
 
-             int count = this.stmReader.Read (readstlen,0,length);
+             int count = this.stmReader.Read (buffer,0,length);
 
-             str = new string (readstlen,0,(int)length);
+             str = new string (buffer,0,(int)length);
           }
           else
              str = "";
