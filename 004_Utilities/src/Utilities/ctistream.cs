@@ -162,7 +162,7 @@ public class ctistream
 
         catch
         {
-            ch = (char) ' ';
+            ch = ' ';
         }
     }
 
@@ -202,7 +202,7 @@ public class ctistream
 
         catch
         {
-            ch = (char) ' ';
+            ch = ' ';
         }
     }
 
@@ -341,7 +341,7 @@ public class ctistream
 
              int count = this.stmReader.Read (buffer,0,length);
 
-             str = new string (buffer,0,(int)length);
+             str = new string (buffer,0,length);
           }
           else
              str = "";
