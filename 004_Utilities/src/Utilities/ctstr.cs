@@ -250,8 +250,8 @@ namespace Utilities
             // Float style allows surrounding white space, a sign, a decimal point and an exponent
             // but not thousands separators; the null provider means the current culture decides
             // the decimal separator.
-            Boolean convergence = Double.TryParse(str, System.Globalization.NumberStyles.Float, null, out _dbl);
-            if (convergence)
+            Boolean parsed = Double.TryParse(str, System.Globalization.NumberStyles.Float, null, out _dbl);
+            if (parsed)
             {
                 d = _dbl;
                 return true;
@@ -267,8 +267,8 @@ namespace Utilities
         public static Boolean strToInt(string str, out Int32 i)
         {
             int _int;
-            Boolean convergence = Int32.TryParse(str, System.Globalization.NumberStyles.Integer, null, out _int);
-            if (convergence)
+            Boolean parsed = Int32.TryParse(str, System.Globalization.NumberStyles.Integer, null, out _int);
+            if (parsed)
             {
                 i = _int;
                 return true;
@@ -294,16 +294,16 @@ namespace Utilities
                 ctstr.unpadLeading(ref trimedStr, ctstr.stdDelimeterCharArray);
 
             int tokenEnd = ctstr.strIndex(trimedStr, ctstr.stdDelimeterCharArray);
-            Boolean convergence =
+            Boolean parsed =
                  ctstr.strToInt(tokenEnd < 0 ? trimedStr : trimedStr.Substring(0, tokenEnd), out i);
 
-            if (convergence)
+            if (parsed)
             {
                 // The rest starts at the first delimiter after the number. If no delimiter
                 // follows, -1 makes strSubString return "", consuming the whole string.
                 str = ctstr.strSubString(trimedStr, tokenEnd);
             }
-            return convergence;
+            return parsed;
         }
 
         public static Boolean strToIntArray(string str, out Int32[] intArray)
@@ -317,8 +317,8 @@ namespace Utilities
             foreach (string s in tokenArray)
             {
                 Int32 int32;
-                Boolean stbConvergence = ctstr.strToInt(s, out int32);
-                if (stbConvergence)
+                Boolean parsed = ctstr.strToInt(s, out int32);
+                if (parsed)
                 {
                     numbers.Add(int32);
                 }
