@@ -32,43 +32,36 @@ namespace Utilities
         /* Bool conversions.   */
         public static int BoolToNumber(Boolean b)
         {
-            int i = b ? 1 : 0;
-            return i;
+            return b ? 1 : 0;
         }
         public static string BoolToNumberStr(Boolean b)
         {
-            string s = b ? "1" : "0";
-            return s;
+            return b ? "1" : "0";
         }
 
         public static Boolean BoolNumberStrToBool(string s)
         {
             int i;
             // Any integer other than 1, including 2 or -1, and any unparsable text give false.
-            Boolean b = ctstr.strToInt(s, out i) && (i == 1);
-            return b;
+            return ctstr.strToInt(s, out i) && (i == 1);
         }
         public static Boolean BoolNumberToBool(int i)
         {
-            Boolean b = (i == 1);
-            return b;
+            return (i == 1);
         }
 
         /* .NET string utilities    */
         public static int strCompare(string left, string right, Boolean ignoreCase)
         {
-            int code = String.Compare(left, right, ignoreCase);
-            return code;
+            return String.Compare(left, right, ignoreCase);
         }
         public static string strReplace(string _currentStr, string _searchStr, string _newValue)
         {
-            string replacedResult = _currentStr.Replace(_searchStr, _newValue);
-            return replacedResult;
+            return _currentStr.Replace(_searchStr, _newValue);
         }
         public static string strCopy(string str)
         {
-            string newStr = String.Copy(str);
-            return newStr;
+            return String.Copy(str);
         }
 
         /// <summary>
@@ -83,19 +76,16 @@ namespace Utilities
         /*  Returns the ZERO BASED location in str of character ch, -1 if not found */
         public static int strIndex(string str, char ch)
         {
-            int indexOfFirstOccurrence = str.IndexOf(ch);
-            return indexOfFirstOccurrence;
+            return str.IndexOf(ch);
         }
         /*  Works for any of the characters in the char array.  Returns ZERO BASED index or -1 for not found. */
         public static int strIndex(string str, char[] chs)
         {
-            int loc = str.IndexOfAny(chs);
-            return loc;
+            return str.IndexOfAny(chs);
         }
         public static int strIndex(string _target, string _seekStr)
         {
-            int index = _target.IndexOf(_seekStr);
-            return index;
+            return _target.IndexOf(_seekStr);
         }
         public static Boolean IsEmpty(string str)
         {
@@ -110,8 +100,7 @@ namespace Utilities
         public static Boolean IsInString(string str, char ch)
         {
             int codeLoc = str.IndexOf(ch);
-            Boolean gotcha = (codeLoc >= 0);
-            return gotcha;
+            return (codeLoc >= 0);
         }
         public static Boolean IsBinary(char c)
         {
@@ -177,8 +166,7 @@ namespace Utilities
         public static int StrCount(string str, char c)
         {
             int len = strLength(str);
-            int numOfChars = StrCount(str, c, len);
-            return numOfChars;
+            return StrCount(str, c, len);
         }
         public static int StrCount(string str, char c, int maxLen)
         {
@@ -205,19 +193,16 @@ namespace Utilities
 
         public static Boolean strIsStandardDelimeter(char ch)
         {
-            Boolean isDelimChar = IsInString(ctstr.stdDelimeterChars, ch);
-            return isDelimChar;
+            return IsInString(ctstr.stdDelimeterChars, ch);
         }
 
         public static Boolean strIsIntegerChar(char ch)
         {
-            Boolean isIntChar = IsInString(ctstr.stdIntChars, ch);
-            return isIntChar;
+            return IsInString(ctstr.stdIntChars, ch);
         }
         public static Boolean strIsRealChar(char ch)
         {
-            Boolean isRealChar = IsInString(ctstr.stdRealChars, ch);
-            return isRealChar;
+            return IsInString(ctstr.stdRealChars, ch);
         }
 
         public static int strLength(string str)
@@ -400,16 +385,14 @@ namespace Utilities
         {
             // At least four digits; values above 0xFFFF print more, for example 0x12345 gives
             // "12345".
-            string str = ui.ToString("X4");
-            return str;
+            return ui.ToString("X4");
         }
         /* HexStrToUint - return the uint representation of a hex numeric string */
         public static uint HexStrToUint(string str)
         {
             // Throws on empty or non-hex text and on values that overflow a uint, unlike the
             // TryParse-based converters above.
-            uint ui = uint.Parse(str, System.Globalization.NumberStyles.HexNumber);
-            return ui;
+            return uint.Parse(str, System.Globalization.NumberStyles.HexNumber);
         }
     }
 
