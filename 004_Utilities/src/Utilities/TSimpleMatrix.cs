@@ -187,62 +187,62 @@ namespace Utilities
 
         public static int DoolittleMethod(TSimpleMatrix<TComplex> A, TSimpleArray<TComplex> b, int _firstIndex)
         {
-            TComplex temp;
+            TComplex sum;
 
             for (int _K = _firstIndex; _K <= A.LastRowIndex; _K++)
             {
                 for (int _I = _firstIndex; _I < _K; _I++)
                 {
-                    temp = A.MakeCopy(A.initialValue);
+                    sum = A.MakeCopy(A.initialValue);
                     for (int _J = _firstIndex; _J < _I; _J++)
                     {
-                        TComplex tC1 = A.ValueAt(_I, _J) * A.ValueAt(_J, _K);
-                        temp = temp + tC1;
+                        TComplex term = A.ValueAt(_I, _J) * A.ValueAt(_J, _K);
+                        sum = sum + term;
                     }
-                    TComplex tC2 = A.ValueAt(_I, _K) - temp;
-                    A.SetValue(_I, _K, tC2);
+                    TComplex difference = A.ValueAt(_I, _K) - sum;
+                    A.SetValue(_I, _K, difference);
                 }
 
                 for (int _I = _K; _I <= A.LastRowIndex; _I++)
                 {
-                    temp = A.MakeCopy(A.initialValue);
+                    sum = A.MakeCopy(A.initialValue);
                     for (int _J = _firstIndex; _J < _K; _J++)
                     {
-                        TComplex tC1 = A.ValueAt(_I, _J) * A.ValueAt(_J, _K);
-                        temp = temp + tC1;
+                        TComplex term = A.ValueAt(_I, _J) * A.ValueAt(_J, _K);
+                        sum = sum + term;
                     }
-                    TComplex tC2 = A.ValueAt(_I, _K) - temp;
-                    A.SetValue(_I, _K, tC2);
+                    TComplex difference = A.ValueAt(_I, _K) - sum;
+                    A.SetValue(_I, _K, difference);
                 }
 
                 double maxValue = TComplex.ValueOfAbs(A.ValueAt(_K, _K));
-                int maxPivoting = _K;
+                int pivotRow = _K;
                 for (int _I = _K + 1; _I <= A.LastRowIndex; _I++)
                 {
                     double tempValue = TComplex.ValueOfAbs(A.ValueAt(_I, _K));
                     if (tempValue > maxValue)
                     {
                         maxValue = tempValue;
-                        maxPivoting = _I;
+                        pivotRow = _I;
                     }
                 }
 
-                if (maxPivoting != _K)
+                if (pivotRow != _K)
                 {
-                    A.SwapRowValues(maxPivoting, _K);
-                    TComplex TC3 = b[_K];
-                    b[_K] = b[maxPivoting];
-                    b[maxPivoting] = TC3;
+                    A.SwapRowValues(pivotRow, _K);
+                    TComplex swap = b[_K];
+                    b[_K] = b[pivotRow];
+                    b[pivotRow] = swap;
                 }
 
                 if (_K < A.LastRowIndex)
                 {
-                    TComplex tC0 = A.ValueAt(_K, _K);
-                    if (tC0 == 0.0) return 0;     // LU factorization failed
+                    TComplex pivot = A.ValueAt(_K, _K);
+                    if (pivot == 0.0) return 0;     // LU factorization failed
                     for (int _I = _K + 1; _I <= A.LastRowIndex; _I++)
                     {
-                        TComplex tC1 = A.ValueAt(_I, _K) / tC0;
-                        A.SetValue(_I, _K, tC1);
+                        TComplex multiplier = A.ValueAt(_I, _K) / pivot;
+                        A.SetValue(_I, _K, multiplier);
                     }
                 }
             }
@@ -259,8 +259,8 @@ namespace Utilities
                 temp = b[_I];
                 for (int _J = _I - 1; _J > _firstIndex - 1; _J--)
                 {
-                    TComplex tC1 = LU.ValueAt(_I, _J) * y[_J];
-                    temp -= tC1;
+                    TComplex term = LU.ValueAt(_I, _J) * y[_J];
+                    temp -= term;
                 }
                 y[_I] = temp;
             }
@@ -270,13 +270,13 @@ namespace Utilities
                 temp = y[_I];
                 for (int _J = _I + 1; _J <= LU.LastRowIndex; _J++)
                 {
-                    TComplex tC1 = LU.ValueAt(_I, _J) * x[_J];
-                    temp -= tC1;
+                    TComplex term = LU.ValueAt(_I, _J) * x[_J];
+                    temp -= term;
                 }
 
-                TComplex tC2 = LU.ValueAt(_I, _I);
-                if (tC2 == 0.0) x[_I] = new TComplex(0, 0);
-                else x[_I] = temp / tC2;
+                TComplex diagonal = LU.ValueAt(_I, _I);
+                if (diagonal == 0.0) x[_I] = new TComplex(0, 0);
+                else x[_I] = temp / diagonal;
             }
             return 1;   // solution has been obtained
         }
