@@ -10,9 +10,9 @@ namespace Utilities {
         /// </summary>
         private static TAxisInfoDialog myWin;
 
-        private readonly static TConvertDoubleControl axisMinFidget =
+        private readonly static TConvertDoubleControl axisMinimumConvert =
             new TConvertDoubleControl(0, 0, TConvertControlTest.CCTestNeither, TConvertControlScale.CCScaleDisabled, "TAxisInfo.maximum", null, null);
-        private readonly static TConvertDoubleControl axisMaxFidget =
+        private readonly static TConvertDoubleControl axisMaximumConvert =
             new TConvertDoubleControl(0, 0, TConvertControlTest.CCTestNeither, TConvertControlScale.CCScaleDisabled, "TAxisInfo.minimum", null, null);
 
         string helpFilename;
@@ -71,14 +71,14 @@ namespace Utilities {
 
             // Parses the minimum first; a failed conversion leaves the dialog open without
             // closing.
-            bool success = axisMinFidget.ConvertAndValidateDoubleInRange(ref minimum, axisMinimum.Text, this);
+            bool success = axisMinimumConvert.ConvertAndValidateDoubleInRange(ref minimum, axisMinimum.Text, this);
             if (!success)
                 return;  // bail out
             // A logarithmic axis needs a positive minimum, but only when automatic scaling is off.
             if (!autoScale && axisType == TAxisInfo.TAxisType.logarithmic && minimum <= 0.0) {
                 alertMsg = " Min must be bigger than zero for log scale.";
             } else {
-                success = axisMinFidget.ConvertAndValidateDoubleInRange(ref maximum, axisMaximum.Text, this);
+                success = axisMinimumConvert.ConvertAndValidateDoubleInRange(ref maximum, axisMaximum.Text, this);
                 if (!success)
                     return;  // bail out
                 // The range check is skipped under automatic scaling, so any parsed values are
