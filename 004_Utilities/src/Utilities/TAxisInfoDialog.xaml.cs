@@ -49,7 +49,7 @@ namespace Utilities {
                 newObj.title = myWin.titleControl.Text;
                 // Goes through the AutoScale and AxisType properties while other fields are set
                 // directly, so any logic behind those setters applies only to them.
-                newObj.AutoScale = (bool)(myWin.autoScalingControl.IsChecked ?? false);
+                newObj.AutoScale = myWin.autoScalingControl.IsChecked ?? false;
                 // Values come from the parsed fields set in okButton1_Click, not from the text
                 // boxes.
                 newObj.axisMinimum = myWin.minimum;
@@ -66,7 +66,7 @@ namespace Utilities {
         }
         private void okButton1_Click(object sender, RoutedEventArgs e) {
             string alertMsg = null;
-            autoScale = (bool)(autoScalingControl.IsChecked ?? false);
+            autoScale = autoScalingControl.IsChecked ?? false;
             axisType = (TAxisInfo.TAxisType)axisTypeCombo.SelectedIndex;
 
             // Parses the minimum first; a failed conversion leaves the dialog open without
