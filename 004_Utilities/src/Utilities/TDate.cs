@@ -34,7 +34,7 @@ namespace Utilities
 		/// <summary>
 		/// Day number as produced by Jday; 0 marks an invalid date.
 		/// </summary>
-		private int _date;
+		private int julnum;
 
 		#endregion
 
@@ -88,7 +88,7 @@ namespace Utilities
 
 		public bool IsLeapYear => IsLeap(Year);
 
-		public int Julnum { get => _date; set => _date = value; }
+		public int Julnum { get => julnum; set => julnum = value; }
 
 		public int Month
 		{
