@@ -86,9 +86,9 @@ namespace Utilities
 		public TAxisInfo()
 		{
 			InitializeOneData (defaultAxisInfoVersion,
-				defaultAxisTitle, true, 0, 0, true, true,
+				defaultAxisTitle, defaultAutoScale, defaultAxisMinimum, defaultAxisMaximum, defaultAutoMajorTics, defaultAutoMinorTics,
 				defaultMajorTics, defaultLinearMinorTics, 
-				true, false, TAxisType.linear, defaultNumberPrecision,
+				defaultDisplayMajorGrid, defaultDisplayMinorGrid, defaultAxisType, defaultNumberPrecision,
 				false, 0, 0, 0, 0, 0, 0, 0, 0, 
 				null);
 
@@ -113,10 +113,10 @@ namespace Utilities
 		{
 			InitializeOneData (defaultAxisInfoVersion,
 				_title, //given
-				true, 0, 0, true, true, //no data range has been assigned yet
+				defaultAutoScale, defaultAxisMinimum, defaultAxisMaximum, defaultAutoMajorTics, defaultAutoMinorTics, //no data range has been assigned yet
 				defaultMajorTics, 
 				defaultLinearMinorTics,
-				true, false, //grids are on
+				defaultDisplayMajorGrid, defaultDisplayMinorGrid, //grids are on
 				_axisType, //given
 				defaultNumberPrecision, 
 				false, 0, 0, //no data statistics have been computed yet
@@ -436,7 +436,7 @@ namespace Utilities
 
 			// Each decade has eight minor tics, one for each of 2 to 9, to match
 			// TGraphInfo.logMinor.
-			minorTics = 8;
+			minorTics = defaultLogarithmicMinorTics;
 			// One major tic per decade, rounded to the nearest whole number.
 			double temp = log10Range + 0.5;
 			majorTics = (int)temp; 
