@@ -369,7 +369,7 @@ namespace Utilities
             // cannot tell it apart from a stored entry.
             if (NumberOfEntries <= 0) return InitialValue;
             // The entry is read before RemoveAt, because LastIndex drops by one after removal.
-            T obj = (T)this[LastIndex];
+            T obj = this[LastIndex];
             items.RemoveAt(LastIndex);
             return obj;
         }
@@ -383,7 +383,7 @@ namespace Utilities
         {
             // Same empty rule as Pop. Removing index 0 shifts every remaining entry down by one.
             if (NumberOfEntries <= 0) return InitialValue;
-            T obj = (T)this[FirstIndex];
+            T obj = this[FirstIndex];
             items.RemoveAt(FirstIndex);
             return obj;
         }
