@@ -51,8 +51,7 @@ namespace Utilities
 	    {
             // The initial value 0 is what Pop, FifoPop, Min and Max return when the array is
             // empty.
-            TSimpleArray<int> obj = new TSimpleArray<int>(0, 0, true, IntCompareFunction);
-            return obj;
+            return new TSimpleArray<int>(0, 0, true, IntCompareFunction);
         }
 
         /// <summary>
@@ -61,8 +60,7 @@ namespace Utilities
         /// <returns>An empty double array.</returns>
 	    public static TSimpleArray<double> DoubleDefaultArray()
 	    {
-            TSimpleArray<double> obj = new TSimpleArray<double>(0, 0.0, true, DoubleCompareFunction);
-            return obj;
+            return new TSimpleArray<double>(0, 0.0, true, DoubleCompareFunction);
         }
 
         /// <summary>

@@ -67,8 +67,7 @@ namespace Utilities
 			{
 				// Day number of the last day of the previous year, so 1 January gives 1.
 				int tmpDate = Jday(12, 31, Year - 1);
-				int retVal = Julnum - tmpDate;
-				return retVal;
+				return Julnum - tmpDate;
 			}
 		}
 
@@ -105,8 +104,7 @@ namespace Utilities
 			get
 			{
 				// Gives 1 for Monday through 7 for Sunday; Julnum 2451605 (1 March 2000) gives 3.
-				int retVal = ((Julnum + 1) % 7 + 6) % 7 + 1;
-				return retVal;
+				return ((Julnum + 1) % 7 + 6) % 7 + 1;
 			}
 		}
 
@@ -177,7 +175,7 @@ namespace Utilities
 
 		public bool IsValid() { return Julnum > 0; }
 
-		public TDate Max(TDate dt) { var retVal = new TDate(dt.Julnum > Julnum ? dt : this); return retVal; }
+		public TDate Max(TDate dt) { return new TDate(dt.Julnum > Julnum ? dt : this); }
 
 		/// <summary>
 		/// Inverse of Jday. The months come out March-based and are shifted back to 1..12, moving
@@ -206,8 +204,7 @@ namespace Utilities
 
 		public TDate Min(TDate dt)
 		{
-			var retVal = new TDate(dt.Julnum < Julnum ? dt : this);
-			return retVal;
+			return new TDate(dt.Julnum < Julnum ? dt : this);
 		}
 
 		public string NameOfDay() { return DayName(WeekDay); }
@@ -228,16 +225,14 @@ namespace Utilities
 			else
 				todaysDow -= desiredDayOfWeek;
 			days -= todaysDow;
-			var retVal = new TDate(days);
-			return retVal;
+			return new TDate(days);
 		}
 
 		public TDate Previous(string dayName)
 		{
 			int dayOfWeek = DayOfWeek(dayName);
 			if (!IsDayOfWeekValid(dayOfWeek)) return null;
-			TDate retVal = Previous(dayOfWeek);
-			return retVal;
+			return Previous(dayOfWeek);
 		}
 
 		#endregion
@@ -255,7 +250,7 @@ namespace Utilities
 
 		public static int DaysInYear(int year) { return IsLeap(year) ? 366 : 365; }
 
-		public static string DayName(int weekDayNumber) { string retVal = IsDayOfWeekValid(weekDayNumber) ? dayNames[weekDayNumber - 1] : null; return retVal; }
+		public static string DayName(int weekDayNumber) { return IsDayOfWeekValid(weekDayNumber) ? dayNames[weekDayNumber - 1] : null; }
 
 		public static int DayOfWeek(string nameOfDay)
 		{

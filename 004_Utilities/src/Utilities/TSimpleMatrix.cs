@@ -59,8 +59,7 @@ namespace Utilities
         public _ElementType MakeCopy(_ElementType _val)
         {
             Type t = typeof(_ElementType);
-            _ElementType rT = (_ElementType)t.GetConstructor(new Type[] { typeof(_ElementType) }).Invoke(new object[] { _val });
-            return rT;
+            return (_ElementType)t.GetConstructor(new Type[] { typeof(_ElementType) }).Invoke(new object[] { _val });
         }
 
 
@@ -169,8 +168,7 @@ namespace Utilities
         public _ElementType ValueAt(int rowIndex, int colIndex)
         {
             ArrayList rList = (ArrayList)this.theList[rowIndex];
-            _ElementType t = (_ElementType)rList[colIndex];
-            return t;
+            return (_ElementType)rList[colIndex];
         }
 
         public void SetValue(int rowIndex, int colIndex, _ElementType value)

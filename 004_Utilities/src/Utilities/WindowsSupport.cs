@@ -77,8 +77,7 @@ namespace Utilities
         public static bool ShiftKeyIsPressed()
         {
             // Also true when other modifiers are held together with Shift.
-            bool shiftKeyPressed = ((Keyboard.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift);
-            return shiftKeyPressed;
+            return ((Keyboard.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift);
         }
         
         public static void SetupComboBox(System.Windows.Controls.ComboBox cb, string[] valueStrings, int selectedIndex)
@@ -109,8 +108,7 @@ namespace Utilities
             // Requires a selection whose item carries an int Tag, as set by AddComboItem. No
             // selection, or a SetupComboBox item with its null Tag, throws.
             ComboBoxItem cbi = (ComboBoxItem)cb.SelectedItem;
-            int itemValue = (int)cbi.Tag;
-            return itemValue;
+            return (int)cbi.Tag;
         }
 
         public static void DrawPolygon(DrawingContext dc, Pen p, Brush b, Point[] points, int numberOfPoints)
@@ -240,8 +238,7 @@ namespace Utilities
             // (200,250,200,100).
             double left = _center.X - w / 2.0;
             double top = _center.Y - h / 2.0;
-            Rect bmpRect = new Rect(left, top, w, h);
-            return bmpRect;
+            return new Rect(left, top, w, h);
         }
 
         /// <summary>

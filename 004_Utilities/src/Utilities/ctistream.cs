@@ -122,7 +122,6 @@ public class ctistream
     {
        int    count   = 0;
        char   ch;
-       string retstr;
        
        SkipWhiteSpace ();
 
@@ -147,8 +146,7 @@ public class ctistream
        {
        }
 
-       retstr = new string (readBuffer,0,count);
-       return retstr;
+       return new string (readBuffer,0,count);
     }
 
     public void  Peek (out char ch)
