@@ -143,9 +143,7 @@ namespace Utilities
             compareFunction = sa.compareFunction;
             for (int i = sa.FirstIndex; i <= sa.LastIndex; i++)
             {
-                T temp = sa[i];
-                T copyTemp = CopyT(temp);
-                items[i] = copyTemp;
+                items[i] = CopyT(sa[i]);
             }
         }
 
@@ -191,8 +189,7 @@ namespace Utilities
             // With _entries 0, LastIndex is -1, so no entry is filled.
             for (int i = FirstIndex; i <= LastIndex; i++)
             {
-                T temp = CopyT(_initialValue);
-                items[i] = temp;
+                items[i] = CopyT(_initialValue);
             }
         }
 
@@ -336,8 +333,7 @@ namespace Utilities
             {
                 // Every new slot gets its own copy of val. Example: with 3 entries, Extend(5, v)
                 // pushes two copies, at indexes 3 and 4.
-                T t = CopyT(val);
-                Push(t);
+                Push(CopyT(val));
             }
         }
 

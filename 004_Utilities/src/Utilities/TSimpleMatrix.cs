@@ -28,8 +28,7 @@ namespace Utilities
                 for (; col <= mat.LastColumnIndex; col++)
                 {
                     _ElementType t = (_ElementType)rowList[col];
-                    _ElementType newT = MakeCopy(t);
-                    newRowList[col] = newT;
+                    newRowList[col] = MakeCopy(t);
                 }
                 theList[row] = newRowList;
             }
@@ -49,8 +48,7 @@ namespace Utilities
                 int col = 0;
                 for (; col < _columns; col++)
                 {
-                    _ElementType newT = MakeCopy(_initialValue);
-                    rowList[col] = newT;
+                    rowList[col] = MakeCopy(_initialValue);
                 }
                 theList[row] = rowList;
             }
@@ -81,8 +79,7 @@ namespace Utilities
                     ArrayList rList = (ArrayList)theList[row];
                     for (int col = firstNewCol; col <= lastNewCol; col++)
                     {
-                        _ElementType newT = MakeCopy(_value);
-                        rList.Add(newT);
+                        rList.Add(MakeCopy(_value));
                     }
                 }
             }
@@ -94,8 +91,7 @@ namespace Utilities
                     ArrayList rowList = ArrayListHelper.MakeArrayList(Math.Max(NumberOfColumns, lastNewCol + 1));
                     for (int col = FirstColumnIndex; col <= lastNewCol; col++)
                     {
-                        _ElementType newT = MakeCopy(_value);
-                        rowList[col] = newT;
+                        rowList[col] = MakeCopy(_value);
                     }
                     theList.Add(rowList);
                 }
