@@ -86,10 +86,10 @@ namespace Utilities {
         /// </summary>
         /// <param name="B">Right hand side of the equation system.</param>
         static double[] GetFirstControlPoints(double[] B) {
-            // Despite the name this is the segment count n, the number of unknowns.
-            int NumberOfKnots = B.Length;
-            double[] A = new double[NumberOfKnots];
-            double[] C = new double[NumberOfKnots];
+            // n is the segment count, the number of unknowns.
+            int n = B.Length;
+            double[] A = new double[n];
+            double[] C = new double[n];
             double b = 2.0;
 
             // Forward sweep of the Thomas algorithm with diagonal 2 on the first row, 4 inside and
@@ -97,16 +97,16 @@ namespace Utilities {
             // side and the eliminated coefficients.
             A[0] = B[0] / b;
 
-            for (int i = 1; i < NumberOfKnots; ++i) {
+            for (int i = 1; i < n; ++i) {
                 C[i] = 1 / b;
-                b = (i < NumberOfKnots - 1 ? 4.0 : 3.5) - C[i];
+                b = (i < n - 1 ? 4.0 : 3.5) - C[i];
                 A[i] = (B[i] - A[i - 1]) / b;
             }
 
             // Back substitution must run from the end towards index 0 because each entry needs the
             // already finished one after it.
-            for (int i = 1; i < NumberOfKnots; ++i)
-                A[NumberOfKnots - i - 1] -= C[NumberOfKnots - i] * A[NumberOfKnots - i];  // Backward Substitution
+            for (int i = 1; i < n; ++i)
+                A[n - i - 1] -= C[n - i] * A[n - i];  // Backward Substitution
 
             return A;
         }
