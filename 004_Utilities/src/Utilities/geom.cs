@@ -235,8 +235,7 @@ namespace Utilities
 			double cross = dx1 * dy2 - dy1 * dx2;	// Cross Product: a x b = |a| * |b| * sin(t) * n.  t is angle from a to b, n is unit vector perpendicular to both vectors.
 													// In this case, if z is positive, then the angle of the arc formed by the three points is clockwise.
 													// If the given vectors were in 3-space, the direction of n would be in -z. Since this is a 2-space problem, however, the direction of n is +z.
-			bool isClockwise = (cross >= 0.0);
-			return isClockwise;
+			return (cross >= 0.0);
 		}
 
 		/// <summary>
@@ -255,8 +254,7 @@ namespace Utilities
 				angle2 = 360.0 - angle2;
 
 			double totalAngle = angle1 + angle2;
-			bool isLargeArc = (totalAngle >= 180.0);
-			return isLargeArc;
+			return (totalAngle >= 180.0);
 		}
 
 		/// <summary>
