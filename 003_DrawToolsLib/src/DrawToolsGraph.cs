@@ -124,10 +124,10 @@ public TComplex CircuitVoltage( TBasicObject obj, int nodeIndex ) {
 /// Linear search by node id, so building a graph calls this once per added node and grows with the
 /// square of the node count.
 /// </summary>
-int FindAListNodeIndex( TBasicObjectId A ) {
+int FindAListNodeIndex( TBasicObjectId nodeId ) {
     for ( int i = 0; i < this.adjacencyList.NumberOfEntries; i++ ) {
         TAdjacencyList aList = this.adjacencyList[ i ];
-        if ( aList.BasicObjectNodeId == A ) return i;
+        if ( aList.BasicObjectNodeId == nodeId ) return i;
     }
     return -1;
 }
@@ -712,21 +712,21 @@ public int AddNode( TBasicObject obj, TBasicObjectId nodeId ) {
 }
 // add directed arc between two nodes
 public void AddArc( TBasicObjectId from, TBasicObjectId to, TBasicObject obj, int signFromTo, int signToFrom ) {
-    int AFrom = AddNode( obj, from );
-    int ATo = AddNode( obj, to );
-    // add arc from AFrom to ATo
-    TAdjacencyList aFromNodeList = this.ValueOfAdjacencyList( AFrom ); // add arc to AFrom
-    TAdjacencyList aToNodeList   = this.ValueOfAdjacencyList( ATo );   // add arc from ATo
+    int fromIndex = AddNode( obj, from );
+    int toIndex = AddNode( obj, to );
+    // add arc from fromIndex to toIndex
+    TAdjacencyList aFromNodeList = this.ValueOfAdjacencyList( fromIndex ); // add arc to fromIndex
+    TAdjacencyList aToNodeList   = this.ValueOfAdjacencyList( toIndex );   // add arc from toIndex
 
     int elementIndex = aFromNodeList.FindElement( obj );
     if ( elementIndex == -1 ) {
         // add element to fromNode
-        int result = aFromNodeList.AddElement( ATo, obj, signFromTo );
+        int result = aFromNodeList.AddElement( toIndex, obj, signFromTo );
     }
     elementIndex = aToNodeList.FindElement( obj );
     if ( elementIndex == -1 ) {
         // add element to aToNodeList
-        int result = aToNodeList.AddElement( AFrom, obj, signToFrom );
+        int result = aToNodeList.AddElement( fromIndex, obj, signToFrom );
     }
 }
 /// <summary>

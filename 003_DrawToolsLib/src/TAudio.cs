@@ -27,7 +27,7 @@ namespace DrawToolsLib
         /// <summary>
         /// The copy keeps the audio type of the source.
         /// </summary>
-        private TAudio(TAudio A) : base(A) {  Initialise(A.AudioType); }
+        private TAudio(TAudio other) : base(other) {  Initialise(other.AudioType); }
         private void Initialise(TAudioType _audioType) { AudioType = _audioType; }
         public override TBasicObject CopyOf() { return new TAudio(this); }
 

@@ -134,15 +134,15 @@ namespace DrawToolsLib
    	// Methods
    	//
    	//
-   	void xInitPrivate(TVersionNumber A,TProtection B,TDate C , TGridInfo D, TFontStoreReference E)
+   	void xInitPrivate(TVersionNumber version,TProtection protection,TDate date , TGridInfo gridInfo, TFontStoreReference fontStoreRef)
       {
          // Every value is copied, so the settings never share mutable state with the caller or the
          // source object.
-         Version = new TVersionNumber(A);
-         Protection = B;
-         Date = new TDate(C);
-         GridInfo = new TGridInfo(D);
-         CurrentFontStoreRef = new TFontStoreReference(E);
+         Version = new TVersionNumber(version);
+         Protection = protection;
+         Date = new TDate(date);
+         GridInfo = new TGridInfo(gridInfo);
+         CurrentFontStoreRef = new TFontStoreReference(fontStoreRef);
       }
    	// Polymorphic copy
 		public override TBasicObject CopyOf()

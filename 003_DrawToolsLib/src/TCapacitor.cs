@@ -50,9 +50,9 @@ namespace DrawToolsLib
         {
             xInitPrivate(c.CapacitorType);
         }
-        void xInitPrivate(TCapacitorType A)
+        void xInitPrivate(TCapacitorType capacitorType)
         {
-            CapacitorType = A;
+            CapacitorType = capacitorType;
         }
 
         // Polymorphic copy

@@ -75,15 +75,15 @@ namespace DrawToolsLib
         }
 
         // Private copy constructor
-        TCustomSymbol(TCustomSymbol A) : base(A)
+        TCustomSymbol(TCustomSymbol other) : base(other)
         {
-            TBasicObjects OSOC = new TBasicObjects();
-            TBasicObjects CSOC = new TBasicObjects();
+            TBasicObjects originalCopy = new TBasicObjects();
+            TBasicObjects currentCopy = new TBasicObjects();
             // Deep copies, so the copy and the source never share sub-objects and transforming one
             // leaves the other as it was.
-            OSOC.DeepDeepCopy(A.OriginalSubObjects);
-            CSOC.DeepDeepCopy(A.CurrentSubObjects);
-            xInitPrivate(A.TypeChar, OSOC, CSOC);
+            originalCopy.DeepDeepCopy(other.OriginalSubObjects);
+            currentCopy.DeepDeepCopy(other.CurrentSubObjects);
+            xInitPrivate(other.TypeChar, originalCopy, currentCopy);
 
             // Both calls refresh only CurrentSubObjects, because the override ignores its
             // argument.
@@ -91,12 +91,12 @@ namespace DrawToolsLib
             UpdateConnectionLocations(CurrentSubObjects);
             ResetBounds();
         }
-        void xInitPrivate(char A, TBasicObjects B, TBasicObjects C)
+        void xInitPrivate(char typeChar, TBasicObjects originalSubObjects, TBasicObjects currentSubObjects)
         {
-            this.OriginalSubObjects = B;
-            this.CurrentSubObjects = C;
+            this.OriginalSubObjects = originalSubObjects;
+            this.CurrentSubObjects = currentSubObjects;
             // Set last: its setter redraws the symbol, which needs the sub-objects.
-            this.TypeChar = A;
+            this.TypeChar = typeChar;
         }
 
         // Polymorphic copy
@@ -120,8 +120,8 @@ namespace DrawToolsLib
                 m_typeChar = value;
                 // Reading and writing DeviceId back makes its setter run again with the new type
                 // char in place.
-                int A = DeviceId;
-                DeviceId = A;
+                int deviceId = DeviceId;
+                DeviceId = deviceId;
                 RefreshDrawing();
             }
         }
@@ -239,11 +239,11 @@ namespace DrawToolsLib
         {
             if (CurrentSubObjects == null)
                 return (false);
-            foreach (TBasicObject OBJ in CurrentSubObjects)
+            foreach (TBasicObject obj in CurrentSubObjects)
             {
                 // Connectors are never drawn; they only mark node positions.
-                if (OBJ.ObjectType != TObjectTypeEnum.connectorObject)
-                    OBJ.Draw(dc);
+                if (obj.ObjectType != TObjectTypeEnum.connectorObject)
+                    obj.Draw(dc);
             }
             return (true);
         }
@@ -342,8 +342,8 @@ namespace DrawToolsLib
             // UpdateNodes changes nothing when no nodes exist, and it assumes at least as many
             // nodes as there are connectors.
             UpdateNodes();
-            foreach (TBasicObject OBJ in CurrentSubObjects)
-                OBJ.RefreshDrawing();
+            foreach (TBasicObject obj in CurrentSubObjects)
+                obj.RefreshDrawing();
             ResetBounds();
         }
         //

@@ -66,11 +66,11 @@ namespace DrawToolsLib
     /// <summary>
     /// Copy constructor.
     /// </summary>
-    /// <param name="A"></param>
-    private TTerminal(TTerminal A) :
-        base(A)
+    /// <param name="other"></param>
+    private TTerminal(TTerminal other) :
+        base(other)
     {
-      Initialize(A.TerminalType);
+      Initialize(other.TerminalType);
     }
     private void Initialize(TTerminalType _terminalType)
     {
