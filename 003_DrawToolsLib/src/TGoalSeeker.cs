@@ -677,21 +677,21 @@ namespace DrawToolsLib
 			case TGoalSeekerValueType.currentPhaseInDegrees:
 			case TGoalSeekerValueType.impedancePhaseInDegrees:
 			case TGoalSeekerValueType.powerPhaseInDegrees:
-				double junk1 = 0.0;
-				double junk2 = 0.0;
-				c.MagnitudeAndAngleOf( ref junk1, ref junk2,
+				double magnitude = 0.0;
+				double angle = 0.0;
+				c.MagnitudeAndAngleOf( ref magnitude, ref angle,
 				   TComplex.TAngleType.angleInDegrees );
-				result = junk2;
+				result = angle;
 				break;
 			case TGoalSeekerValueType.voltagePhaseInRadians:
 			case TGoalSeekerValueType.currentPhaseInRadians:
 			case TGoalSeekerValueType.impedancePhaseInRadians:
 			case TGoalSeekerValueType.powerPhaseInRadians:
-				junk1 = 0.0;
-				junk2 = 0.0;
-				c.MagnitudeAndAngleOf( ref junk1, ref junk2,
+				magnitude = 0.0;
+				angle = 0.0;
+				c.MagnitudeAndAngleOf( ref magnitude, ref angle,
 				   TComplex.TAngleType.angleInRadians );
-				result = junk2;
+				result = angle;
 				break;
 			case TGoalSeekerValueType.voltageRealPhasor:
 			case TGoalSeekerValueType.currentRealPhasor:
