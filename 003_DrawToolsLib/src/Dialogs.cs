@@ -30,9 +30,9 @@ namespace DrawToolsLib
         public delegate void DialogDelegateProcedure(TBasicObject oldObj, ref TBasicObject newObj);
 
         /// <summary>
-        /// One slot per dialog, indexed by TDialogEnum; 17 matches NumberOfDialogs. Slots stay null
+        /// One slot per dialog, indexed by TDialogEnum, with NumberOfDialogs slots. Slots stay null
         /// until registered.
         /// </summary>
-        public static DialogDelegateProcedure[] DialogDelegateArray = new DialogDelegateProcedure[17];
+        public static DialogDelegateProcedure[] DialogDelegateArray = new DialogDelegateProcedure[(int)TDialogEnum.NumberOfDialogs];
     }
 }

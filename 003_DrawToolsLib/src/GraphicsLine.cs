@@ -666,7 +666,7 @@ namespace DrawToolsLib
             // replacement.
             TBasicObject tobj = this;
             TBasicObject tobjnew = null;
-            Dialogs.DialogDelegateArray[0](tobj, ref tobjnew);
+            Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditLine](tobj, ref tobjnew);
             newObj = tobjnew;
         }
     }

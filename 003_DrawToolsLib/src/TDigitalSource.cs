@@ -341,11 +341,11 @@ namespace DrawToolsLib
             TBasicObject _newObj = null;
             if (SourceType == TDigitalSourceType.clock)
             {
-                Dialogs.DialogDelegateArray[13].Invoke(this, ref _newObj);
+                Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditDigitalClock].Invoke(this, ref _newObj);
             }
             else
             {
-                Dialogs.DialogDelegateArray[2].Invoke(this, ref _newObj);
+                Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditDevice].Invoke(this, ref _newObj);
             }
             newObj = _newObj;
         }

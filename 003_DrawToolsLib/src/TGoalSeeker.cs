@@ -494,7 +494,7 @@ namespace DrawToolsLib
 			TBasicObject theNewObj = null;
 			// Slot 10 of the dialog table handles this object type; newObj stays null if the
 			// dialog does not produce a replacement.
-			Dialogs.DialogDelegateArray[10]( oldObj, ref theNewObj );
+			Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditGoalSeeker]( oldObj, ref theNewObj );
 			newObj = theNewObj;
 		}
 

@@ -488,12 +488,12 @@ namespace DrawToolsLib
             TBasicObject    newTBasicObject     = null;
 
             if ( InductorType == TInductor.TInductorType.inductorTransformer ) {
-                // Transformers use dialog delegate 4 and all other inductor types use delegate 2.
+                // Transformers use the EditTransformer dialog and all other inductor types use EditDevice.
                 // newObj stays null if the dialog does not set it.
-                Dialogs.DialogDelegateArray[4].Invoke ( nowObj, ref newTBasicObject );
+                Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditTransformer].Invoke ( nowObj, ref newTBasicObject );
             }
             else {
-                Dialogs.DialogDelegateArray[2].Invoke ( nowObj, ref newTBasicObject );
+                Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditDevice].Invoke ( nowObj, ref newTBasicObject );
             }
 
             newObj = newTBasicObject;

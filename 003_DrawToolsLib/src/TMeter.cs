@@ -379,7 +379,7 @@ namespace DrawToolsLib
             TBasicObject output = null;
             // Slot 7 of the dialog table handles meter editing; output stays null if the dialog
             // produces no new object.
-            Dialogs.DialogDelegateArray[7](input, ref output);
+            Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditMeter](input, ref output);
             newObj = output;
         }
 

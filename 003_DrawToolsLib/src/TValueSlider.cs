@@ -448,7 +448,7 @@ namespace DrawToolsLib
         {
             TBasicObject ovsNew = this;
             TBasicObject ovsRes = null;
-            Dialogs.DialogDelegateArray[9](ovsNew, ref ovsRes);
+            Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditValueSlider](ovsNew, ref ovsRes);
             newObj = ovsRes;
         }
 
