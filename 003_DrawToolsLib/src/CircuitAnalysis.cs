@@ -1038,8 +1038,8 @@ namespace DrawToolsLib
             CTLogFile log;
             int count;
             TBasicObjects localBasicObjects;
-            string htmlMesssage;
-            TBasicAnalogObject gamObj, yObj, yObj2;
+            string errorMessage;
+            TBasicAnalogObject xObj, yObj, yObj2;
             TGoalSeeker goalSeeker;
             double value;
             MessageBoxResult result0;
@@ -1094,8 +1094,8 @@ namespace DrawToolsLib
                 CheckForDisconnectedElements(dc, ref ok);
                 if (ok)
                 {
-                    htmlMesssage = null;
-                    gamObj = null;
+                    errorMessage = null;
+                    xObj = null;
                     yObj = null;
                     yObj2 = null;
                     // A goal seeker stored in globals is resolved to its X device and Y devices.
@@ -1105,37 +1105,37 @@ namespace DrawToolsLib
                     if (!test)
                     {
                         goalSeeker = (TGoalSeeker)globals.globalPostAnalyseGoalSeekerObject;
-                        gamObj = dc.FindObject(goalSeeker.XObjectTypeWithConversion, goalSeeker.XDeviceId);
-                        if (gamObj == null)
+                        xObj = dc.FindObject(goalSeeker.XObjectTypeWithConversion, goalSeeker.XDeviceId);
+                        if (xObj == null)
                         {
-                            htmlMesssage = "Goal Seeker X device error, device Id: " + goalSeeker.XDeviceIdStr;
+                            errorMessage = "Goal Seeker X device error, device Id: " + goalSeeker.XDeviceIdStr;
                         }
                         else
                         {
                             yObj = dc.FindObject(goalSeeker.YObjectTypeWithConversion, goalSeeker.YDeviceId1);
                             if (yObj == null)
                             {
-                                htmlMesssage = "Goal Seeker Y deviceDrawingCanvas error on device 1, device Id: " + goalSeeker.YDeviceIdStr1;
+                                errorMessage = "Goal Seeker Y deviceDrawingCanvas error on device 1, device Id: " + goalSeeker.YDeviceIdStr1;
                             }
                             else if (goalSeeker.IsTerminalToTerminalYObject)
                             {
                                 yObj2 = dc.FindObject(goalSeeker.YObjectTypeWithConversion, goalSeeker.YDeviceId2);
                                 if (yObj2 == null)
                                 {
-                                    htmlMesssage = "Goal Seeker Y device error on device 2, device Id: " + goalSeeker.YDeviceId2;
+                                    errorMessage = "Goal Seeker Y device error on device 2, device Id: " + goalSeeker.YDeviceId2;
                                 }
                             }
                         }
-                        if (htmlMesssage == null)
+                        if (errorMessage == null)
                         {
-                            value = TValueSlider.GetTargetDeviceValue(gamObj, goalSeeker.XObjectType,
+                            value = TValueSlider.GetTargetDeviceValue(xObj, goalSeeker.XObjectType,
                                 goalSeeker.XObjectValueType);
                             goalSeeker.Init(value);
                         }
                         else
                         {
                             result0 = MessageBox.Show(globals.mainWindow,
-                                htmlMesssage, "Goal Seeker",
+                                errorMessage, "Goal Seeker",
                                     MessageBoxButton.OK, MessageBoxImage.Exclamation, MessageBoxResult.Yes);
                             globals.globalPostAnalyseGoalSeekerObject = null;
                         }
@@ -1201,7 +1201,7 @@ namespace DrawToolsLib
                         log.AddLine(TGoalSeeker.csvLogHeader);
                         log.AddLine(goalSeeker.CsvLog);
                         value = goalSeeker.XValue;
-                        TValueSlider.SetTargetDeviceValue(gamObj, goalSeeker.XObjectTypeWithConversion,
+                        TValueSlider.SetTargetDeviceValue(xObj, goalSeeker.XObjectTypeWithConversion,
                             goalSeeker.XObjectValueType, value);
                         test = !(goalSeeker.XObjectType == TObjectTypeEnum.sourceObject &&
                             goalSeeker.XObjectValueType == TObjectValueType.frequencyValueType);

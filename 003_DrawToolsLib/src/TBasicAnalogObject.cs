@@ -607,15 +607,15 @@ namespace DrawToolsLib {
         /// stay valid after the outline is rebuilt.
         /// </summary>
         public virtual void AlignNodeIdsToOldObj(TBasicAnalogObject oldObj) {
-            var yObjNodes = oldObj.Nodes;
-            var nObjNodes = nodes;
-            var nRynObj = yObjNodes.NumberOfObjects;
-            var nRnObj = nObjNodes.NumberOfObjects;
-            var numberToCopy = nRnObj <= nRynObj ?  nRnObj : nRynObj;
+            var oldNodes = oldObj.Nodes;
+            var newNodes = nodes;
+            var oldCount = oldNodes.NumberOfObjects;
+            var newCount = newNodes.NumberOfObjects;
+            var numberToCopy = newCount <= oldCount ?  newCount : oldCount;
             for(var k = 0; k < numberToCopy; ++k) {
-                var oldNode = (TNode)yObjNodes[yObjNodes.FirstIndex + k];
+                var oldNode = (TNode)oldNodes[oldNodes.FirstIndex + k];
                 var oldId = oldNode.ObjectId;
-                var thisNode = (TNode) nObjNodes[nObjNodes.FirstIndex + k];
+                var thisNode = (TNode) newNodes[newNodes.FirstIndex + k];
                 thisNode.ObjectId = oldId;
             }
         }
