@@ -25,7 +25,7 @@ namespace DrawToolsLib
         public TIsNearType nearType;
         public int insertAtIndex = 0;
 
-        private TBasicObject wovertex = null;
+        private TBasicObject nearVertex = null;
         public TWireIsNearData()
         {
         }
@@ -37,7 +37,7 @@ namespace DrawToolsLib
         {
             TBasicObjects branches = wire.Vertices;
             nearType = type;
-            wovertex = null;
+            nearVertex = null;
             switch (type)
             {
                 case TIsNearType.isFirstVertexForWire:
@@ -60,7 +60,7 @@ namespace DrawToolsLib
                     insertAtIndex = index;
                     // The vertex itself is kept only for this case; every other case clears it
                     // above.
-                    wovertex = branches[index];
+                    nearVertex = branches[index];
                     break;
             }
         }
@@ -141,7 +141,7 @@ namespace DrawToolsLib
         /// Shared by every wire and overwritten by each IsNear call that finds a near point, so
         /// read it right after that call.
         /// </summary>
-        public static TWireIsNearData WOIsNearData = new TWireIsNearData();
+        public static TWireIsNearData LastIsNearData = new TWireIsNearData();
 
 
         // constructors
@@ -507,7 +507,7 @@ namespace DrawToolsLib
             RefreshDrawing();
         }
 
-        HitResultsStruct ZZHitTestInternalSegments(Point point)
+        HitResultsStruct HitTestSegments(Point point)
         {
             bool hit;
             Pen mypen = new Pen(Brushes.Black, LineHitTestWidth);
@@ -548,7 +548,7 @@ namespace DrawToolsLib
                     if (GetHandleRectangle(handle).Contains(point)) return MakeHitHandleResults(this, handle);
                 }
             }
-            HitResultsStruct hrs = ZZHitTestInternalSegments(point);
+            HitResultsStruct hrs = HitTestSegments(point);
             if (hrs.IsHitOnObject()) return hrs;
 
             return MakeNoHitResults();
@@ -607,7 +607,7 @@ namespace DrawToolsLib
 
         public override bool Contains(Point point)
         {
-            return (ZZHitTestInternalSegments(point).hitResult != HitTestEnum.NoHit);
+            return (HitTestSegments(point).hitResult != HitTestEnum.NoHit);
         }
 
         public override System.Windows.Input.Cursor GetHandleCursor(HitResultsStruct hrs)
@@ -694,7 +694,7 @@ namespace DrawToolsLib
                 bool r = vertices.IsNear(point, out vertexM);
                 if (r)
                 {
-                    WOIsNearData.Set(TWireIsNearData.TIsNearType.isNearVertix, vertexM, this);
+                    LastIsNearData.Set(TWireIsNearData.TIsNearType.isNearVertix, vertexM, this);
                     nearResults.Set(TNearType.NearVertex, this, vertices[vertexM]);
                     return;
                 }
@@ -704,15 +704,15 @@ namespace DrawToolsLib
             {
                 if (geom.IsNearLine(startPoint, endPoint, point, wireClickWidth))
                 {
-                    WOIsNearData.Set(TWireIsNearData.TIsNearType.isFirstVertexForWire, 0, this);
+                    LastIsNearData.Set(TWireIsNearData.TIsNearType.isFirstVertexForWire, 0, this);
                     nearResults.Set(TNearType.NearObject, this, null);
                     return;
                 }
             }
             else
             {
-                Point wov1 = geom.Copy(startPoint);
-                Point wov2;
+                Point segmentStart = geom.Copy(startPoint);
+                Point segmentEnd;
 
                 // i is the index of the vertex that ends the segment just tested, so i == 0 means
                 // the first segment from the start point.
@@ -720,30 +720,30 @@ namespace DrawToolsLib
                 foreach (TBasicObject obj in vertices)
                 {
                     i++;
-                    wov2 = obj.Anchor;
+                    segmentEnd = obj.Anchor;
 
-                    if (geom.IsNearLine(wov1, wov2, point, wireClickWidth))
+                    if (geom.IsNearLine(segmentStart, segmentEnd, point, wireClickWidth))
                     {
                         if (i == 0)
                         {
-                            WOIsNearData.Set(TWireIsNearData.TIsNearType.isBetweenStartAndFirstVertex, 0, this);
+                            LastIsNearData.Set(TWireIsNearData.TIsNearType.isBetweenStartAndFirstVertex, 0, this);
                             nearResults.Set(TNearType.NearLineStart, this, null);
                         }
                         else
                         {
-                            WOIsNearData.Set(TWireIsNearData.TIsNearType.isBetweenInsideVertices, i, this);
+                            LastIsNearData.Set(TWireIsNearData.TIsNearType.isBetweenInsideVertices, i, this);
                             nearResults.Set(TNearType.NearLineMid, this, (TBasicObject)this.Vertices[i]);
                         }
                         return;
                     }
-                    wov1 = wov2;
+                    segmentStart = segmentEnd;
                 }
 
                 // The last segment runs from the final vertex to the end point.
-                wov2 = endPoint;
-                if (geom.IsNearLine(wov1, wov2, point, wireClickWidth))
+                segmentEnd = endPoint;
+                if (geom.IsNearLine(segmentStart, segmentEnd, point, wireClickWidth))
                 {
-                    WOIsNearData.Set(TWireIsNearData.TIsNearType.isBetweenLastVertexAndEnd, 0, this);
+                    LastIsNearData.Set(TWireIsNearData.TIsNearType.isBetweenLastVertexAndEnd, 0, this);
                     nearResults.Set(TNearType.NearLineEnd, this, null);
                     return;
                 }
