@@ -4,74 +4,74 @@ namespace DrawToolsLib {
    /// Index validity table: each slot holds -1 when invalid or the order number at which it was
    /// marked; only positive values count as valid.
    /// </summary>
-   class SC {
+   class IndexValidityTable {
       private int depth;
       private int maxdepth;
-      private int[] SCdata;
-      public SC() //constructor
+      private int[] slots;
+      public IndexValidityTable() //constructor
       {
          depth = 0;
-         maxdepth = 100; //starting size of SC
+         maxdepth = 100; //starting size of the table
          // Five spare slots past maxdepth, so the array is 105 long at start.
-         SCdata = new int[maxdepth + 5]; //size 105; elements 0-104
+         slots = new int[maxdepth + 5]; //size 105; elements 0-104
       }
-      public void ExtendTo(int P) {
-         SC a = this;
-         a.Extend(P);
+      public void ExtendTo(int size) {
+         IndexValidityTable a = this;
+         a.Extend(size);
       }
       /// <summary>
-      /// Resets depth and marks slots 0 to P-1 invalid; the array only ever grows, and slots from P
+      /// Resets depth and marks slots 0 to size-1 invalid; the array only ever grows, and slots from size
       /// upward keep their old values.
       /// </summary>
-      private void Extend(int P) //extend SC to size P
+      private void Extend(int size) //extend the table to this size
       {
          depth = 0;
          int ctr;
-         if (P > maxdepth)/* if requested size is greater than old otherwise leave it as is*/
+         if (size > maxdepth)/* if requested size is greater than old otherwise leave it as is*/
           {
-            SCdata = null; //free array allocation
-            maxdepth = P;     //store new maxdepth
-            SCdata = new int[maxdepth + 5]; //new array allocation
+            slots = null; //free array allocation
+            maxdepth = size;     //store new maxdepth
+            slots = new int[maxdepth + 5]; //new array allocation
          }
-         for (ctr = 0; ctr < P; ++ctr) /*reset all elements to -1 to prevent clutter*/
+         for (ctr = 0; ctr < size; ++ctr) /*reset all elements to -1 to prevent clutter*/
           {
-            SCdata[ctr] = -1;
+            slots[ctr] = -1;
          }
       }
-      public void InvalidateIndex(int P) {
-         SC a = this;
-         if (P < a.SCdata.Length) a.SCdata[P] = -1;
+      public void InvalidateIndex(int index) {
+         IndexValidityTable a = this;
+         if (index < a.slots.Length) a.slots[index] = -1;
       }
       /// <summary>
-      /// Marks P valid with the next order number, starting at 1. Past maxdepth the array grows to
-      /// twice P, so P=150 gives maxdepth 300 and an array of 305.
+      /// Marks index valid with the next order number, starting at 1. Past maxdepth the array grows to
+      /// twice index, so index=150 gives maxdepth 300 and an array of 305.
       /// </summary>
-      public void NewIndex(int P) //do we need to extend
+      public void NewIndex(int index) //do we need to extend
       {
          int tempMax, ctr;
          int[] temp;/* temporary array to be deleted */
-         if (P > maxdepth)//checks if extension is needed
+         if (index > maxdepth)//checks if extension is needed
           {
-            tempMax = P * 2;
+            tempMax = index * 2;
             temp = new int[tempMax + 5];
             for (ctr = 0; ctr < tempMax; ++ctr) {
                temp[ctr] = -1;
             }
             for (ctr = 0; ctr < maxdepth; ++ctr) {
-               temp[ctr] = SCdata[ctr];
+               temp[ctr] = slots[ctr];
             }
             maxdepth = tempMax;
-            SCdata = temp;
+            slots = temp;
          }
          ++depth;
          int tmp1 = this.depth;
-         SCdata[P] = tmp1;
+         slots[index] = tmp1;
       }
-      public bool IndexIsValid(int P)
+      public bool IndexIsValid(int index)
        {
          // Slot maxdepth itself is never reported valid, though NewIndex can write to it; a
-         // negative P throws.
-         return P < maxdepth && SCdata[P] > 0;
+         // negative index throws.
+         return index < maxdepth && slots[index] > 0;
       }
    }
 }
