@@ -52,41 +52,41 @@ namespace DrawToolsLib
         /// Objects are matched by ObjectId. Canvas objects with no match in the snapshot are left
         /// alone. Snapshot objects no longer on the canvas are not re-added.
         /// </summary>
-        private static void ReplaceState(VisualCollection gV, List<TBasicObject> stateS)
+        private static void ReplaceState(VisualCollection graphicsList, List<TBasicObject> snapshot)
         {
-            for (int nextOV = 0; nextOV < gV.Count; ++nextOV)
+            for (int index = 0; index < graphicsList.Count; ++index)
             {
 
-                TBasicObject gVobj = null;
-                foreach (TBasicObject stateSobj in stateS)
+                TBasicObject match = null;
+                foreach (TBasicObject snapshotObj in snapshot)
                 {
-                    if (stateSobj.ObjectId == ((TBasicObject)gV[nextOV]).ObjectId)
+                    if (snapshotObj.ObjectId == ((TBasicObject)graphicsList[index]).ObjectId)
                     {
-                        gVobj = stateSobj;
+                        match = snapshotObj;
                         break;
                     }
                 }
-                if (gVobj != null)
+                if (match != null)
                 {
-                    gV.RemoveAt(nextOV);
+                    graphicsList.RemoveAt(index);
                     // Inserting at the same index keeps the drawing order. A copy is inserted so
                     // the snapshot stays intact for repeated Undo and Redo.
-                    gV.Insert(nextOV, gVobj.CopyOf());
+                    graphicsList.Insert(index, match.CopyOf());
                 }
             }
         }
 
-        private static void StoreSelectedObjects(VisualCollection gV, ref List<TBasicObject> stateS)
+        private static void StoreSelectedObjects(VisualCollection graphicsList, ref List<TBasicObject> snapshot)
         {
             // Each call replaces the list. The stored items are copies, so later edits on the
             // canvas do not alter the snapshot.
-            stateS = new List<TBasicObject>();
+            snapshot = new List<TBasicObject>();
 
-            foreach (TBasicObject o in gV)
+            foreach (TBasicObject o in graphicsList)
             {
                 if (o.SelectedState == TSelected.isSelected)
                 {
-                    stateS.Add(o.CopyOf());
+                    snapshot.Add(o.CopyOf());
                 }
             }
         }

@@ -27,13 +27,13 @@ namespace DrawApp
         /// </summary>
         public override void Undo(DrawingCanvas drawingCanvas)
         {
-            TBasicObject sgo = null;
+            TBasicObject match = null;
             foreach ( TBasicObject g in drawingCanvas.GraphicsList )
             {
-                if (g.ObjectId == savedObject.ObjectId) { sgo = g; break; }
+                if (g.ObjectId == savedObject.ObjectId) { match = g; break; }
             }
-            if(sgo != null)
-                drawingCanvas.GraphicsList.Remove(sgo);
+            if(match != null)
+                drawingCanvas.GraphicsList.Remove(match);
         }
 
         public override void Redo(DrawingCanvas drawingCanvas)

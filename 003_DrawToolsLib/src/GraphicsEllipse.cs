@@ -102,8 +102,8 @@ namespace DrawToolsLib
             RectangleGeometry mypath = new RectangleGeometry(rectangle);
             // Intersects against the ellipse area only; the stroke width is not added.
             EllipseGeometry myellipse = new EllipseGeometry(Rectangle);
-            PathGeometry trythis = Geometry.Combine(mypath, myellipse, GeometryCombineMode.Intersect, null);
-            return !trythis.IsEmpty();
+            PathGeometry intersection = Geometry.Combine(mypath, myellipse, GeometryCombineMode.Intersect, null);
+            return !intersection.IsEmpty();
         }
 
         public override string ObjectTypeStr()

@@ -567,8 +567,8 @@ namespace DrawToolsLib
                     // (upper-left) and 2 (lower-right) are used.
                     if (globals.currentInputFileVersion < 300)
                     {
-                        int whyNeedThis = 0;
-                        iStream.Input(ref whyNeedThis);
+                        int unusedInt = 0;
+                        iStream.Input(ref unusedInt);
                         Point[] pts = new Point[4];
                         for (int i = 0; i < 4; ++i)
                             iStream.Input(ref pts[i]);

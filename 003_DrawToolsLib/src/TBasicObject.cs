@@ -827,36 +827,36 @@ namespace DrawToolsLib
                 !(point.X > bb.Right + 4.0) &&
                 !(point.Y > bb.Bottom + 4.0))
        {
-          double lft = bb.Left;
-          double rgt = bb.Right;
-          double ntp = bb.Top;
-          double bot = bb.Bottom;
+          double left = bb.Left;
+          double right = bb.Right;
+          double top = bb.Top;
+          double bottom = bb.Bottom;
 
 
           // Boundary resizing
-          if (point.X <= lft)
+          if (point.X <= left)
           {
-             if (point.Y <= ntp)
+             if (point.Y <= top)
                 nt = TNearType.NearUpperLeft;
-             else if (point.Y >= bot)
+             else if (point.Y >= bottom)
                 nt = TNearType.NearLowerLeft;
              else
                 nt = TNearType.NearLeftSide;
           }
-          else if (point.X >= rgt)
+          else if (point.X >= right)
           {
-             if (point.Y <= ntp)
+             if (point.Y <= top)
                 nt = TNearType.NearUpperRight;
-             else if (point.Y >= bot)
+             else if (point.Y >= bottom)
                 nt = TNearType.NearLowerRight;
              else
                 nt = TNearType.NearRightSide;
           }
           else  // middle region
           {
-             if (point.Y <= ntp)
+             if (point.Y <= top)
                 nt = TNearType.NearTop;
-             else if (point.Y >= bot)
+             else if (point.Y >= bottom)
                 nt = TNearType.NearBottom;
           }
        }
@@ -1358,11 +1358,11 @@ namespace DrawToolsLib
     public static void DrawTrackerSmallCircle(DrawingContext drawingContext, Rect rectangle)
     {
         Point centre = geom.CentreOf(rectangle);
-        double majr = ((double)rectangle.Width) / 2.0;
-        double minr = majr * 6.0 / 8.0;
+        double outerRadius = ((double)rectangle.Width) / 2.0;
+        double innerRadius = outerRadius * 6.0 / 8.0;
 
-        drawingContext.DrawEllipse(Definitions.defaultTrackerCircleBrush, null, centre, majr, majr);
-        drawingContext.DrawEllipse(Definitions.defaultTrackerCircleCentreBrush, null, centre, minr, minr);
+        drawingContext.DrawEllipse(Definitions.defaultTrackerCircleBrush, null, centre, outerRadius, outerRadius);
+        drawingContext.DrawEllipse(Definitions.defaultTrackerCircleCentreBrush, null, centre, innerRadius, innerRadius);
     }
 
     public static void DrawTrackerSmallRectangle(DrawingContext drawingContext, Rect rectangle)

@@ -425,9 +425,9 @@ namespace DrawToolsLib
                     // its own string instead of a formatted number. No minor ticks are drawn.
                     for ( i = ticArray.FirstIndex; i <= ticArray.LastIndex; i++) {
 
-                        TUserTicInfo    utc     = (TUserTicInfo) ticArray[i];
+                        TUserTicInfo    userTic     = (TUserTicInfo) ticArray[i];
 
-                        yValue                  = (double) utc.strLocation;
+                        yValue                  = (double) userTic.strLocation;
                         percent                 = dc.GraphInfo.YAxisInfo.PercentOfAxisRange ( yValue );
 
                         Point[]         outArray    = null;
@@ -436,7 +436,7 @@ namespace DrawToolsLib
                                                 percent, axisHeight, LowerGraphLeft, UpperGraphLeft, 10, ref outArray );
 
                         ConvertPointArrayAndPlaceInCanvas ( outArray, graphWindowPtr.ForegroundColor, dc );
-                        AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.vertical, YAxisValueFontRef, utc.str, outArray[1], 0);
+                        AddValueTextBasedOnOrientation ( dc, TAxisInfo.TAxisOrientation.vertical, YAxisValueFontRef, userTic.str, outArray[1], 0);
                     }
 
                     break;

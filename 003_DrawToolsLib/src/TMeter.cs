@@ -350,12 +350,12 @@ namespace DrawToolsLib
             InputWithoutObjectType(ref iStream, TObjectTypeEnum.meterObject);
             int mt = 0;
             iStream.Input(ref mt);
-            TObjectTypeEnum mot;
-            Definitions.InputTypeAndTypeString(out mot, ref iStream);
+            TObjectTypeEnum meteredType;
+            Definitions.InputTypeAndTypeString(out meteredType, ref iStream);
             int mdid1 = 0;
             iStream.Input(ref mdid1);
             MeterType = (TMeterType)mt;
-            MeteredDeviceType = mot;
+            MeteredDeviceType = meteredType;
             MeteredDeviceId_1 = mdid1;
             int mdid2 = 0;
             // For any other device type, MeteredDeviceId_2 keeps its previous value rather than
