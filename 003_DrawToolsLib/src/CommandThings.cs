@@ -40,7 +40,7 @@ namespace DrawApp
         {
             HelperFunctions.UnselectAll(drawingCanvas);
             // Adds a fresh copy each time so savedObject stays unchanged across repeated redo.
-            int gid = drawingCanvas.GraphicsList.Add(savedObject.CopyOf());
+            drawingCanvas.GraphicsList.Add(savedObject.CopyOf());
             drawingCanvas.RefreshClip();
         }
     }

@@ -721,12 +721,12 @@ public void AddArc( TBasicObjectId from, TBasicObjectId to, TBasicObject obj, in
     int elementIndex = aFromNodeList.FindElement( obj );
     if ( elementIndex == -1 ) {
         // add element to fromNode
-        int result = aFromNodeList.AddElement( toIndex, obj, signFromTo );
+        aFromNodeList.AddElement( toIndex, obj, signFromTo );
     }
     elementIndex = aToNodeList.FindElement( obj );
     if ( elementIndex == -1 ) {
         // add element to aToNodeList
-        int result = aToNodeList.AddElement( fromIndex, obj, signToFrom );
+        aToNodeList.AddElement( fromIndex, obj, signToFrom );
     }
 }
 /// <summary>

@@ -16,8 +16,7 @@ namespace DrawToolsLib {
          slots = new int[maxdepth + 5]; //size 105; elements 0-104
       }
       public void ExtendTo(int size) {
-         IndexValidityTable a = this;
-         a.Extend(size);
+         Extend(size);
       }
       /// <summary>
       /// Resets depth and marks slots 0 to size-1 invalid; the array only ever grows, and slots from size
@@ -39,8 +38,7 @@ namespace DrawToolsLib {
          }
       }
       public void InvalidateIndex(int index) {
-         IndexValidityTable a = this;
-         if (index < a.slots.Length) a.slots[index] = -1;
+         if (index < slots.Length) slots[index] = -1;
       }
       /// <summary>
       /// Marks index valid with the next order number, starting at 1. Past maxdepth the array grows to
@@ -64,8 +62,7 @@ namespace DrawToolsLib {
             slots = temp;
          }
          ++depth;
-         int tmp1 = this.depth;
-         slots[index] = tmp1;
+         slots[index] = depth;
       }
       public bool IndexIsValid(int index)
        {

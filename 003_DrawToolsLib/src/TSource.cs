@@ -174,8 +174,7 @@ namespace DrawToolsLib
 
 		public override TBasicObject CopyOf()
 			{
-			TSource sNew = new TSource( this );
-			return sNew;
+			return new TSource( this );
 			}
 
 		public TSourceType SourceType { get { return sourceType; } set { sourceType = value; RefreshDrawing(); } }

@@ -446,9 +446,8 @@ namespace DrawToolsLib
 
         public override void InvokeUpdateDialog(DrawingCanvas dc, ref TBasicObject newObj)
         {
-            TBasicObject ovsNew = this;
             TBasicObject ovsRes = null;
-            Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditValueSlider](ovsNew, ref ovsRes);
+            Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditValueSlider](this, ref ovsRes);
             newObj = ovsRes;
         }
 

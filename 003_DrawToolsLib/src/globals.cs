@@ -66,26 +66,22 @@ namespace DrawToolsLib
         /// </summary>
         public static string ObjectTypeString(TObjectTypeEnum ot)
         {
-            string result = GlobalObjectInfo.ObjectString(ot);
-            return result;
+            return GlobalObjectInfo.ObjectString(ot);
         }
 
         public static char ObjectTypeChar(TObjectTypeEnum ot)
         {
-            char result = GlobalObjectInfo.ObjectChar(ot);
-            return result;
+            return GlobalObjectInfo.ObjectChar(ot);
         }
 
         public static bool CanBeMetered(TObjectTypeEnum ot)
         {
-            bool result = GlobalObjectInfo.CanBeMetered(ot);
-            return result;
+            return GlobalObjectInfo.CanBeMetered(ot);
         }
 
         public static bool CanBeInCircuitGraph(TObjectTypeEnum ot)
         {
-            bool result = GlobalObjectInfo.CanBeInCircuitGraph(ot);
-            return result;
+            return GlobalObjectInfo.CanBeInCircuitGraph(ot);
         }
 
         public static bool EvaluationPeriodHasExpired()

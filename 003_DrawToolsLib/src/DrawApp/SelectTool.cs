@@ -340,7 +340,7 @@ namespace DrawApp
     // ignore drags that are not captured.
     exitFunction2:
       previousMousePos = point;
-      bool boolResultFoo = drawingCanvas.CaptureMouse();
+      drawingCanvas.CaptureMouse();
     }
 
     public override void OnMouseMove(DrawingCanvas drawingCanvas, MouseEventArgs e)
