@@ -84,7 +84,7 @@ namespace DrawToolsLib
             // Audio tool types are numbered in enum order, from 91 upwards. For example, tool
             // value 92 gives 92 - 91 = 1, which is microphone. Other tool values give an undefined
             // TAudioType.
-            int index = (int)_tt - 91;
+            int index = (int)_tt - (int)ToolType.firstAudioTool;
             DrawToolsLib.TAudio.TAudioType retValue = (DrawToolsLib.TAudio.TAudioType)index;
             return retValue;
         }

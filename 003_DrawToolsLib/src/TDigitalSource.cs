@@ -500,7 +500,7 @@ namespace DrawToolsLib
             TDigitalSourceType _dt;
             // This relies on the tool enum listing the digital source tools consecutively from
             // 106, in the same order as TDigitalSourceType.
-            _dt = (TDigitalSourceType)((int)tt - 106);
+            _dt = (TDigitalSourceType)((int)tt - (int)ToolType.firstDigitalSourceTool);
             return _dt;
         }
     }

@@ -126,7 +126,7 @@ namespace DrawToolsLib
             TGroundType _dt;
             // This relies on the ground tools being consecutive from 28, in the same order as
             // chassis, earth and antenna.
-            _dt = (TGroundType)((int)tt - 28);
+            _dt = (TGroundType)((int)tt - (int)ToolType.firstGroundTool);
             return _dt;
         }
     }

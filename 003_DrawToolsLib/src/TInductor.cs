@@ -517,7 +517,7 @@ namespace DrawToolsLib
 
             // Relies on the inductor tools being listed consecutively in ToolType from value 24,
             // in the same order as TInductorType. tt = 26 gives inductorTransformer.
-            TInductorType   inductorType = (TInductor.TInductorType) ( (Int32) tt - 24 );
+            TInductorType   inductorType = (TInductor.TInductorType) ( (Int32) tt - (Int32) ToolType.firstInductorTool );
 
             return inductorType;
         }

@@ -591,7 +591,7 @@ namespace DrawToolsLib
         {
             // Tool types map onto meter types by a fixed offset of 94, so the meter tools must
             // stay contiguous and in the same order as TMeterType; no range check is made.
-            TMeterType mt = (TMeterType)((int)tt - 94);
+            TMeterType mt = (TMeterType)((int)tt - (int)ToolType.firstMeterTool);
             return mt;
         }
 

@@ -87,7 +87,7 @@ namespace DrawToolsLib
             // Assumes the three resistor tools are ToolType 12, 13 and 14, in enum order, so 13
             // gives potentiometer. The cast does not check the range, so other tools yield
             // undefined kinds.
-            TResistorType rt = (TResistorType)((int)tt - 12);
+            TResistorType rt = (TResistorType)((int)tt - (int)ToolType.firstResistorTool);
 
             return rt;
         }

@@ -46,7 +46,7 @@ namespace DrawToolsLib {
             TMiscellaneous.TMiscellaneousType toolType = TMiscellaneous.Convert(drawingCanvas.Tool);
             // The outline table is indexed from the tool's enum value minus 84, so the
             // miscellaneous tools must stay contiguous in the tool enum, starting at value 84.
-            int outlineListIndex = (int)drawingCanvas.Tool - 84;
+            int outlineListIndex = (int)drawingCanvas.Tool - (int)ToolType.firstMiscellaneousTool;
             TDeviceOutline deviceOutline = OutlineStore.Miscellaneous.staticOutlineInfo[outlineListIndex].outline;
             TBaseObject bo = drawingCanvas.BaseObject;
 
@@ -232,7 +232,7 @@ namespace DrawToolsLib {
             TAudio.TAudioType toolType = TAudio.Convert(drawingCanvas.Tool);
             // The outline index is the tool's enum value minus 91, so the audio tools must be
             // contiguous in the tool enum, starting at 91.
-            int outlineListIndex = (int)drawingCanvas.Tool - 91;
+            int outlineListIndex = (int)drawingCanvas.Tool - (int)ToolType.firstAudioTool;
             TDeviceOutline deviceOutline = OutlineStore.Audio.staticOutlineInfo[outlineListIndex].outline;
             TBaseObject bo = drawingCanvas.BaseObject;
 

@@ -57,7 +57,7 @@ namespace DrawToolsLib {
             /* Get the tool type of an instance of this object. */
             TTransistor.TTransistorType transistorType = TTransistor.Convert(drawingCanvas.Tool);
             /* Convert from the toolbox tool id to the transistor object tool id. */
-            int transistorID = (int) drawingCanvas.Tool - 52;
+            int transistorID = (int) drawingCanvas.Tool - (int) ToolType.firstTransistorTool;
             // The rotation for the new device comes from the per-transistor table rather than the
             // shared default angle. Both this table and the outline table are indexed by the tool
             // id minus 52, so a tool whose value is below 52 gives a negative index and throws.
