@@ -1033,7 +1033,7 @@ namespace DrawToolsLib
             bool ok = true;
             bool test;
             TComplex[] valCompArray = new TComplex[2];
-            TComplex cuVal = new TComplex((TComplex)0.0);
+            TComplex cuVal = new TComplex(0.0);
             TAnalysisType analysisType = TGraph.DetermineAnalysisType(dc);
             CTLogFile log;
             int count;

@@ -23,7 +23,7 @@ namespace DrawToolsLib {
     public DigitalFlipFlopControllerObject()
       : base() {
       // There is only one flip-flop cursor, so index 0 is always used.
-      MemoryStream ms = new MemoryStream(flopCursor[(int)0].ToArray());
+      MemoryStream ms = new MemoryStream(flopCursor[0].ToArray());
       ToolCursor = new Cursor(ms);
       // Closing this copy of the shared static stream after the cursor is built matches the other tool
       // controllers.

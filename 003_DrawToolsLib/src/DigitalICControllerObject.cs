@@ -23,7 +23,7 @@ namespace DrawToolsLib {
     public DigitalICControllerObject()
       : base() {
       // There is only one IC cursor, so index 0 is always used.
-      MemoryStream ms = new MemoryStream(ICCursor[(int)0].ToArray());
+      MemoryStream ms = new MemoryStream(ICCursor[0].ToArray());
       ToolCursor = new Cursor(ms);
       ms.Close();
     }

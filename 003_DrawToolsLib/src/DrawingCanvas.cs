@@ -1551,7 +1551,7 @@ namespace DrawToolsLib
    x2 = (TComplex)0.0;
    xFrequency = (TComplex)0.0;
    TComplex[] x = new TComplex[4];
-   TComplex dummy = new TComplex((TComplex)0.0);
+   TComplex dummy = new TComplex(0.0);
    // Some device types have equivalent types - translate these.
    TObjectTypeEnum meteredDeviceType = (meteredDeviceTypeIn == TObjectTypeEnum.terminalToTerminalObject) ? TObjectTypeEnum.terminalObject : meteredDeviceTypeIn;
    // Terminal-to-terminal meters are looked up as terminals, with the first terminal giving x1 and

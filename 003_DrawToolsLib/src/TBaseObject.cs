@@ -157,7 +157,7 @@ namespace DrawToolsLib
 		}
     	public override void Draw(DrawingContext drawingContext)
     	{
-      	if (drawingContext == (DrawingContext) null)
+      	if (drawingContext == null)
          	return;
       	TGridInfo gridInfo = m_gridInfo;
       	if (gridInfo == null || !gridInfo.DisplayGridLines)

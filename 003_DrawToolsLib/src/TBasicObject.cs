@@ -1164,8 +1164,7 @@ namespace DrawToolsLib
                // so the scale keeps only whole percent steps.
                actualScale = mappedLw / 1000;
            }
-           lineWidth = (double)lineWidth;
-           actualScale = (double)actualScale / (double)100;
+           actualScale = actualScale / 100;
        }
        else//new method->just saves both
        {
@@ -1179,7 +1178,7 @@ namespace DrawToolsLib
        if (isBeforeVersion300)
        {
            iStream.Input(ref ucr);
-           cr = new COLORREF_T((UInt32)ucr);
+           cr = new COLORREF_T(ucr);
            cr.Alpha =(byte) 255;
            cr1 = new COLORREF_T(Definitions.defaultBackgroundColor);
        }
@@ -1358,7 +1357,7 @@ namespace DrawToolsLib
     public static void DrawTrackerSmallCircle(DrawingContext drawingContext, Rect rectangle)
     {
         Point centre = geom.CentreOf(rectangle);
-        double outerRadius = ((double)rectangle.Width) / 2.0;
+        double outerRadius = rectangle.Width / 2.0;
         double innerRadius = outerRadius * 6.0 / 8.0;
 
         drawingContext.DrawEllipse(Definitions.defaultTrackerCircleBrush, null, centre, outerRadius, outerRadius);

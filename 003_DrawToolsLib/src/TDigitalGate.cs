@@ -285,7 +285,7 @@ namespace DrawToolsLib
 
         public override void InvokeUpdateDialog(DrawingCanvas dc, ref TBasicObject newObj)
         {
-            TBasicObject self = (TBasicObject)this;
+            TBasicObject self = this;
             TBasicObject newObjReturned = null;
 
             Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditLogicGate](self, ref newObjReturned);

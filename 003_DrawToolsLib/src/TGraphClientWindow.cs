@@ -425,9 +425,9 @@ namespace DrawToolsLib
                     // its own string instead of a formatted number. No minor ticks are drawn.
                     for ( i = ticArray.FirstIndex; i <= ticArray.LastIndex; i++) {
 
-                        TUserTicInfo    userTic     = (TUserTicInfo) ticArray[i];
+                        TUserTicInfo    userTic     = ticArray[i];
 
-                        yValue                  = (double) userTic.strLocation;
+                        yValue                  = userTic.strLocation;
                         percent                 = dc.GraphInfo.YAxisInfo.PercentOfAxisRange ( yValue );
 
                         Point[]         outArray    = null;

@@ -383,9 +383,9 @@ namespace DrawToolsLib
             //  of converting all the data structures, I will simply output zero's for
             //  them ...
 
-            oStream.Output ( (Int32) 0 );   //  deviceFlipped
-            oStream.Output ( (Int32) 0 );   //  muted
-            oStream.Output ( (Int32) 0 );
+            oStream.Output ( 0 );   //  deviceFlipped
+            oStream.Output ( 0 );   //  muted
+            oStream.Output ( 0 );
             oStream.OutputWithNoSpace ( ' ' );
 
             //  Save out the TBasicAnalogObject ...
@@ -484,7 +484,7 @@ namespace DrawToolsLib
 
             //  Use the indirectly-accessed routine instead of directly-accessed one ...
 
-            TBasicObject    nowObj = (TBasicObject) this;
+            TBasicObject    nowObj = this;
             TBasicObject    newTBasicObject     = null;
 
             if ( InductorType == TInductor.TInductorType.inductorTransformer ) {

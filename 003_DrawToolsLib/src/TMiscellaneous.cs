@@ -364,7 +364,7 @@ namespace DrawToolsLib
 
         public override void InvokeUpdateDialog(DrawingCanvas dc, ref TBasicObject newObj)
         {
-            TBasicObject self = (TBasicObject)this;
+            TBasicObject self = this;
             TBasicObject newObjReturned = null;
 
             if (MiscellaneousType == TMiscellaneousType.lamp)

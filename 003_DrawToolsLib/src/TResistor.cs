@@ -136,9 +136,9 @@ namespace DrawToolsLib
             // The kind is followed by three zeros that Input reads and discards. The number of
             // fields must match Input.
             oStream.Output((int)ResistorType);
-            oStream.Output((int)0);
-            oStream.Output((int)0);
-            oStream.Output((int)0);
+            oStream.Output(0);
+            oStream.Output(0);
+            oStream.Output(0);
             oStream.OutputWithNoSpace(' ');
 
             OutputTBasicAnalogObject(ref oStream);

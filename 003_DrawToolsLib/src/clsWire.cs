@@ -732,7 +732,7 @@ namespace DrawToolsLib
                         else
                         {
                             LastIsNearData.Set(TWireIsNearData.TIsNearType.isBetweenInsideVertices, i, this);
-                            nearResults.Set(TNearType.NearLineMid, this, (TBasicObject)this.Vertices[i]);
+                            nearResults.Set(TNearType.NearLineMid, this, this.Vertices[i]);
                         }
                         return;
                     }
