@@ -1185,7 +1185,7 @@ namespace DrawToolsLib
                         if (test)
                             break;
                         goalSeeker = (TGoalSeeker)globals.globalPostAnalyseGoalSeekerObject;
-                        xVoltage = (TComplex)0.0; yVoltage = (TComplex)0.0; xCurrent = (TComplex)0.0; yCurrent = (TComplex)0.0;
+                        xVoltage = 0.0; yVoltage = 0.0; xCurrent = 0.0; yCurrent = 0.0;
                         // The Y object's voltage and current fill the X arguments. For a
                         // terminal-to-terminal Y, the second object's voltage is passed as
                         // yVoltage, so the seeker can work from the difference.

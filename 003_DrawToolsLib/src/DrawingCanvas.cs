@@ -1547,9 +1547,9 @@ namespace DrawToolsLib
   private void GetValuesOfSelectedDevice(TObjectTypeEnum meteredDeviceTypeIn, int meteredDeviceId_1, int meteredDeviceId_2, ref TComplex x1, ref TComplex x2, ref TComplex xFrequency)
   {
    // Set the default values in the case that valid values are not found.
-   x1 = (TComplex)0.0;
-   x2 = (TComplex)0.0;
-   xFrequency = (TComplex)0.0;
+   x1 = 0.0;
+   x2 = 0.0;
+   xFrequency = 0.0;
    TComplex[] x = new TComplex[4];
    TComplex dummy = new TComplex(0.0);
    // Some device types have equivalent types - translate these.
@@ -1587,9 +1587,9 @@ namespace DrawToolsLib
   {
    if(graph == null)
     return;
-   TComplex x1 = (TComplex)0.0;
-   TComplex x2 = (TComplex)0.0;
-   TComplex x3 = (TComplex)0.0;
+   TComplex x1 = 0.0;
+   TComplex x2 = 0.0;
+   TComplex x3 = 0.0;
    foreach(TBasicObject basicObject in graphicsList)
    {
     if(basicObject.ObjectType == TObjectTypeEnum.meterObject)
@@ -1597,9 +1597,9 @@ namespace DrawToolsLib
      TMeter meter = (TMeter)basicObject;
      // The values are reset for each meter, so a missing device reads zero rather than the
      // previous meter's values.
-     x1 = (TComplex)0.0;
-     x2 = (TComplex)0.0;
-     x3 = (TComplex)0.0;
+     x1 = 0.0;
+     x2 = 0.0;
+     x3 = 0.0;
      GetValuesOfSelectedDevice(meter.MeteredDeviceType, meter.MeteredDeviceId_1, meter.MeteredDeviceId_2, ref x1, ref x2, ref x3);
      meter.Set(x1, x2, x3);
     }
