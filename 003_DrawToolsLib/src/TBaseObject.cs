@@ -152,8 +152,7 @@ namespace DrawToolsLib
 		//
 		public override TBasicObject DeepDeepCopyOf()
 		{
-			TBaseObject R = new TBaseObject(this);
-			return (R);
+			return (new TBaseObject(this));
 		}
     	public override void Draw(DrawingContext drawingContext)
     	{

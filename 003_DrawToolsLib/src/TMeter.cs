@@ -97,8 +97,7 @@ namespace DrawToolsLib
 
         public override TBasicObject CopyOf()
         {
-            TMeter v = new TMeter(this);
-            return v;
+            return new TMeter(this);
         }
 
         /// <summary>
@@ -106,8 +105,7 @@ namespace DrawToolsLib
         /// </summary>
         public override TBasicObject DeepDeepCopyOf()
         {
-            TMeter v = new TMeter(this);
-            return v;
+            return new TMeter(this);
         }
 
         public TMeterType MeterType
@@ -591,8 +589,7 @@ namespace DrawToolsLib
         {
             // Tool types map onto meter types by a fixed offset of 94, so the meter tools must
             // stay contiguous and in the same order as TMeterType; no range check is made.
-            TMeterType mt = (TMeterType)((int)tt - (int)ToolType.firstMeterTool);
-            return mt;
+            return (TMeterType)((int)tt - (int)ToolType.firstMeterTool);
         }
 
     } // end class TMeter

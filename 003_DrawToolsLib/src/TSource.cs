@@ -228,8 +228,7 @@ namespace DrawToolsLib
 			// The enum value is the ToolType value minus 15, so the source tool entries must be
 			// consecutive and in TSourceType order, with battery at 15; e.g. ToolType 17 maps to
 			// current.
-			TSourceType st = (TSourceType)((int)tt - (int)ToolType.firstSourceTool);
-			return st;
+			return (TSourceType)((int)tt - (int)ToolType.firstSourceTool);
 			}
 
 		// This method updates the Magnitude and phase adornment values.

@@ -193,8 +193,7 @@ namespace DrawToolsLib
     {
       // Tool values are assumed to be contiguous and in the same order as TTerminalType, with the
       // terminal tool at 31; for example, tool 33 maps to receptacle (2).
-      TTerminalType tType = (TTerminalType)((int)tt - (int)ToolType.firstTerminalTool);
-      return tType;
+      return (TTerminalType)((int)tt - (int)ToolType.firstTerminalTool);
     }
   }
 }

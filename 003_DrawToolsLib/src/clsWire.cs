@@ -353,14 +353,12 @@ namespace DrawToolsLib
 
         public override TBasicObject CopyOf()
         {
-            TWire newObject = new TWire(this);
-            return newObject;
+            return new TWire(this);
         }
 
         public override TBasicObject DeepDeepCopyOf()
         {
-            TWire newObject = new TWire(this);
-            return newObject;
+            return new TWire(this);
         }
 
         public override void AddAt(Point newPoint, int beforeHandle)
