@@ -14,51 +14,37 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_LINE_SEG(double xStart, double yStart, double xEnd, double yEnd, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(xStart * scale, yStart * scale), new TStaticOutlinePoint(xEnd * scale, yEnd * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(xStart * scale, yStart * scale), new TStaticOutlinePoint(xEnd * scale, yEnd * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_LINE3_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_LINE4_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_LINE5_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double x5, double y5, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_LINE6_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double x5, double y5, double x6, double y6, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_LINE7_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double x5, double y5, double x6, double y6, double x7, double y7, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale), new TStaticOutlinePoint(x7 * scale, y7 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale), new TStaticOutlinePoint(x7 * scale, y7 * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_LINE8_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double x5, double y5, double x6, double y6, double x7, double y7, double x8, double y8, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale), new TStaticOutlinePoint(x7 * scale, y7 * scale), new TStaticOutlinePoint(x8 * scale, y8 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale), new TStaticOutlinePoint(x7 * scale, y7 * scale), new TStaticOutlinePoint(x8 * scale, y8 * scale) };
         }
 
         /// <summary>
@@ -67,12 +53,10 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_ARC_SEG(double xStart, double yStart, double xEnd, double yEnd, double xCentre, double yCentre, double radius, double scale, geom.TArcSize _arcSize)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
             // The fourth point is not a position: X holds the scaled radius and Y holds the arc
             // size enum cast to double, and that Y is never scaled. Readers must take the four
             // points in this fixed order: start, end, centre, then radius and size.
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(xStart * scale, yStart * scale), new TStaticOutlinePoint(xEnd * scale, yEnd * scale), new TStaticOutlinePoint(xCentre * scale, yCentre * scale), new TStaticOutlinePoint(radius * scale, (double)_arcSize) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(xStart * scale, yStart * scale), new TStaticOutlinePoint(xEnd * scale, yEnd * scale), new TStaticOutlinePoint(xCentre * scale, yCentre * scale), new TStaticOutlinePoint(radius * scale, (double)_arcSize) };
         }
 
         /// <summary>
@@ -80,8 +64,7 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_ARC_SEG(double xStart, double yStart, double xEnd, double yEnd, double xCentre, double yCentre, double radius, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint = OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.shortArc);
-            return tStaticOutlinePoint;
+            return OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.shortArc);
         }
 
         /// <summary>
@@ -90,59 +73,45 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_ARC_SEG_LONG(double xStart, double yStart, double xEnd, double yEnd, double xCentre, double yCentre, double radius, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint = OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.longArc);
-            return tStaticOutlinePoint;
+            return OutlineStore.OUTLINE_ARC_SEG(xStart, yStart, xEnd, yEnd, xCentre, yCentre, radius, scale, geom.TArcSize.longArc);
         }
 
         public static TStaticOutlinePoint[] OUTLINE_CIRCLE_SEG(double xCentre, double yCentre, double radius, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-
             // Point 1 and point 2 are the same, so the circle is stored as an arc that starts and
             // ends at (xCentre - radius, yCentre), with the centre third and the scaled radius
             // fourth. Example: centre (10, 5), radius 4, scale 2 gives (12, 10), (12, 10), (20,
             // 10), (8, 0).
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint((xCentre - radius) * scale, yCentre * scale), new TStaticOutlinePoint((xCentre - radius) * scale, yCentre * scale), new TStaticOutlinePoint(xCentre * scale, yCentre * scale), new TStaticOutlinePoint(radius * scale, 0) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint((xCentre - radius) * scale, yCentre * scale), new TStaticOutlinePoint((xCentre - radius) * scale, yCentre * scale), new TStaticOutlinePoint(xCentre * scale, yCentre * scale), new TStaticOutlinePoint(radius * scale, 0) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_STRING(double x1, double y1, double scale, string str, double fontId, double height)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-
             // Only the anchor point is scaled. The string takes a point of its own, and fontId and
             // height are stored unscaled in the third point, so the text height does not follow
             // the scale given here.
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(str), new TStaticOutlinePoint(fontId, height) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(str), new TStaticOutlinePoint(fontId, height) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_POLY3_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
             // The first vertex is added again as the last point, so a three-corner polygon gives
             // four points and the outline is closed without the reader having to join the ends.
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x1 * scale, y1 * scale) };
-            
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x1 * scale, y1 * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_POLY4_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
             // The first vertex is repeated at the end to close the shape, so there are five points
             // for four corners.
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x1 * scale, y1 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x1 * scale, y1 * scale) };
         }
 
         public static TStaticOutlinePoint[] OUTLINE_POLY6_SEG(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double x5, double y5, double x6, double y6, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
             // The first vertex is repeated at the end to close the shape, so there are seven
             // points for six corners.
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale), new TStaticOutlinePoint(x1 * scale, y1 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale), new TStaticOutlinePoint(x2 * scale, y2 * scale), new TStaticOutlinePoint(x3 * scale, y3 * scale), new TStaticOutlinePoint(x4 * scale, y4 * scale), new TStaticOutlinePoint(x5 * scale, y5 * scale), new TStaticOutlinePoint(x6 * scale, y6 * scale), new TStaticOutlinePoint(x1 * scale, y1 * scale) };
         }
 
         /// <summary>
@@ -150,10 +119,7 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_INVISIBLE_POINT(double x1, double y1, double scale)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(x1 * scale, y1 * scale) };
         }
 
         /// <summary>
@@ -161,12 +127,9 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_VISIBILITY(int id, bool boolVal)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-
             // This is a flag record and not a coordinate, so nothing is scaled. X holds the id and
             // Y holds 1 for true or 0 for false.
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint(id, (boolVal ? (double)1 : (double)0)) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(id, (boolVal ? (double)1 : (double)0)) };
         }
 
         /// <summary>
@@ -174,13 +137,10 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlinePoint[] OUTLINE_TEMP_COLOUR(bool boolVal, int red, int green, int blue)
         {
-            TStaticOutlinePoint[] tStaticOutlinePoint;
-
             // Two points pack four values without scaling: the on/off flag and red go in the first
             // point, green and blue in the second. The channel values are stored exactly as given,
             // with no range check.
-            tStaticOutlinePoint = new TStaticOutlinePoint[] { new TStaticOutlinePoint((boolVal ? (double)1 : (double)0), (double)red), new TStaticOutlinePoint((double)green, (double)blue) };
-            return tStaticOutlinePoint;
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint((boolVal ? (double)1 : (double)0), (double)red), new TStaticOutlinePoint((double)green, (double)blue) };
         }
 
         /// <summary>
@@ -190,20 +150,17 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlineSegment LINE_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineLineSegment, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineLineSegment, pts);
         }
 
         public static TStaticOutlineSegment ARC_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineArcSegment, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineArcSegment, pts);
         }
 
         public static TStaticOutlineSegment INVISIBLE_POINT_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineInvisiblePoint, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineInvisiblePoint, pts);
         }
 
         /// <summary>
@@ -212,32 +169,27 @@ namespace DrawToolsLib
         /// </summary>
         public static TStaticOutlineSegment FILLED_CIRCLE_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineFilledCircle, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineFilledCircle, pts);
         }
 
         public static TStaticOutlineSegment FILLED_POLYGON_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineFilledPolygon, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineFilledPolygon, pts);
         }
 
         public static TStaticOutlineSegment VISIBITITY_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineVisibility, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineVisibility, pts);
         }
 
         public static TStaticOutlineSegment TEMP_COLOUR_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineTempColour, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineTempColour, pts);
         }
 
         public static TStaticOutlineSegment STRING_SEGMENT(TStaticOutlinePoint[] pts)
         {
-            TStaticOutlineSegment tStaticOutlineSegment = new TStaticOutlineSegment(TOutlineType.outlineStr, pts);
-            return tStaticOutlineSegment;
+            return new TStaticOutlineSegment(TOutlineType.outlineStr, pts);
         }
 
         /// <summary>
