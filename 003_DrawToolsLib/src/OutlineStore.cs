@@ -129,7 +129,7 @@ namespace DrawToolsLib
         {
             // This is a flag record and not a coordinate, so nothing is scaled. X holds the id and
             // Y holds 1 for true or 0 for false.
-            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(id, (boolVal ? (double)1 : (double)0)) };
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint(id, (boolVal ? 1 : 0)) };
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace DrawToolsLib
             // Two points pack four values without scaling: the on/off flag and red go in the first
             // point, green and blue in the second. The channel values are stored exactly as given,
             // with no range check.
-            return new TStaticOutlinePoint[] { new TStaticOutlinePoint((boolVal ? (double)1 : (double)0), (double)red), new TStaticOutlinePoint((double)green, (double)blue) };
+            return new TStaticOutlinePoint[] { new TStaticOutlinePoint((boolVal ? 1 : 0), red), new TStaticOutlinePoint(green, blue) };
         }
 
         /// <summary>
