@@ -25,172 +25,174 @@ namespace DrawToolsLib
 
             static DigitalGate()
             {
-                // Shared pieces such as B, C, D, E, F, K..Q and IB, JB are reused across several
-                // variants. Changing one reshapes every array that holds it.
-                B = OutlineStore.OUTLINE_LINE4_SEG(0, -14, -18, -14, -18, 14, 0, 14, 1);
+                // Shared pieces (the AND and OR bodies and leads, outputLead, invertedOutputLead,
+                // outputBubble) are reused across variants. Changing one reshapes every array
+                // that holds it.
+                andBody = OutlineStore.OUTLINE_LINE4_SEG(0, -14, -18, -14, -18, 14, 0, 14, 1);
                 // The -0.01 x offset leaves the end points 0.01 off the centre line, just short of
-                // the join at x = 0 with the ends of B.
-                C = OutlineStore.OUTLINE_ARC_SEG_LONG(-0.01, 14, -0.01, -14, 0, 0, 14, 1);
-                // Output stub from 14 to 30; it ends on node (30, 0) in OB and QB.
-                D = OutlineStore.OUTLINE_LINE_SEG(14, 0, 30, 0, 1);
-                // E and F run from x = -25, where the OB input nodes lie, to the body edge at x =
-                // -18.
-                E = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -18, -10, 1);
-                F = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -18, 10, 1);
-                G = new TStaticOutlineSegment[5]
+                // the join at x = 0 with the ends of andBody.
+                andArc = OutlineStore.OUTLINE_ARC_SEG_LONG(-0.01, 14, -0.01, -14, 0, 0, 14, 1);
+                // Output stub from 14 to 30; it ends on node (30, 0) in andOrNodes and exOrNodes.
+                outputLead = OutlineStore.OUTLINE_LINE_SEG(14, 0, 30, 0, 1);
+                // The two input leads run from x = -25, where the andOrNodes input nodes lie, to the
+                // body edge at x = -18.
+                andTopInputLead = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -18, -10, 1);
+                andBottomInputLead = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -18, 10, 1);
+                andGateSeg = new TStaticOutlineSegment[5]
                 {
-                LINE_SEGMENT(B),
-                ARC_SEGMENT(C),
-                LINE_SEGMENT(D),
-                LINE_SEGMENT(E),
-                LINE_SEGMENT(F)
+                LINE_SEGMENT(andBody),
+                ARC_SEGMENT(andArc),
+                LINE_SEGMENT(outputLead),
+                LINE_SEGMENT(andTopInputLead),
+                LINE_SEGMENT(andBottomInputLead)
                 };
                 // The extra* arrays add a middle input and two outer inputs, 10 apart in y (see
                 // extraDeltaY). Their ends match the extraAndNodes points.
-                H = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -18, 0, 1);
-                I = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
-                J = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
+                extraAndMiddleInputLead = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -18, 0, 1);
+                extraAndTopInputLead = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
+                extraAndBottomInputLead = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
                 extraAndGate_Seg = new TStaticOutlineSegment[3]
                 {
-                LINE_SEGMENT(H),
-                LINE_SEGMENT(I),
-                LINE_SEGMENT(J)
+                LINE_SEGMENT(extraAndMiddleInputLead),
+                LINE_SEGMENT(extraAndTopInputLead),
+                LINE_SEGMENT(extraAndBottomInputLead)
                 };
-                K = OutlineStore.OUTLINE_LINE_SEG(-18, -14, -10, -14, 1);
-                L = OutlineStore.OUTLINE_LINE_SEG(-18, 14, -10, 14, 1);
-                // M and N share radius 28 and meet at the tip (14, 0). O is the concave back arc
-                // centred at (-42, 0), 24 left of the back edge at -18.
-                M = OutlineStore.OUTLINE_ARC_SEG(14, 0, -10, -14, -10, 14, 28, 1);
-                N = OutlineStore.OUTLINE_ARC_SEG(-10, 14, 14, 0, -10, -14, 28, 1);
-                O = OutlineStore.OUTLINE_ARC_SEG(-18, 14, -18, -14, -42, 0, 28, 1);
-                // P and Q stop at -16, not -18 like E and F, so the leads reach the curved back
-                // arc O.
-                P = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -16, -10, 1);
-                Q = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -16, 10, 1);
-                R = new TStaticOutlineSegment[8]
+                orTopEdge = OutlineStore.OUTLINE_LINE_SEG(-18, -14, -10, -14, 1);
+                orBottomEdge = OutlineStore.OUTLINE_LINE_SEG(-18, 14, -10, 14, 1);
+                // orTopArc and orBottomArc share radius 28 and meet at the tip (14, 0). orBackArc is
+                // the concave back arc centred at (-42, 0), 24 left of the back edge at -18.
+                orTopArc = OutlineStore.OUTLINE_ARC_SEG(14, 0, -10, -14, -10, 14, 28, 1);
+                orBottomArc = OutlineStore.OUTLINE_ARC_SEG(-10, 14, 14, 0, -10, -14, 28, 1);
+                orBackArc = OutlineStore.OUTLINE_ARC_SEG(-18, 14, -18, -14, -42, 0, 28, 1);
+                // The OR input leads stop at -16, not -18 like the AND ones, so the leads reach the
+                // curved back arc orBackArc.
+                orTopInputLead = OutlineStore.OUTLINE_LINE_SEG(-25, -10, -16, -10, 1);
+                orBottomInputLead = OutlineStore.OUTLINE_LINE_SEG(-25, 10, -16, 10, 1);
+                orGateSeg = new TStaticOutlineSegment[8]
                 {
-                LINE_SEGMENT(K),
-                LINE_SEGMENT(L),
-                ARC_SEGMENT(M),
-                ARC_SEGMENT(N),
-                ARC_SEGMENT(O),
-                LINE_SEGMENT(P),
-                LINE_SEGMENT(Q),
-                LINE_SEGMENT(D)
+                LINE_SEGMENT(orTopEdge),
+                LINE_SEGMENT(orBottomEdge),
+                ARC_SEGMENT(orTopArc),
+                ARC_SEGMENT(orBottomArc),
+                ARC_SEGMENT(orBackArc),
+                LINE_SEGMENT(orTopInputLead),
+                LINE_SEGMENT(orBottomInputLead),
+                LINE_SEGMENT(outputLead)
                 };
-                // S stops at -14, and the extra OR leads share extraAndNodes, since their start x
-                // is -25 as in extraAndNodes.
-                S = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -14, 0, 1);
-                U = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
-                V = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
+                // extraOrMiddleInputLead stops at -14, and the extra OR leads share extraAndNodes,
+                // since their start x is -25 as in extraAndNodes.
+                extraOrMiddleInputLead = OutlineStore.OUTLINE_LINE_SEG(-25, 0, -14, 0, 1);
+                extraOrTopInputLead = OutlineStore.OUTLINE_LINE3_SEG(-25, -20, -18, -20, -18, -14, 1);
+                extraOrBottomInputLead = OutlineStore.OUTLINE_LINE3_SEG(-25, 20, -18, 20, -18, 14, 1);
                 extraOrGate_Seg = new TStaticOutlineSegment[3]
                 {
-                LINE_SEGMENT(S),
-                LINE_SEGMENT(U),
-                LINE_SEGMENT(V)
+                LINE_SEGMENT(extraOrMiddleInputLead),
+                LINE_SEGMENT(extraOrTopInputLead),
+                LINE_SEGMENT(extraOrBottomInputLead)
                 };
-                // X draws the triangle body plus the input lead from -15; Y is the bubble from 10
-                // to 16; Z continues the output from 16 to 25, ending on node (25, 0) in PB.
-                X = OutlineStore.OUTLINE_LINE6_SEG(-15, 0, -8, 0, -8, -10, 10, 0, -8, 10, -8, 0, 1);
-                Y = OutlineStore.OUTLINE_CIRCLE_SEG(13, 0, 3, 1);
-                Z = OutlineStore.OUTLINE_LINE_SEG(16, 0, 25, 0, 1);
-                AB = new TStaticOutlineSegment[3]
+                // inverterBody draws the triangle plus the input lead from -15; inverterBubble is the
+                // bubble from 10 to 16; inverterOutputLead continues the output from 16 to 25, ending
+                // on node (25, 0) in inverterNodes.
+                inverterBody = OutlineStore.OUTLINE_LINE6_SEG(-15, 0, -8, 0, -8, -10, 10, 0, -8, 10, -8, 0, 1);
+                inverterBubble = OutlineStore.OUTLINE_CIRCLE_SEG(13, 0, 3, 1);
+                inverterOutputLead = OutlineStore.OUTLINE_LINE_SEG(16, 0, 25, 0, 1);
+                inverterSeg = new TStaticOutlineSegment[3]
                 {
-                LINE_SEGMENT(X),
-                ARC_SEGMENT(Y),
-                LINE_SEGMENT(Z)
+                LINE_SEGMENT(inverterBody),
+                ARC_SEGMENT(inverterBubble),
+                LINE_SEGMENT(inverterOutputLead)
                 };
-                // The XOR leads start at x = -30 to clear the second back arc DB, which is O
-                // shifted 5 to the left (-18 to -23, centre -42 to -47).
-                BB = OutlineStore.OUTLINE_LINE_SEG(-30, -10, -16, -10, 1);
-                CB = OutlineStore.OUTLINE_LINE_SEG(-30, 10, -16, 10, 1);
-                DB = OutlineStore.OUTLINE_ARC_SEG(-23, 14, -23, -14, -47, 0, 28, 1);
-                EB = new TStaticOutlineSegment[9]
+                // The XOR leads start at x = -30 to clear the second back arc exOrBackArc, which is
+                // orBackArc shifted 5 to the left (-18 to -23, centre -42 to -47).
+                exOrTopInputLead = OutlineStore.OUTLINE_LINE_SEG(-30, -10, -16, -10, 1);
+                exOrBottomInputLead = OutlineStore.OUTLINE_LINE_SEG(-30, 10, -16, 10, 1);
+                exOrBackArc = OutlineStore.OUTLINE_ARC_SEG(-23, 14, -23, -14, -47, 0, 28, 1);
+                exOrGateSeg = new TStaticOutlineSegment[9]
                 {
-                LINE_SEGMENT(K),
-                LINE_SEGMENT(L),
-                ARC_SEGMENT(M),
-                ARC_SEGMENT(N),
-                ARC_SEGMENT(O),
-                LINE_SEGMENT(BB),
-                LINE_SEGMENT(CB),
-                LINE_SEGMENT(D),
-                ARC_SEGMENT(DB)
+                LINE_SEGMENT(orTopEdge),
+                LINE_SEGMENT(orBottomEdge),
+                ARC_SEGMENT(orTopArc),
+                ARC_SEGMENT(orBottomArc),
+                ARC_SEGMENT(orBackArc),
+                LINE_SEGMENT(exOrTopInputLead),
+                LINE_SEGMENT(exOrBottomInputLead),
+                LINE_SEGMENT(outputLead),
+                ARC_SEGMENT(exOrBackArc)
                 };
                 // The extra XOR leads use x = -30 to match extraExOrNodes.
-                FB = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -14, 0, 1);
-                GB = OutlineStore.OUTLINE_LINE3_SEG(-30, -20, -18, -20, -18, -14, 1);
-                HB = OutlineStore.OUTLINE_LINE3_SEG(-30, 20, -18, 20, -18, 14, 1);
+                extraExOrMiddleInputLead = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -14, 0, 1);
+                extraExOrTopInputLead = OutlineStore.OUTLINE_LINE3_SEG(-30, -20, -18, -20, -18, -14, 1);
+                extraExOrBottomInputLead = OutlineStore.OUTLINE_LINE3_SEG(-30, 20, -18, 20, -18, 14, 1);
                 extraExOrGate_Seg = new TStaticOutlineSegment[3]
                 {
-                LINE_SEGMENT(FB),
-                LINE_SEGMENT(GB),
-                LINE_SEGMENT(HB)
+                LINE_SEGMENT(extraExOrMiddleInputLead),
+                LINE_SEGMENT(extraExOrTopInputLead),
+                LINE_SEGMENT(extraExOrBottomInputLead)
                 };
-                // Inverted variants start the output at 20, past the bubble JB (centre 17, radius
-                // 3, right edge 20), and still end at 30, so they keep the OB/QB output node.
-                IB = OutlineStore.OUTLINE_LINE_SEG(20, 0, 30, 0, 1);
-                JB = OutlineStore.OUTLINE_CIRCLE_SEG(17, 0, 3, 1);
-                // KB, LB and MB are the AND, OR and XOR bodies with D replaced by the bubble and
-                // the shorter lead IB.
-                KB = new TStaticOutlineSegment[6]
+                // Inverted variants start the output at 20, past outputBubble (centre 17, radius 3,
+                // right edge 20), and still end at 30, so they keep the andOrNodes/exOrNodes output node.
+                invertedOutputLead = OutlineStore.OUTLINE_LINE_SEG(20, 0, 30, 0, 1);
+                outputBubble = OutlineStore.OUTLINE_CIRCLE_SEG(17, 0, 3, 1);
+                // nandGateSeg, norGateSeg and exNorGateSeg are the AND, OR and XOR bodies with
+                // outputLead replaced by the bubble and the shorter lead invertedOutputLead.
+                nandGateSeg = new TStaticOutlineSegment[6]
                 {
-                LINE_SEGMENT(B),
-                ARC_SEGMENT(C),
-                LINE_SEGMENT(IB),
-                LINE_SEGMENT(E),
-                LINE_SEGMENT(F),
-                ARC_SEGMENT(JB)
+                LINE_SEGMENT(andBody),
+                ARC_SEGMENT(andArc),
+                LINE_SEGMENT(invertedOutputLead),
+                LINE_SEGMENT(andTopInputLead),
+                LINE_SEGMENT(andBottomInputLead),
+                ARC_SEGMENT(outputBubble)
                 };
-                LB = new TStaticOutlineSegment[9]
+                norGateSeg = new TStaticOutlineSegment[9]
                 {
-                LINE_SEGMENT(K),
-                LINE_SEGMENT(L),
-                ARC_SEGMENT(M),
-                ARC_SEGMENT(N),
-                ARC_SEGMENT(O),
-                LINE_SEGMENT(P),
-                LINE_SEGMENT(Q),
-                LINE_SEGMENT(IB),
-                ARC_SEGMENT(JB)
+                LINE_SEGMENT(orTopEdge),
+                LINE_SEGMENT(orBottomEdge),
+                ARC_SEGMENT(orTopArc),
+                ARC_SEGMENT(orBottomArc),
+                ARC_SEGMENT(orBackArc),
+                LINE_SEGMENT(orTopInputLead),
+                LINE_SEGMENT(orBottomInputLead),
+                LINE_SEGMENT(invertedOutputLead),
+                ARC_SEGMENT(outputBubble)
                 };
-                MB = new TStaticOutlineSegment[10]
+                exNorGateSeg = new TStaticOutlineSegment[10]
                 {
-                LINE_SEGMENT(K),
-                LINE_SEGMENT(L),
-                ARC_SEGMENT(M),
-                ARC_SEGMENT(N),
-                ARC_SEGMENT(O),
-                LINE_SEGMENT(BB),
-                LINE_SEGMENT(CB),
-                ARC_SEGMENT(DB),
-                LINE_SEGMENT(IB),
-                ARC_SEGMENT(JB)
+                LINE_SEGMENT(orTopEdge),
+                LINE_SEGMENT(orBottomEdge),
+                ARC_SEGMENT(orTopArc),
+                ARC_SEGMENT(orBottomArc),
+                ARC_SEGMENT(orBackArc),
+                LINE_SEGMENT(exOrTopInputLead),
+                LINE_SEGMENT(exOrBottomInputLead),
+                ARC_SEGMENT(exOrBackArc),
+                LINE_SEGMENT(invertedOutputLead),
+                ARC_SEGMENT(outputBubble)
                 };
-                // Outline table indexed by variant. The index also picks the node set in RB and
+                // Outline table indexed by variant. The index also picks the node set in gateNodeSets and
                 // the entry in staticOutlineInfo, so all three must keep one order.
-                NB = new TStaticOutlineSegment[7][]
+                gateSegSets = new TStaticOutlineSegment[7][]
                 {
-                G,
-                R,
-                AB,
-                EB,
-                KB,
-                LB,
-                MB
+                andGateSeg,
+                orGateSeg,
+                inverterSeg,
+                exOrGateSeg,
+                nandGateSeg,
+                norGateSeg,
+                exNorGateSeg
                 };
-                OB = new TStaticOutlinePoint[3]
+                andOrNodes = new TStaticOutlinePoint[3]
                 {
                 new TStaticOutlinePoint(30, 0),
                 new TStaticOutlinePoint(-25, -10),
                 new TStaticOutlinePoint(-25, 10)
                 };
-                PB = new TStaticOutlinePoint[2]
+                inverterNodes = new TStaticOutlinePoint[2]
                 {
                 new TStaticOutlinePoint(25, 0),
                 new TStaticOutlinePoint(-15, 0)
                 };
-                QB = new TStaticOutlinePoint[3]
+                exOrNodes = new TStaticOutlinePoint[3]
                 {
                 new TStaticOutlinePoint(30, 0),
                 new TStaticOutlinePoint(-30, -10),
@@ -211,40 +213,40 @@ namespace DrawToolsLib
                 // Vertical spacing used by the extra inputs, from the outer leads at ±20 to the
                 // regular ones at ±10.
                 extraDeltaY = 10;
-                // Connection points per gate variant, in the same order as NB, so RB[i] belongs to
-                // NB[i]. Variants 0, 1, 4 and 5 share OB; 3 and 6 share QB, whose inputs sit at x
-                // = -30 for the added arc DB.
-                RB = new TStaticOutlinePoint[7][]
+                // Connection points per gate variant, in the same order as gateSegSets, so
+                // gateNodeSets[i] belongs to gateSegSets[i]. Variants 0, 1, 4 and 5 share andOrNodes;
+                // 3 and 6 share exOrNodes, whose inputs sit at x = -30 for the added arc exOrBackArc.
+                gateNodeSets = new TStaticOutlinePoint[7][]
                 {
-                OB,
-                OB,
-                PB,
-                QB,
-                OB,
-                OB,
-                QB
+                andOrNodes,
+                andOrNodes,
+                inverterNodes,
+                exOrNodes,
+                andOrNodes,
+                andOrNodes,
+                exOrNodes
                 };
-                // Each outline is built from entries at the same index in NB and RB.
+                // Each outline is built from entries at the same index in gateSegSets and gateNodeSets.
                 // Utilities.geom.nilPoint is passed as the third argument to every one.
-                normalizedDigitalGateOutline0 = new TDeviceOutline(NB[0], RB[0], Utilities.geom.nilPoint);
-                SB = new TDeviceOutline(NB[1], RB[1], Utilities.geom.nilPoint);
-                TB = new TDeviceOutline(NB[2], RB[2], Utilities.geom.nilPoint);
-                UB = new TDeviceOutline(NB[3], RB[3], Utilities.geom.nilPoint);
-                VB = new TDeviceOutline(NB[4], RB[4], Utilities.geom.nilPoint);
-                WB = new TDeviceOutline(NB[5], RB[5], Utilities.geom.nilPoint);
-                XB = new TDeviceOutline(NB[6], RB[6], Utilities.geom.nilPoint);
-                YB = new TStaticOutlinePoint(0, 0);
-                // One entry per gate variant, all sharing the origin YB. The order must follow NB
-                // and RB.
+                normalizedDigitalGateOutline0 = new TDeviceOutline(gateSegSets[0], gateNodeSets[0], Utilities.geom.nilPoint);
+                normalizedDigitalGateOutline1 = new TDeviceOutline(gateSegSets[1], gateNodeSets[1], Utilities.geom.nilPoint);
+                normalizedDigitalGateOutline2 = new TDeviceOutline(gateSegSets[2], gateNodeSets[2], Utilities.geom.nilPoint);
+                normalizedDigitalGateOutline3 = new TDeviceOutline(gateSegSets[3], gateNodeSets[3], Utilities.geom.nilPoint);
+                normalizedDigitalGateOutline4 = new TDeviceOutline(gateSegSets[4], gateNodeSets[4], Utilities.geom.nilPoint);
+                normalizedDigitalGateOutline5 = new TDeviceOutline(gateSegSets[5], gateNodeSets[5], Utilities.geom.nilPoint);
+                normalizedDigitalGateOutline6 = new TDeviceOutline(gateSegSets[6], gateNodeSets[6], Utilities.geom.nilPoint);
+                digitalGateCreateOffset = new TStaticOutlinePoint(0, 0);
+                // One entry per gate variant, all sharing the origin digitalGateCreateOffset. The
+                // order must follow gateSegSets and gateNodeSets.
                 staticOutlineInfo = new TNormalizedOutlineStruct[7]
                 {
-                new TNormalizedOutlineStruct(normalizedDigitalGateOutline0, YB),
-                new TNormalizedOutlineStruct(SB, YB),
-                new TNormalizedOutlineStruct(TB, YB),
-                new TNormalizedOutlineStruct(UB, YB),
-                new TNormalizedOutlineStruct(VB, YB),
-                new TNormalizedOutlineStruct(WB, YB),
-                new TNormalizedOutlineStruct(XB, YB)
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline0, digitalGateCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline1, digitalGateCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline2, digitalGateCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline3, digitalGateCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline4, digitalGateCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline5, digitalGateCreateOffset),
+                new TNormalizedOutlineStruct(normalizedDigitalGateOutline6, digitalGateCreateOffset)
                 };
             }
         }

@@ -468,20 +468,20 @@ namespace DrawToolsLib
             const int xnormalization = 1;
 
             // and gate
-            static readonly TStaticOutlinePoint[] B;
+            static readonly TStaticOutlinePoint[] andBody;
             /// <summary>
             /// These static readonly fields have no initializer here. The language allows them to
             /// be assigned only in a static initializer or a static constructor of DigitalGate.
             /// </summary>
-            static readonly TStaticOutlinePoint[] C;
-            static readonly TStaticOutlinePoint[] D;
-            static readonly TStaticOutlinePoint[] E;
-            static readonly TStaticOutlinePoint[] F;
-            static readonly TStaticOutlineSegment[] G;
+            static readonly TStaticOutlinePoint[] andArc;
+            static readonly TStaticOutlinePoint[] outputLead;
+            static readonly TStaticOutlinePoint[] andTopInputLead;
+            static readonly TStaticOutlinePoint[] andBottomInputLead;
+            static readonly TStaticOutlineSegment[] andGateSeg;
             // extra input devices
-            static readonly TStaticOutlinePoint[] H;
-            static readonly TStaticOutlinePoint[] I;
-            static readonly TStaticOutlinePoint[] J;
+            static readonly TStaticOutlinePoint[] extraAndMiddleInputLead;
+            static readonly TStaticOutlinePoint[] extraAndTopInputLead;
+            static readonly TStaticOutlinePoint[] extraAndBottomInputLead;
             /// <summary>
             /// Public so the extra-input pieces can be reached from outside this class. Being
             /// readonly fixes the array reference, but the elements can still be changed.
@@ -489,55 +489,55 @@ namespace DrawToolsLib
             public static readonly TStaticOutlineSegment[] extraAndGate_Seg;
 
             // or gate
-            static readonly TStaticOutlinePoint[] K;
-            static readonly TStaticOutlinePoint[] L;
-            static readonly TStaticOutlinePoint[] M;
-            static readonly TStaticOutlinePoint[] N;
-            static readonly TStaticOutlinePoint[] O;
-            static readonly TStaticOutlinePoint[] P;
-            static readonly TStaticOutlinePoint[] Q;
-            static readonly TStaticOutlineSegment[] R;
-            static readonly TStaticOutlinePoint[] S;
-            static readonly TStaticOutlinePoint[] U;
-            static readonly TStaticOutlinePoint[] V;
+            static readonly TStaticOutlinePoint[] orTopEdge;
+            static readonly TStaticOutlinePoint[] orBottomEdge;
+            static readonly TStaticOutlinePoint[] orTopArc;
+            static readonly TStaticOutlinePoint[] orBottomArc;
+            static readonly TStaticOutlinePoint[] orBackArc;
+            static readonly TStaticOutlinePoint[] orTopInputLead;
+            static readonly TStaticOutlinePoint[] orBottomInputLead;
+            static readonly TStaticOutlineSegment[] orGateSeg;
+            static readonly TStaticOutlinePoint[] extraOrMiddleInputLead;
+            static readonly TStaticOutlinePoint[] extraOrTopInputLead;
+            static readonly TStaticOutlinePoint[] extraOrBottomInputLead;
             public static readonly TStaticOutlineSegment[] extraOrGate_Seg;
 
             /// <summary>
-            /// X, Y, Z and AB are the inverter; BB, CB, DB and EB the exclusive-or gate, which
-            /// also reuses the or-gate pieces.
+            /// The inverter pieces come first, then the exclusive-or gate, which also reuses the
+            /// or-gate pieces.
             /// </summary>
-            static readonly TStaticOutlinePoint[] X;
-            static readonly TStaticOutlinePoint[] Y;
-            static readonly TStaticOutlinePoint[] Z;
-            static readonly TStaticOutlineSegment[] AB;
-            static readonly TStaticOutlinePoint[] BB;
-            static readonly TStaticOutlinePoint[] CB;
-            static readonly TStaticOutlinePoint[] DB;
-            static readonly TStaticOutlineSegment[] EB;
-            static readonly TStaticOutlinePoint[] FB;
-            static readonly TStaticOutlinePoint[] GB;
-            static readonly TStaticOutlinePoint[] HB;
+            static readonly TStaticOutlinePoint[] inverterBody;
+            static readonly TStaticOutlinePoint[] inverterBubble;
+            static readonly TStaticOutlinePoint[] inverterOutputLead;
+            static readonly TStaticOutlineSegment[] inverterSeg;
+            static readonly TStaticOutlinePoint[] exOrTopInputLead;
+            static readonly TStaticOutlinePoint[] exOrBottomInputLead;
+            static readonly TStaticOutlinePoint[] exOrBackArc;
+            static readonly TStaticOutlineSegment[] exOrGateSeg;
+            static readonly TStaticOutlinePoint[] extraExOrMiddleInputLead;
+            static readonly TStaticOutlinePoint[] extraExOrTopInputLead;
+            static readonly TStaticOutlinePoint[] extraExOrBottomInputLead;
             public static readonly TStaticOutlineSegment[] extraExOrGate_Seg;
 
             /// <summary>
-            /// The output lead IB, the bubble JB and the KB, LB and MB arrays go with the inverted
-            /// gate forms.
+            /// The shorter output lead, the bubble and the NAND, NOR and exclusive-NOR segment sets
+            /// go with the inverted gate forms.
             /// </summary>
-            static readonly TStaticOutlinePoint[] IB;
-            static readonly TStaticOutlinePoint[] JB;
-            static readonly TStaticOutlineSegment[] KB;
-            static readonly TStaticOutlineSegment[] LB;
-            static readonly TStaticOutlineSegment[] MB;
+            static readonly TStaticOutlinePoint[] invertedOutputLead;
+            static readonly TStaticOutlinePoint[] outputBubble;
+            static readonly TStaticOutlineSegment[] nandGateSeg;
+            static readonly TStaticOutlineSegment[] norGateSeg;
+            static readonly TStaticOutlineSegment[] exNorGateSeg;
             /// <summary>
-            /// As in Miscellaneous, the index into this array should line up with RB and
+            /// As in Miscellaneous, the index into this array should line up with gateNodeSets and
             /// staticOutlineInfo.
             /// </summary>
-            static readonly TStaticOutlineSegment[][] NB;
+            static readonly TStaticOutlineSegment[][] gateSegSets;
 
             // pin offsets
-            static readonly TStaticOutlinePoint[] OB;
-            static readonly TStaticOutlinePoint[] PB;
-            static readonly TStaticOutlinePoint[] QB;
+            static readonly TStaticOutlinePoint[] andOrNodes;
+            static readonly TStaticOutlinePoint[] inverterNodes;
+            static readonly TStaticOutlinePoint[] exOrNodes;
 
             // offset extra input device
             public static readonly TStaticOutlinePoint[] extraAndNodes;
@@ -551,7 +551,7 @@ namespace DrawToolsLib
             // *************
             // create paths in screen coordinates
             // *************
-            static readonly TStaticOutlinePoint[][] RB;
+            static readonly TStaticOutlinePoint[][] gateNodeSets;
 
             // *************
             // create normalized outline descriptions
@@ -559,15 +559,15 @@ namespace DrawToolsLib
 
             // and gate
             public static readonly TDeviceOutline normalizedDigitalGateOutline0;
-            static readonly TDeviceOutline SB;
-            static readonly TDeviceOutline TB;
-            static readonly TDeviceOutline UB;
-            static readonly TDeviceOutline VB;
-            static readonly TDeviceOutline WB;
-            static readonly TDeviceOutline XB;
+            static readonly TDeviceOutline normalizedDigitalGateOutline1;
+            static readonly TDeviceOutline normalizedDigitalGateOutline2;
+            static readonly TDeviceOutline normalizedDigitalGateOutline3;
+            static readonly TDeviceOutline normalizedDigitalGateOutline4;
+            static readonly TDeviceOutline normalizedDigitalGateOutline5;
+            static readonly TDeviceOutline normalizedDigitalGateOutline6;
 
             // marker offset
-            static readonly TStaticOutlinePoint YB;
+            static readonly TStaticOutlinePoint digitalGateCreateOffset;
 
             // create outline descriptions
             public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
