@@ -7,122 +7,123 @@ namespace DrawToolsLib
         public partial class Audio
         {
             /// <summary>
-            /// All audio arrays are built in this static constructor, so the point arrays D to J
-            /// must be assigned before the segment arrays that read them, and those before N, R and
-            /// the outlines.
+            /// All audio arrays are built in this static constructor, so the point arrays must be
+            /// assigned before the segment arrays that read them, and those before audioSegSets,
+            /// audioNodeSets and the outlines.
             /// </summary>
             static Audio()
             {
                 // Points run in pairs or runs for one polyline: the first four close the trapezium
                 // back to (0,-14), and the flare starts again at (0,14) so the two parts share
                 // their inner edge.
-                D = new TStaticOutlinePoint[] // the speaker cone shape
+                speakerCone = new TStaticOutlinePoint[] // the speaker cone shape
                 {
                     new TStaticOutlinePoint(0d, 14d), new TStaticOutlinePoint(-14d, 14d), new TStaticOutlinePoint(-14d, -14d), new TStaticOutlinePoint(0d, -14d), // trapezium
                     new TStaticOutlinePoint(0d, 14d), new TStaticOutlinePoint(14d, 28d), new TStaticOutlinePoint(14d, -28d), new TStaticOutlinePoint(0d, -14d)  // flare 
                 };
-                E = new TStaticOutlinePoint[]
+                microphoneLines = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(0d, -16d), new TStaticOutlinePoint(0d, -8d),
                     new TStaticOutlinePoint(-12d, -16d), new TStaticOutlinePoint(0d, -8d),
                     new TStaticOutlinePoint(0d, 8d), new TStaticOutlinePoint(-12d, 16d),
                     new TStaticOutlinePoint(0d, 8d), new TStaticOutlinePoint(0d, 16d)
                 };
-                F = new TStaticOutlinePoint[]
+                microphoneArc = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(0d, 16d), new TStaticOutlinePoint(0d,-16d),
                     new TStaticOutlinePoint(0d, 0d), new TStaticOutlinePoint(16d, 0d)
                 };
-                // G and H are mirror images across the vertical axis, -20 against 20, and are
-                // passed to ARC_SEGMENT in the same four-point layout as F and I.
-                G = new TStaticOutlinePoint[]
+                // leftEarpiece and rightEarpiece are mirror images across the vertical axis, -20
+                // against 20, and are passed to ARC_SEGMENT in the same four-point layout as
+                // microphoneArc and headband.
+                leftEarpiece = new TStaticOutlinePoint[]
                 {                
                     new TStaticOutlinePoint(-20d, 0d), new TStaticOutlinePoint(-20d, 0d),
                     new TStaticOutlinePoint(-20d, 5d), new TStaticOutlinePoint(5d, 0d)
                 };
-                H = new TStaticOutlinePoint[]
+                rightEarpiece = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(20d, 0d), new TStaticOutlinePoint(20d, 0d),
                     new TStaticOutlinePoint(20d, 5d), new TStaticOutlinePoint(5d, 0d)
                 };
                 // The small -0.05 offset on the first two points keeps them off the line y = 0
                 // used by the last two points.
-                I = new TStaticOutlinePoint[]
+                headband = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(20d, -0.05), new TStaticOutlinePoint(-20d, -0.05),
                     new TStaticOutlinePoint(0d, 0d), new TStaticOutlinePoint(20d, 0d)
                 };
                 // Both points are the same, so this line segment has zero length.
-                J = new TStaticOutlinePoint[]
+                headbandTop = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(0d, -20d), new TStaticOutlinePoint(0d, -20d)  // the vertical line
                 };
-                K = new TStaticOutlineSegment[] // the speaker cone shape
+                speakerSeg = new TStaticOutlineSegment[] // the speaker cone shape
                 {
-                    LINE_SEGMENT(D)
+                    LINE_SEGMENT(speakerCone)
                 };
-                L = new TStaticOutlineSegment[]
+                microphoneSeg = new TStaticOutlineSegment[]
                 {
-                    LINE_SEGMENT(E),
-                    ARC_SEGMENT(F)
+                    LINE_SEGMENT(microphoneLines),
+                    ARC_SEGMENT(microphoneArc)
                 };
-                M = new TStaticOutlineSegment[]
+                earphonesSeg = new TStaticOutlineSegment[]
                 {
-                    ARC_SEGMENT(G),
-                    ARC_SEGMENT(H),
-                    ARC_SEGMENT(I),
-                    LINE_SEGMENT(J)
+                    ARC_SEGMENT(leftEarpiece),
+                    ARC_SEGMENT(rightEarpiece),
+                    ARC_SEGMENT(headband),
+                    LINE_SEGMENT(headbandTop)
                 };
 
-                // N is indexed in step with R below, so K, L and M must keep the same positions as
-                // O, P and Q.
-                N = new TStaticOutlineSegment[][] { K, L, M };
+                // audioSegSets is indexed in step with audioNodeSets below, so each segment set must
+                // keep the same position as its node set.
+                audioSegSets = new TStaticOutlineSegment[][] { speakerSeg, microphoneSeg, earphonesSeg };
 
-                O = new TStaticOutlinePoint[]
+                speakerNodes = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(-14d, -7d), new TStaticOutlinePoint(-14d, 7d)
                 };
-                P = new TStaticOutlinePoint[]
+                microphoneNodes = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(12d, -10d), new TStaticOutlinePoint(12d, 10d)
                 };
-                Q = new TStaticOutlinePoint[]
+                earphonesNodes = new TStaticOutlinePoint[]
                 {
                     new TStaticOutlinePoint(-5d, -20d), new TStaticOutlinePoint(5d, -20d)
                 };
                 // Each node array has two points, which are the two connection points of the
-                // matching outline in N; the index must match N.
-                R = new TStaticOutlinePoint[][] { O, P, Q };
+                // matching outline in audioSegSets; the index must match audioSegSets.
+                audioNodeSets = new TStaticOutlinePoint[][] { speakerNodes, microphoneNodes, earphonesNodes };
 
-                // Entry i of staticOutlineInfo pairs N[i] with R[i], so the segment set and node
-                // set for one outline must stay at the same index in N and R; reordering one
-                // without the other gives a shape the wrong connection points.
-                normalizedAudioOutline0 = new TDeviceOutline(N[0], R[0], Utilities.geom.nilPoint);
-                S = new TDeviceOutline(N[1], R[1], Utilities.geom.nilPoint);
-                U = new TDeviceOutline(N[2], R[2], Utilities.geom.nilPoint);
+                // Entry i of staticOutlineInfo pairs audioSegSets[i] with audioNodeSets[i], so the
+                // segment set and node set for one outline must stay at the same index in both;
+                // reordering one without the other gives a shape the wrong connection points.
+                normalizedAudioOutline0 = new TDeviceOutline(audioSegSets[0], audioNodeSets[0], Utilities.geom.nilPoint);
+                normalizedAudioOutline1 = new TDeviceOutline(audioSegSets[1], audioNodeSets[1], Utilities.geom.nilPoint);
+                normalizedAudioOutline2 = new TDeviceOutline(audioSegSets[2], audioNodeSets[2], Utilities.geom.nilPoint);
 
-                V = new TStaticOutlinePoint(0, 0);
-                X = new TStaticOutlinePoint(0, 0);
-                Y = new TStaticOutlinePoint(0, 0);
+                speakerCreateOffset = new TStaticOutlinePoint(0, 0);
+                microphoneCreateOffset = new TStaticOutlinePoint(0, 0);
+                earphonesCreateOffset = new TStaticOutlinePoint(0, 0);
                 // The order of this array is the lookup order for the three audio outlines, so
-                // index 0 is the cone, 1 is the L set and 2 is the M set; adding an outline means
-                // appending here and to N and R together.
+                // index 0 is the cone, 1 is the microphone set and 2 is the earphones set; adding an
+                // outline means appending here and to audioSegSets and audioNodeSets together.
                 staticOutlineInfo = new TNormalizedOutlineStruct[]
                 {
-                    new TNormalizedOutlineStruct(normalizedAudioOutline0, V),
-                    new TNormalizedOutlineStruct(S, X),
-                    new TNormalizedOutlineStruct(U, Y)
+                    new TNormalizedOutlineStruct(normalizedAudioOutline0, speakerCreateOffset),
+                    new TNormalizedOutlineStruct(normalizedAudioOutline1, microphoneCreateOffset),
+                    new TNormalizedOutlineStruct(normalizedAudioOutline2, earphonesCreateOffset)
                 };
             }
 
             // The names the static constructor assigns, in speaker, microphone, earphones order (TAudioType).
-            static readonly TStaticOutlinePoint[] D, E, F, G, H, I, J, O, P, Q;
-            static readonly TStaticOutlineSegment[] K, L, M;
-            static readonly TStaticOutlineSegment[][] N;
-            static readonly TStaticOutlinePoint[][] R;
+            static readonly TStaticOutlinePoint[] speakerCone, microphoneLines, microphoneArc, leftEarpiece, rightEarpiece, headband, headbandTop, speakerNodes, microphoneNodes, earphonesNodes;
+            static readonly TStaticOutlineSegment[] speakerSeg, microphoneSeg, earphonesSeg;
+            static readonly TStaticOutlineSegment[][] audioSegSets;
+            static readonly TStaticOutlinePoint[][] audioNodeSets;
             public static readonly TDeviceOutline normalizedAudioOutline0;
-            static readonly TDeviceOutline S, U;
-            static readonly TStaticOutlinePoint V, X, Y;
+            static readonly TDeviceOutline normalizedAudioOutline1, normalizedAudioOutline2;
+            static readonly TStaticOutlinePoint speakerCreateOffset, microphoneCreateOffset, earphonesCreateOffset;
             public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
         }
 
