@@ -281,37 +281,37 @@ namespace DrawToolsLib
             /// </summary>
             private const int defaultVisibilityId = 1;
 
-            private static readonly TStaticOutlinePoint[] ffTopOutputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffBody;
 
-            private static readonly TStaticOutlinePoint[] ffBottomOutputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffTopOutputLine;
 
-            private static readonly TStaticOutlinePoint[] ffTopInputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffBottomOutputBubble;
 
-            private static readonly TStaticOutlinePoint[] ffBottomInputVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffBottomOutputLine;
 
-            private static readonly TStaticOutlinePoint[] ffClockNonInvertedVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffBottomOutputLabelBar;
 
             private static readonly TStaticOutlinePoint[] ffTopInputLine;
 
             public static readonly TStaticOutlinePoint[] flipFlopDefaultNodes;
 
-            private static readonly TStaticOutlinePoint[] ffClockInvertedVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffBottomInputLine;
 
-            private static readonly TStaticOutlinePoint[] ffClockTransitionVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClockBubble;
 
-            private static readonly TStaticOutlinePoint[] ffClockNoTransitionVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffInvertedClockLine;
 
-            private static readonly TStaticOutlinePoint[] ffPresetVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClockLine;
 
-            private static readonly TStaticOutlinePoint[] ffClearVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClockTriangle;
 
-            private static readonly TStaticOutlinePoint[] ffSRVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffPresetBubble;
 
-            private static readonly TStaticOutlinePoint[] ffJKVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffPresetLine;
 
-            private static readonly TStaticOutlinePoint[] ffDVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClearBubble;
 
-            private static readonly TStaticOutlinePoint[] ffTVisLastPos;
+            private static readonly TStaticOutlinePoint[] ffClearLine;
 
             private static readonly TStaticOutlinePoint[] ffTopOutputLabel;
 
@@ -367,39 +367,37 @@ namespace DrawToolsLib
 
             private static readonly TStaticOutlinePoint[] ffAlwaysVisible;
 
-            private static readonly TStaticOutlineSegment[] FFtopLevelOutputSegments;
+            private static readonly TStaticOutlineSegment[] ffSegments;
 
-            private static readonly TStaticOutlineSegment[][] topLevelOutputSegments;
+            private static readonly TStaticOutlineSegment[][] ffSegmentSets;
 
             private static readonly TStaticOutlinePoint[] ffBaseNodes;
 
-            private static readonly TStaticOutlinePoint[][] FtopVisLastPos;
+            private static readonly TStaticOutlinePoint[][] ffNodeSets;
 
             public static readonly TDeviceOutline normalizedDigitalFlipFlopOutline0;
 
-            private static readonly TStaticOutlinePoint ffBaseLastPos;
+            private static readonly TStaticOutlinePoint ffCreateOffset;
 
             public static readonly TNormalizedOutlineStruct[] staticOutlineInfo;
             static FlipFlop()
             {
-                // The field names do not match the geometry they hold: this one is the closed
-                // rectangular body from (-20, -30) to (20, 30). Go by the coordinates, not the
-                // name.
-                ffTopOutputVisLastPos = OutlineStore.OUTLINE_LINE5_SEG(-20, -30, 20, -30, 20, 30, -20, 30, -20, -30, 1);
-                ffBottomOutputVisLastPos = OutlineStore.OUTLINE_LINE_SEG(20, -20, 30, -20, 1);
-                ffTopInputVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(23, 20, 3, 1);
-                ffBottomInputVisLastPos = OutlineStore.OUTLINE_LINE_SEG(26, 20, 30, 20, 1);
-                ffClockNonInvertedVisLastPos = OutlineStore.OUTLINE_LINE_SEG(10, 12, 17, 12, 1);
+                // The closed rectangular body runs from (-20, -30) to (20, 30).
+                ffBody = OutlineStore.OUTLINE_LINE5_SEG(-20, -30, 20, -30, 20, 30, -20, 30, -20, -30, 1);
+                ffTopOutputLine = OutlineStore.OUTLINE_LINE_SEG(20, -20, 30, -20, 1);
+                ffBottomOutputBubble = OutlineStore.OUTLINE_CIRCLE_SEG(23, 20, 3, 1);
+                ffBottomOutputLine = OutlineStore.OUTLINE_LINE_SEG(26, 20, 30, 20, 1);
+                ffBottomOutputLabelBar = OutlineStore.OUTLINE_LINE_SEG(10, 12, 17, 12, 1);
                 ffTopInputLine = OutlineStore.OUTLINE_LINE_SEG(-30, -20, -20, -20, 1);
-                ffClockInvertedVisLastPos = OutlineStore.OUTLINE_LINE_SEG(-30, 20, -20, 20, 1);
-                ffClockTransitionVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(-23, 0, 3, 1);
-                ffClockNoTransitionVisLastPos = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -26, 0, 1);
-                ffPresetVisLastPos = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -20, 0, 1);
-                ffClearVisLastPos = OutlineStore.OUTLINE_LINE3_SEG(-20, -4, -13, 0, -20, 4, 1);
-                ffSRVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(0, -33, 3, 1);
-                ffJKVisLastPos = OutlineStore.OUTLINE_LINE_SEG(0, -40, 0, -36, 1);
-                ffDVisLastPos = OutlineStore.OUTLINE_CIRCLE_SEG(0, 33, 3, 1);
-                ffTVisLastPos = OutlineStore.OUTLINE_LINE_SEG(0, 40, 0, 36, 1);
+                ffBottomInputLine = OutlineStore.OUTLINE_LINE_SEG(-30, 20, -20, 20, 1);
+                ffClockBubble = OutlineStore.OUTLINE_CIRCLE_SEG(-23, 0, 3, 1);
+                ffInvertedClockLine = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -26, 0, 1);
+                ffClockLine = OutlineStore.OUTLINE_LINE_SEG(-30, 0, -20, 0, 1);
+                ffClockTriangle = OutlineStore.OUTLINE_LINE3_SEG(-20, -4, -13, 0, -20, 4, 1);
+                ffPresetBubble = OutlineStore.OUTLINE_CIRCLE_SEG(0, -33, 3, 1);
+                ffPresetLine = OutlineStore.OUTLINE_LINE_SEG(0, -40, 0, -36, 1);
+                ffClearBubble = OutlineStore.OUTLINE_CIRCLE_SEG(0, 33, 3, 1);
+                ffClearLine = OutlineStore.OUTLINE_LINE_SEG(0, 40, 0, 36, 1);
                 // Both output labels are the text "Q". The two differ only in y, -20 against 20,
                 // level with the output nodes (30, ∓20).
                 ffTopOutputLabel = OutlineStore.OUTLINE_STRING(14, -20, 1, "Q", 2, 12);
@@ -439,24 +437,24 @@ namespace DrawToolsLib
                 // a run, and the next ffAlwaysVisible entry (id 0, true) closes it. Every run
                 // pairs one visibility id with the shapes and labels that follow it, so moving an
                 // entry across a marker moves it to another id.
-                FFtopLevelOutputSegments = new TStaticOutlineSegment[55]
+                ffSegments = new TStaticOutlineSegment[55]
                 {
-                LINE_SEGMENT(ffTopOutputVisLastPos),
+                LINE_SEGMENT(ffBody),
                 VISIBITITY_SEGMENT(ffTopOutputVisibility),
-                LINE_SEGMENT(ffBottomOutputVisLastPos),
+                LINE_SEGMENT(ffTopOutputLine),
                 STRING_SEGMENT(ffTopOutputLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffBottomOutputVisibility),
-                ARC_SEGMENT(ffTopInputVisLastPos),
-                LINE_SEGMENT(ffBottomInputVisLastPos),
-                LINE_SEGMENT(ffClockNonInvertedVisLastPos),
+                ARC_SEGMENT(ffBottomOutputBubble),
+                LINE_SEGMENT(ffBottomOutputLine),
+                LINE_SEGMENT(ffBottomOutputLabelBar),
                 STRING_SEGMENT(ffBottomOutputLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffTopInputVisibility),
                 LINE_SEGMENT(ffTopInputLine),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffBottomInputVisibility),
-                LINE_SEGMENT(ffClockInvertedVisLastPos),
+                LINE_SEGMENT(ffBottomInputLine),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffSRVisibility),
                 STRING_SEGMENT(ffSetLabel),
@@ -473,33 +471,33 @@ namespace DrawToolsLib
                 STRING_SEGMENT(ffTLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffClockNonInvertedVisibility),
-                LINE_SEGMENT(ffPresetVisLastPos),
+                LINE_SEGMENT(ffClockLine),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffClockInvertedVisibility),
-                ARC_SEGMENT(ffClockTransitionVisLastPos),
-                LINE_SEGMENT(ffClockNoTransitionVisLastPos),
+                ARC_SEGMENT(ffClockBubble),
+                LINE_SEGMENT(ffInvertedClockLine),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffClockTransitionVisibility),
-                LINE_SEGMENT(ffClearVisLastPos),
+                LINE_SEGMENT(ffClockTriangle),
                 STRING_SEGMENT(ffClockTransitionLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffClockNoTransitionVisibility),
                 STRING_SEGMENT(ffClockNoTransitionLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffPresetVisibility),
-                ARC_SEGMENT(ffSRVisLastPos),
-                LINE_SEGMENT(ffJKVisLastPos),
+                ARC_SEGMENT(ffPresetBubble),
+                LINE_SEGMENT(ffPresetLine),
                 STRING_SEGMENT(ffPresetLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible),
                 VISIBITITY_SEGMENT(ffClearVisibility),
-                ARC_SEGMENT(ffDVisLastPos),
-                LINE_SEGMENT(ffTVisLastPos),
+                ARC_SEGMENT(ffClearBubble),
+                LINE_SEGMENT(ffClearLine),
                 STRING_SEGMENT(ffClearLabel),
                 VISIBITITY_SEGMENT(ffAlwaysVisible)
                 };
-                topLevelOutputSegments = new TStaticOutlineSegment[1][]
+                ffSegmentSets = new TStaticOutlineSegment[1][]
                 {
-                FFtopLevelOutputSegments
+                ffSegments
                 };
                 // Connection points: two outputs at x = 30, inputs at x = -30 (y -20, 20, 0), and
                 // top and bottom pins at y = ∓40, which meet the short vertical leads at x = 0.
@@ -519,17 +517,17 @@ namespace DrawToolsLib
                 {
                 new TStaticOutlinePoint(0, 0)
                 };
-                FtopVisLastPos = new TStaticOutlinePoint[1][]
+                ffNodeSets = new TStaticOutlinePoint[1][]
                 {
                 ffBaseNodes
                 };
                 // The single-entry arrays keep the same table shape as DigitalGate, with index 0
                 // as the only variant.
-                normalizedDigitalFlipFlopOutline0 = new TDeviceOutline(topLevelOutputSegments[0], FtopVisLastPos[0], Utilities.geom.nilPoint);
-                ffBaseLastPos = new TStaticOutlinePoint(0, 0);
+                normalizedDigitalFlipFlopOutline0 = new TDeviceOutline(ffSegmentSets[0], ffNodeSets[0], Utilities.geom.nilPoint);
+                ffCreateOffset = new TStaticOutlinePoint(0, 0);
                 staticOutlineInfo = new TNormalizedOutlineStruct[1]
                 {
-                new TNormalizedOutlineStruct(normalizedDigitalFlipFlopOutline0, ffBaseLastPos)
+                new TNormalizedOutlineStruct(normalizedDigitalFlipFlopOutline0, ffCreateOffset)
                 };
             }
         }
