@@ -11,22 +11,22 @@ namespace DrawToolsLib
             #region ---------------------------------------------------------------------------- old edition
 
             /// <summary>
-            /// Line width for the round terminal form.
+            /// Scale for the round terminal form.
             /// </summary>
-            const double LW = 1.25;                      // linewidth
+            const double terminalScale = 1.25;
             /// <summary>
-            /// Stroke thickness for the pins and body of the seven-segment form; the four pin ports
+            /// Scale for the pins and body of the seven-segment form; the four pin ports
             /// below equal 1.5 times the pin ends.
             /// </summary>
-            const double T = 1.5;                       // thickness
+            const double bodyScale = 1.5;
 
             // outline point sets
-            static readonly TStaticOutlinePoint[] digitalDisplayOutline0 = OUTLINE_CIRCLE_SEG(0.0, 0.0, +8.0, LW);
-            static readonly TStaticOutlinePoint[] digitalDisplayOutline1 = OUTLINE_LINE_SEG(-15.0, 0.0, -8.0, 0.0, LW);
+            static readonly TStaticOutlinePoint[] digitalDisplayOutline0 = OUTLINE_CIRCLE_SEG(0.0, 0.0, +8.0, terminalScale);
+            static readonly TStaticOutlinePoint[] digitalDisplayOutline1 = OUTLINE_LINE_SEG(-15.0, 0.0, -8.0, 0.0, terminalScale);
             /// <summary>
             /// Invisible point at x = +15 mirrors the lead start at x = -15.
             /// </summary>
-            static readonly TStaticOutlinePoint[] digitalDisplayOutline4 = OUTLINE_INVISIBLE_POINT(15.0, 0.0, LW); 
+            static readonly TStaticOutlinePoint[] digitalDisplayOutline4 = OUTLINE_INVISIBLE_POINT(15.0, 0.0, terminalScale); 
 
             static readonly TStaticOutlinePoint[] digitalDisplayTempColourMask    = OUTLINE_TEMP_COLOUR(true, 0, 255, 0);
             static readonly TStaticOutlinePoint[] digitalDisplayDefaultColourMask = OUTLINE_TEMP_COLOUR(false, 0, 0, 0);
@@ -84,19 +84,19 @@ namespace DrawToolsLib
             static readonly TStaticOutlinePoint[] digitalDisplaySegmentStencilMask     = OUTLINE_VISIBILITY(0, true);
 
             // the basic display body
-            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline8    = OUTLINE_LINE_SEG(9.0, 16.0, 9.0, 19.0, T);
+            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline8    = OUTLINE_LINE_SEG(9.0, 16.0, 9.0, 19.0, bodyScale);
             /// <summary>
             /// The pins are spaced 6 apart at x = 9, 3, -3, -9 and run from y = 16, the bottom edge
             /// of the body, to y = 19.
             /// </summary>
-            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline9    = OUTLINE_LINE_SEG(3.0, 16.0, 3.0, 19.0, T);
-            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline10   = OUTLINE_LINE_SEG(-3.0, 16.0, -3.0, 19.0, T);
-            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline11   = OUTLINE_LINE_SEG(-9.0, 16.0, -9.0, 19.0, T);
+            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline9    = OUTLINE_LINE_SEG(3.0, 16.0, 3.0, 19.0, bodyScale);
+            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline10   = OUTLINE_LINE_SEG(-3.0, 16.0, -3.0, 19.0, bodyScale);
+            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline11   = OUTLINE_LINE_SEG(-9.0, 16.0, -9.0, 19.0, bodyScale);
             /// <summary>
             /// The body rectangle spans x from -11 to 11 and y from -17 to 16; it is filled first,
             /// so the segments are listed on top of it.
             /// </summary>
-            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline12   = OUTLINE_POLY4_SEG(-11.0, -17.0, 11.0, -17.0, 11.0, 16.0, -11.0, 16.0, T);
+            static readonly TStaticOutlinePoint[]   digitalDisplayPortOutline12   = OUTLINE_POLY4_SEG(-11.0, -17.0, 11.0, -17.0, 11.0, 16.0, -11.0, 16.0, bodyScale);
 
             /// <summary>
             /// Black with the switch on, used to fill the body behind the segments.

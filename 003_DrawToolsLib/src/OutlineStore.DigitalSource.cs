@@ -7,32 +7,32 @@ namespace DrawToolsLib
         public class DigitalSource
         {
             /// <summary>
-            /// Line width passed to every shape of the input and output forms; the clock and pulse
+            /// Scale passed to every shape of the input and output forms; the clock and pulse
             /// forms pass 1.0 directly instead.
             /// </summary>
-            const double LW = 1.25;                      // linewidth
+            const double outlineScale = 1.25;
             /// <summary>
-            /// Stroke thickness for the "1" and "0" labels.
+            /// Font id for the "1" and "0" labels.
             /// </summary>
-            const double T  = 1.0;                       // thickness
+            const double labelFontId = 1.0;
 
             // outline point sets for digital source
-            static readonly TStaticOutlinePoint[] digitalSourceOutline0 = OUTLINE_CIRCLE_SEG(0.0, 0.0, +8.0, LW);
+            static readonly TStaticOutlinePoint[] digitalSourceOutline0 = OUTLINE_CIRCLE_SEG(0.0, 0.0, +8.0, outlineScale);
             /// <summary>
             /// Runs from the circle's right edge at x = +8 out to x = +15, so the lead touches the
             /// radius-8 circle with no gap.
             /// </summary>
-            static readonly TStaticOutlinePoint[] digitalSourceOutline1 = OUTLINE_LINE_SEG(+8.0, 0.0, +15.0, 0.0, LW);
+            static readonly TStaticOutlinePoint[] digitalSourceOutline1 = OUTLINE_LINE_SEG(+8.0, 0.0, +15.0, 0.0, outlineScale);
             /// <summary>
             /// The "0" label is centred on the circle centre; the output form below reuses the same
             /// circle but carries its own "1" label.
             /// </summary>
-            static readonly TStaticOutlinePoint[] digitalSourceOutline2 = OUTLINE_STRING(0.0, 0.0, LW, "0", T, 12.0);
+            static readonly TStaticOutlinePoint[] digitalSourceOutline2 = OUTLINE_STRING(0.0, 0.0, outlineScale, "0", labelFontId, 12.0);
             /// <summary>
             /// Invisible point at x = -15 mirrors the lead end at +15, so the outline's extent
             /// stays balanced about the origin.
             /// </summary>
-            static readonly TStaticOutlinePoint[] digitalSourceOutline3 = OUTLINE_INVISIBLE_POINT(-15.0, 0.0, LW); 
+            static readonly TStaticOutlinePoint[] digitalSourceOutline3 = OUTLINE_INVISIBLE_POINT(-15.0, 0.0, outlineScale); 
 
             /// <summary>
             /// Static readonly fields are set up in the order they appear in the file, so this
@@ -50,7 +50,7 @@ namespace DrawToolsLib
             /// Only the output form (Seg1) uses this; it differs from digitalSourceOutline2 only in
             /// the label text.
             /// </summary>
-            static readonly TStaticOutlinePoint[] digitalSourceOutline4 = OUTLINE_STRING(0.0, 0.0, LW, "1", T, 12.0);
+            static readonly TStaticOutlinePoint[] digitalSourceOutline4 = OUTLINE_STRING(0.0, 0.0, outlineScale, "1", labelFontId, 12.0);
 
             // colour switches
             static readonly TStaticOutlinePoint[] digitalSourceHighlightColour = OUTLINE_TEMP_COLOUR(true, 0, 255, 0);

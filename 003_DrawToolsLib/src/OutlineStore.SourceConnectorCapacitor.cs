@@ -31,10 +31,10 @@ namespace DrawToolsLib {
 				currentSeg2Pts = OutlineStore.OUTLINE_POLY3_SEG(1, -1, 3, 0, 1, 1, 3);
 
 				// dependent source circle definitions
-				dsSeg1Pts = OutlineStore.OUTLINE_CIRCLE_SEG(-4, -10, 1, B);
-				dsSeg2Pts = OutlineStore.OUTLINE_CIRCLE_SEG(-4, 10, 1, B);
-				dsSeg3Pts = OutlineStore.OUTLINE_CIRCLE_SEG(4, -10, 1, B);
-				dsSeg4Pts = OutlineStore.OUTLINE_CIRCLE_SEG(4, 10, 1, B);
+				dsSeg1Pts = OutlineStore.OUTLINE_CIRCLE_SEG(-4, -10, 1, dependentSourceScale);
+				dsSeg2Pts = OutlineStore.OUTLINE_CIRCLE_SEG(-4, 10, 1, dependentSourceScale);
+				dsSeg3Pts = OutlineStore.OUTLINE_CIRCLE_SEG(4, -10, 1, dependentSourceScale);
+				dsSeg4Pts = OutlineStore.OUTLINE_CIRCLE_SEG(4, 10, 1, dependentSourceScale);
 				// dsSeg5 and dsSeg6 appear only in the CCVS and CCCS tables, as a line on the left
 				// side with a filled arrowhead. dsSeg7 to dsSeg9 appear only in the VCVS and VCCS
 				// tables.
@@ -218,19 +218,19 @@ namespace DrawToolsLib {
 		/// </summary>
 		public class Connector {
 			/// <summary>
-			/// NUM_ARC_STEPS is passed as the last argument of all three point helpers below, not
+			/// connectorScale is passed as the last argument of all three point helpers below, not
 			/// only the circle.
 			/// </summary>
-			const int NUM_ARC_STEPS = 2; 
+			const int connectorScale = 2; 
 
 			// connector line definitions
-			public readonly static TStaticOutlinePoint[] connectorSeg1Pts = OutlineStore.OUTLINE_CIRCLE_SEG(0, 0, 1.5, NUM_ARC_STEPS);
+			public readonly static TStaticOutlinePoint[] connectorSeg1Pts = OutlineStore.OUTLINE_CIRCLE_SEG(0, 0, 1.5, connectorScale);
 			/// <summary>
 			/// The two invisible points at (-3, -3) and (3, 3) span a 6 × 6 square around the dot,
 			/// which has radius 1.5. The visible dot alone reaches only ±1.5.
 			/// </summary>
-			public readonly static TStaticOutlinePoint[] connectorSeg2Pts = OutlineStore.OUTLINE_INVISIBLE_POINT(-3, -3, NUM_ARC_STEPS);
-			public readonly static TStaticOutlinePoint[] connectorSeg3Pts = OutlineStore.OUTLINE_INVISIBLE_POINT(3, 3, NUM_ARC_STEPS);
+			public readonly static TStaticOutlinePoint[] connectorSeg2Pts = OutlineStore.OUTLINE_INVISIBLE_POINT(-3, -3, connectorScale);
+			public readonly static TStaticOutlinePoint[] connectorSeg3Pts = OutlineStore.OUTLINE_INVISIBLE_POINT(3, 3, connectorScale);
 
 			// structure to hold full figure outline
 			public readonly static TStaticOutlineSegment[] connectorSeg = {

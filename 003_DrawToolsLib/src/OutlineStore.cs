@@ -272,7 +272,7 @@ namespace DrawToolsLib
             /// Holds the same 3 as in Resistor for the source shapes.
             /// </summary>
             private const double A = 3;
-            private const int B = 4;
+            private const int dependentSourceScale = 4;
             /// <summary>
             /// Battery, voltage, current and dependent-source shape data follow the same layout as
             /// Resistor: points, then segments, nodes, outlines and staticOutlineInfo.
