@@ -38,34 +38,34 @@ namespace DrawToolsLib {
 				// dsSeg5 and dsSeg6 appear only in the CCVS and CCCS tables, as a line on the left
 				// side with a filled arrowhead. dsSeg7 to dsSeg9 appear only in the VCVS and VCCS
 				// tables.
-				dsSeg5Pts = OutlineStore.OUTLINE_LINE_SEG(-4, -10, -4, 10, 4);
-				dsSeg6Pts = OutlineStore.OUTLINE_POLY3_SEG(-5,-1, -4, 1, -3, -1, 4);
-				dsSeg7Pts = OutlineStore.OUTLINE_LINE_SEG(-2, -10, -2, -8, 4);
-				dsSeg8Pts = OutlineStore.OUTLINE_LINE_SEG(-3, -9, -1, -9, 4);
-				dsSeg9Pts = OutlineStore.OUTLINE_LINE_SEG(-3, 9, -1, 9, 4);
+				dsSeg5Pts = OutlineStore.OUTLINE_LINE_SEG(-4, -10, -4, 10, dependentSourceScale);
+				dsSeg6Pts = OutlineStore.OUTLINE_POLY3_SEG(-5,-1, -4, 1, -3, -1, dependentSourceScale);
+				dsSeg7Pts = OutlineStore.OUTLINE_LINE_SEG(-2, -10, -2, -8, dependentSourceScale);
+				dsSeg8Pts = OutlineStore.OUTLINE_LINE_SEG(-3, -9, -1, -9, dependentSourceScale);
+				dsSeg9Pts = OutlineStore.OUTLINE_LINE_SEG(-3, 9, -1, 9, dependentSourceScale);
 				// dsSeg10 to dsSeg13 are four short pieces along y = 10 from x = -3 to x = 4, with
 				// gaps of 1 between them, so they draw as a dashed line.
-				dsSeg10Pts = OutlineStore.OUTLINE_LINE_SEG(-3, 10, -2, 10, 4);
-				dsSeg11Pts = OutlineStore.OUTLINE_LINE_SEG(-1, 10, 0, 10, 4);
-				dsSeg12Pts = OutlineStore.OUTLINE_LINE_SEG(1, 10, 2, 10, 4);
-				dsSeg13Pts = OutlineStore.OUTLINE_LINE_SEG(3, 10, 4, 10, 4);
+				dsSeg10Pts = OutlineStore.OUTLINE_LINE_SEG(-3, 10, -2, 10, dependentSourceScale);
+				dsSeg11Pts = OutlineStore.OUTLINE_LINE_SEG(-1, 10, 0, 10, dependentSourceScale);
+				dsSeg12Pts = OutlineStore.OUTLINE_LINE_SEG(1, 10, 2, 10, dependentSourceScale);
+				dsSeg13Pts = OutlineStore.OUTLINE_LINE_SEG(3, 10, 4, 10, dependentSourceScale);
 				// These are eight points: (4,-10), (4,-5), (-1,0), (4,5), (4,10), then back
 				// through (4,5), (9,0) and (4,-5). The path covers the right lead and closes a
 				// diamond between x = -1 and x = 9 by going back over (4,5) and (4,-5).
-				dsSeg14Pts = OutlineStore.OUTLINE_LINE8_SEG(4, -10, 4, -5, -1, 0, 4, 5, 4, 10, 4, 5, 9, 0, 4, -5, 4);
+				dsSeg14Pts = OutlineStore.OUTLINE_LINE8_SEG(4, -10, 4, -5, -1, 0, 4, 5, 4, 10, 4, 5, 9, 0, 4, -5, dependentSourceScale);
 
 				// for a VCVS and CCVS, need to add these
-				dsSeg15Pts = OutlineStore.OUTLINE_LINE_SEG(3, -3, 5, -3, 4);
+				dsSeg15Pts = OutlineStore.OUTLINE_LINE_SEG(3, -3, 5, -3, dependentSourceScale);
 				// dsSeg15 and dsSeg17 are short horizontal bars at y = -3 and y = 3, centred on x
 				// = 4. dsSeg16 crosses the upper bar, turning it into a plus above a minus inside
 				// the diamond.
-				dsSeg16Pts = OutlineStore.OUTLINE_LINE_SEG(4, -4, 4, -2, 4);
-				dsSeg17Pts = OutlineStore.OUTLINE_LINE_SEG(3, 3, 5, 3, 4);
+				dsSeg16Pts = OutlineStore.OUTLINE_LINE_SEG(4, -4, 4, -2, dependentSourceScale);
+				dsSeg17Pts = OutlineStore.OUTLINE_LINE_SEG(3, 3, 5, 3, dependentSourceScale);
 
 				// for a VCCS and CCCS, need to add these
-				dsSeg18Pts = OutlineStore.OUTLINE_LINE_SEG(4, -3, 4, 3, 4);
+				dsSeg18Pts = OutlineStore.OUTLINE_LINE_SEG(4, -3, 4, 3, dependentSourceScale);
 				// The arrow tip is at (4, 3), the lower end of dsSeg18, so it points toward +y.
-				dsSeg19Pts = OutlineStore.OUTLINE_POLY3_SEG(3, 1, 4, 3, 5, 1, 4);
+				dsSeg19Pts = OutlineStore.OUTLINE_POLY3_SEG(3, 1, 4, 3, 5, 1, dependentSourceScale);
 
 				// structure to hold full figure outline
 				batterySeg = new TStaticOutlineSegment[] {
