@@ -418,20 +418,20 @@ namespace DrawToolsLib
                 ffClearLabel = OutlineStore.OUTLINE_STRING(0, 20, 1, "R", 2, 12);
                 // Ids 1 to 14 follow TFFVisibility. The false flag contrasts with ffAlwaysVisible,
                 // which uses id 0 and true.
-                ffTopOutputVisibility = OutlineStore.OUTLINE_VISIBILITY(1, false);
-                ffBottomOutputVisibility = OutlineStore.OUTLINE_VISIBILITY(2, false);
-                ffTopInputVisibility = OutlineStore.OUTLINE_VISIBILITY(3, false);
-                ffBottomInputVisibility = OutlineStore.OUTLINE_VISIBILITY(4, false);
-                ffClockNonInvertedVisibility = OutlineStore.OUTLINE_VISIBILITY(5, false);
-                ffClockInvertedVisibility = OutlineStore.OUTLINE_VISIBILITY(6, false);
-                ffClockTransitionVisibility = OutlineStore.OUTLINE_VISIBILITY(7, false);
-                ffClockNoTransitionVisibility = OutlineStore.OUTLINE_VISIBILITY(8, false);
-                ffPresetVisibility = OutlineStore.OUTLINE_VISIBILITY(9, false);
-                ffClearVisibility = OutlineStore.OUTLINE_VISIBILITY(10, false);
-                ffSRVisibility = OutlineStore.OUTLINE_VISIBILITY(11, false);
-                ffJKVisibility = OutlineStore.OUTLINE_VISIBILITY(12, false);
-                ffDVisibility = OutlineStore.OUTLINE_VISIBILITY(13, false);
-                ffTVisibility = OutlineStore.OUTLINE_VISIBILITY(14, false);
+                ffTopOutputVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffTopOutputVisibilityId, false);
+                ffBottomOutputVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffBottomOutputVisibilityId, false);
+                ffTopInputVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffTopInputVisibilityId, false);
+                ffBottomInputVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffBottomInputVisibilityId, false);
+                ffClockNonInvertedVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffClockNonInvertedVisibilityId, false);
+                ffClockInvertedVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffClockInvertedVisibilityId, false);
+                ffClockTransitionVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffClockTransitionVisibilityId, false);
+                ffClockNoTransitionVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffClockNoTransitionVisibilityId, false);
+                ffPresetVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffPresetVisibilityId, false);
+                ffClearVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffClearVisibilityId, false);
+                ffSRVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffSRVisibilityId, false);
+                ffJKVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffJKVisibilityId, false);
+                ffDVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffDVisibilityId, false);
+                ffTVisibility = OutlineStore.OUTLINE_VISIBILITY((int)TFFVisibility.ffTVisibilityId, false);
                 ffAlwaysVisible = OutlineStore.OUTLINE_VISIBILITY(0, true);
                 // The list is read as runs: each VISIBITITY_SEGMENT with an id other than 0 opens
                 // a run, and the next ffAlwaysVisible entry (id 0, true) closes it. Every run

@@ -37,7 +37,7 @@ namespace DrawToolsLib
                 // These two visibility entries always bracket the arc segment, with flag false
                 // before it and true after. Keep the arc between them when editing any outline's
                 // segment list.
-                transSeg101Pts = OutlineStore.OUTLINE_VISIBILITY(1, false);
+                transSeg101Pts = OutlineStore.OUTLINE_VISIBILITY(transCircleVisibilityId, false);
                 transSeg201Pts = OutlineStore.OUTLINE_VISIBILITY(0, true);
                 // fetSeg1 and fetSeg2 run from the channel bar at x 0 out to x 12, at y -11 and
                 // 11. fetSeg3 is the full-height bar from y 14 to -14.

@@ -557,25 +557,25 @@ namespace DrawToolsLib
 			if (OutputHasQ(output))
 			{
 				// QV;
-				outline.SetVisibility(1, true);
+				outline.SetVisibility((int)OutlineStore.FlipFlop.TFFVisibility.ffTopOutputVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[0]);
 			}
 			if (OutputHasNotQ(output))
 			{
 				// notQV;
-				outline.SetVisibility(2, true);
+				outline.SetVisibility((int)OutlineStore.FlipFlop.TFFVisibility.ffBottomOutputVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[1]);
 			}
 			if (TypeHasTopInput(ffType))
 			{
 				// topV;
-				outline.SetVisibility(3, true);
+				outline.SetVisibility((int)OutlineStore.FlipFlop.TFFVisibility.ffTopInputVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[2]);
 			}
 			if (TypeHasBottomInput(ffType))
 			{
 				// bottomV;
-				outline.SetVisibility(4, true);
+				outline.SetVisibility((int)OutlineStore.FlipFlop.TFFVisibility.ffBottomInputVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[3]);
 			}
 			int triangleOrder = 0;
@@ -583,16 +583,16 @@ namespace DrawToolsLib
 			{
 				// triangleV;
 				case TFlipFlopType.SR_flipFlop: 
-					triangleOrder = 11;
+					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffSRVisibilityId;
 					break;
 				case TFlipFlopType.JK_flipFlop: 
-					triangleOrder = 12;
+					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffJKVisibilityId;
 					break;
 				case TFlipFlopType.D_flipFlop: 
-					triangleOrder = 13;
+					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffDVisibilityId;
 					break;
 				case TFlipFlopType.T_flipFlop: 
-					triangleOrder = 14;
+					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffTVisibilityId;
 					break;
 			}
 			// Visibility element 11 plus the flip-flop type (11 to 14) selects the triangle
@@ -603,24 +603,24 @@ namespace DrawToolsLib
 			{
 				// positive triggered
 				// clockV; normalV;
-				outline.SetVisibility(ClockIsPositive(clock)?5:6, true);
+				outline.SetVisibility(ClockIsPositive(clock) ? (int)OutlineStore.FlipFlop.TFFVisibility.ffClockNonInvertedVisibilityId : (int)OutlineStore.FlipFlop.TFFVisibility.ffClockInvertedVisibilityId, true);
 				// negative triggered
 				// clockBubbleV; bubbledV;
-				outline.SetVisibility(ClockIsTransition(clock)?7:8, true);
+				outline.SetVisibility(ClockIsTransition(clock) ? (int)OutlineStore.FlipFlop.TFFVisibility.ffClockTransitionVisibilityId : (int)OutlineStore.FlipFlop.TFFVisibility.ffClockNoTransitionVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[4]);
 			}
 			
 			if (PresetIsPresent(preset))
 			{
 				// presetV;
-				outline.SetVisibility(9, true);
+				outline.SetVisibility((int)OutlineStore.FlipFlop.TFFVisibility.ffPresetVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[5]);
 			}
 			
 			if (ClearIsPresent(clear))
 			{
 				// clearV;
-				outline.SetVisibility(10, true);
+				outline.SetVisibility((int)OutlineStore.FlipFlop.TFFVisibility.ffClearVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[6]);
 			}
 			

@@ -213,9 +213,9 @@ namespace DrawToolsLib
                     visible_B = v == TDiodeState.breakdown;
                     visible_R = v == TDiodeState.reverse;
                     visible_F = v == TDiodeState.forward;
-                    outline.SetVisibility(1, visible_B);
-                    outline.SetVisibility(2, visible_R);
-                    outline.SetVisibility(3, visible_F);
+                    outline.SetVisibility((int)TDiodeState.breakdown, visible_B);
+                    outline.SetVisibility((int)TDiodeState.reverse, visible_R);
+                    outline.SetVisibility((int)TDiodeState.forward, visible_F);
                     RefreshDrawing();
                     break;
 
@@ -224,8 +224,8 @@ namespace DrawToolsLib
                     v = lastDiodeState;
                     visible_B = v == TDiodeState.breakdown;
                     visible_F = v == TDiodeState.forward;
-                    outline.SetVisibility(1, visible_B);
-                    outline.SetVisibility(3, visible_F);
+                    outline.SetVisibility((int)TDiodeState.breakdown, visible_B);
+                    outline.SetVisibility((int)TDiodeState.forward, visible_F);
                     RefreshDrawing();
                     break;
             }
