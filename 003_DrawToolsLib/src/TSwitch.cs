@@ -39,7 +39,7 @@ namespace DrawToolsLib {
         /// Shared device list for every modeled type. Each type passes BuildModel a device count
         /// that limits how many leading entries are used, so the order R0..R3 must not change.
         /// </summary>
-        private static readonly TInternalModel.TDeviceInfo[] LD = {
+        private static readonly TInternalModel.TDeviceInfo[] contactResistors = {
             new TInternalModel.TDeviceInfo((int)TDeviceIndex.R0,TObjectTypeEnum.resistorObject,0),
             new TInternalModel.TDeviceInfo((int)TDeviceIndex.R1,TObjectTypeEnum.resistorObject,0),
             new TInternalModel.TDeviceInfo((int)TDeviceIndex.R2,TObjectTypeEnum.resistorObject,0),
@@ -173,7 +173,7 @@ namespace DrawToolsLib {
                 case (TSwitchType.SPSTSwitch): {
                     id0 = Nodes[0].ObjectId;
                     id1 = Nodes[1].ObjectId;
-                    TInternalModel.TDeviceValue[] LV = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25) };
+                    TInternalModel.TDeviceValue[] contactResistances = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25) };
                     TInternalModel.TWireInfo[] closedSwitch = { new TInternalModel.TWireInfo((int)TDeviceIndex.R0,0,(int)TDeviceIndex.R0,1) };
                     TInternalModel.TConnectingNodeInfo[] nodeInfo = { new TInternalModel.TConnectingNodeInfo((int)TDeviceIndex.R0,0,id0),
                                                                   new TInternalModel.TConnectingNodeInfo((int)TDeviceIndex.R0,1,id1)
@@ -182,11 +182,11 @@ namespace DrawToolsLib {
                         case TSwitchState.switchOpen: {
                             // Open means no wires, so the 1e25 resistor alone sits between node 0
                             // and node 1.
-                            iModel.BuildModel(1,LD,LV,0,null,2,nodeInfo);
+                            iModel.BuildModel(1,contactResistors,contactResistances,0,null,2,nodeInfo);
                             break;
                         } // end case TSwithcState.switchOpen
                         case TSwitchState.switchClosed: {
-                            iModel.BuildModel(1,LD,LV,1,closedSwitch,2,nodeInfo);
+                            iModel.BuildModel(1,contactResistors,contactResistances,1,closedSwitch,2,nodeInfo);
                             break;
                         } // end case TSwitchState.switchClosed
                     } // end switch
@@ -198,7 +198,7 @@ namespace DrawToolsLib {
                     id1 = Nodes[1].ObjectId;
                     id2 = Nodes[2].ObjectId;
 
-                    TInternalModel.TDeviceValue[] LV = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25),
+                    TInternalModel.TDeviceValue[] contactResistances = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25),
                                                         new TInternalModel.TDeviceValue((int)TDeviceIndex.R1,1e25)
                     };
 
@@ -218,7 +218,7 @@ namespace DrawToolsLib {
                     // passed in either state.
                     TInternalModel.TWireInfo[] closedWire = (state == TSwitchState.switchOpen) ? throw0Switch : throw1Switch;
                         
-                            iModel.BuildModel(2,LD,LV,1,closedWire,4,nodeInfo);
+                            iModel.BuildModel(2,contactResistors,contactResistances,1,closedWire,4,nodeInfo);
                     break;
                 } // end case SPDTSwitch
 
@@ -228,7 +228,7 @@ namespace DrawToolsLib {
                     id2 = Nodes[2].ObjectId;
                     id3 = Nodes[3].ObjectId;
 
-                    TInternalModel.TDeviceValue[] LV = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25),
+                    TInternalModel.TDeviceValue[] contactResistances = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25),
                                                         new TInternalModel.TDeviceValue((int)TDeviceIndex.R1,1e25)
                     };
 
@@ -246,11 +246,11 @@ namespace DrawToolsLib {
 
                     switch(state){
                         case TSwitchState.switchOpen: {
-                            iModel.BuildModel(2,LD,LV,0,null,4,nodeInfo);
+                            iModel.BuildModel(2,contactResistors,contactResistances,0,null,4,nodeInfo);
                             break;
                         } // end case TSwithcState.switchOpen
                         case TSwitchState.switchClosed: {
-                            iModel.BuildModel(2,LD,LV,2,closedSwitch,4,nodeInfo);
+                            iModel.BuildModel(2,contactResistors,contactResistances,2,closedSwitch,4,nodeInfo);
                             break;
                         } // end case TSwitchState.switchClosed
                     } // end switch
@@ -266,7 +266,7 @@ namespace DrawToolsLib {
                     TBasicObjectId id4 = Nodes[4].ObjectId;
                     TBasicObjectId id5 = Nodes[5].ObjectId;
 
-                    TInternalModel.TDeviceValue[] LV = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25),
+                    TInternalModel.TDeviceValue[] contactResistances = { new TInternalModel.TDeviceValue((int)TDeviceIndex.R0,1e25),
                         new TInternalModel.TDeviceValue((int)TDeviceIndex.R1,1e25),
                         new TInternalModel.TDeviceValue((int)TDeviceIndex.R2,1e25),
                         new TInternalModel.TDeviceValue((int)TDeviceIndex.R3,1e25)
@@ -296,8 +296,8 @@ namespace DrawToolsLib {
                     // either way.
                     TInternalModel.TWireInfo[] closedWire = (state == TSwitchState.switchOpen) ? throw0Switch : throw1Switch;
 
-                    // numOfDevices is 4, so all of LD is used, and 8 is the length of nodeInfo.
-                    iModel.BuildModel((int)TDeviceIndex.numOfDevices,LD,LV,2,closedWire,8,nodeInfo);
+                    // numOfDevices is 4, so all of contactResistors is used, and 8 is the length of nodeInfo.
+                    iModel.BuildModel((int)TDeviceIndex.numOfDevices,contactResistors,contactResistances,2,closedWire,8,nodeInfo);
                     break;
                 } // end case DPDTSwitch
             } // end switch
