@@ -578,26 +578,26 @@ namespace DrawToolsLib
 				outline.SetVisibility((int)OutlineStore.FlipFlop.TFFVisibility.ffBottomInputVisibilityId, true);
 				outline.AddNode(OutlineStore.FlipFlop.flipFlopDefaultNodes[3]);
 			}
-			int triangleOrder = 0;
+			int typeLabelVisibilityId = 0;
 			switch (ffType)
 			{
 				// triangleV;
 				case TFlipFlopType.SR_flipFlop: 
-					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffSRVisibilityId;
+					typeLabelVisibilityId = (int)OutlineStore.FlipFlop.TFFVisibility.ffSRVisibilityId;
 					break;
 				case TFlipFlopType.JK_flipFlop: 
-					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffJKVisibilityId;
+					typeLabelVisibilityId = (int)OutlineStore.FlipFlop.TFFVisibility.ffJKVisibilityId;
 					break;
 				case TFlipFlopType.D_flipFlop: 
-					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffDVisibilityId;
+					typeLabelVisibilityId = (int)OutlineStore.FlipFlop.TFFVisibility.ffDVisibilityId;
 					break;
 				case TFlipFlopType.T_flipFlop: 
-					triangleOrder = (int)OutlineStore.FlipFlop.TFFVisibility.ffTVisibilityId;
+					typeLabelVisibilityId = (int)OutlineStore.FlipFlop.TFFVisibility.ffTVisibilityId;
 					break;
 			}
-			// Visibility element 11 plus the flip-flop type (11 to 14) selects the triangle
-			// marking for that type.
-			outline.SetVisibility(triangleOrder, true);
+			// Visibility element 11 plus the flip-flop type (11 to 14) selects the input
+			// letters for that type (S and R, J and K, D or T).
+			outline.SetVisibility(typeLabelVisibilityId, true);
 			
 			if (ClockIsPresent(clock))
 			{
