@@ -1099,7 +1099,7 @@ namespace DrawToolsLib
 			TBasicObject thisObject = this;
 			// Slot 12 of the dialog table handles this object type. newObj receives whatever the
 			// dialog creates, and stays null if nothing is created.
-			Dialogs.DialogDelegateArray[12](thisObject, ref createdObject);
+			Dialogs.DialogDelegateArray[(int)Dialogs.TDialogEnum.EditFlipFlop](thisObject, ref createdObject);
 			newObj = createdObject;
 		}
 	}
