@@ -147,12 +147,12 @@ namespace DrawToolsLib
    	// Polymorphic copy
 		public override TBasicObject CopyOf()
 		{
-			return (new TBaseObject(this));
+			return new TBaseObject(this);
       }
 		//
 		public override TBasicObject DeepDeepCopyOf()
 		{
-			return (new TBaseObject(this));
+			return new TBaseObject(this);
 		}
     	public override void Draw(DrawingContext drawingContext)
     	{
