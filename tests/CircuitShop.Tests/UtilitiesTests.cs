@@ -38,6 +38,10 @@ namespace CircuitShop.Tests
             Assert.Equal(0.0, x[0].im, 9);
             Assert.Equal(0.0, x[1].re, 9);
             Assert.Equal(1.0, x[1].im, 9);
+
+            // A matrix of plain numbers has no copy constructor to call.
+            var plain = new TSimpleMatrix<double>(2, 2, 1.5);
+            Assert.Equal(1.5, new TSimpleMatrix<double>(plain)[1, 1]);
         }
 
         [Fact]

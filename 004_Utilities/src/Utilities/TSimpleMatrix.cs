@@ -57,7 +57,9 @@ namespace Utilities
         public _ElementType MakeCopy(_ElementType _val)
         {
             Type t = typeof(_ElementType);
-            return (_ElementType)t.GetConstructor(new Type[] { typeof(_ElementType) }).Invoke(new object[] { _val });
+            System.Reflection.ConstructorInfo copyConstructor = t.GetConstructor(new Type[] { typeof(_ElementType) });
+            // A struct without a copy constructor, such as double, is copied by being passed in.
+            return (copyConstructor == null) ? _val : (_ElementType)copyConstructor.Invoke(new object[] { _val });
         }
 
 
