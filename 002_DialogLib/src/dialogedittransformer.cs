@@ -32,7 +32,7 @@ namespace DialogLib
     static readonly Utilities.TConvertDoubleControl ConvertInductancePrim = new Utilities.TConvertDoubleControl(
       0.0,
       -1.0,
-      Utilities.TConvertControlTest.CCTestGTLower,
+      Utilities.TConvertControlTest.CCTestGELower,
       Utilities.TConvertControlScale.CCScaleDisabled,
       "Primary inductance must be >= 0.0",
       null,
@@ -45,7 +45,7 @@ namespace DialogLib
     static readonly Utilities.TConvertDoubleControl ConvertInductanceSec = new Utilities.TConvertDoubleControl(
       0.0,
       -1.0,
-      Utilities.TConvertControlTest.CCTestGTLower,
+      Utilities.TConvertControlTest.CCTestGELower,
       Utilities.TConvertControlScale.CCScaleDisabled,
       "Secondary inductance must be >= 0.0",
       null,
@@ -54,7 +54,7 @@ namespace DialogLib
     static readonly Utilities.TConvertDoubleControl ConvertInductanceMut = new Utilities.TConvertDoubleControl(
       0.0,
       -1.0,
-      Utilities.TConvertControlTest.CCTestGTLower,
+      Utilities.TConvertControlTest.CCTestGELower,
       Utilities.TConvertControlScale.CCScaleDisabled,
       "Mutual inductance must be >= 0.0",
       null,
