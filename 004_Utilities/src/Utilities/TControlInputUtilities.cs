@@ -179,7 +179,7 @@ namespace Utilities
                 }
             }
 
-            MessageBoxResult result = MessageBox.Show(parent, reason, caption, MessageBoxButton.OK, MessageBoxImage.Warning);
+            ConvertControl.DisplayConvertError(reason, null, caption, parent);
             return 0;
         }
 
