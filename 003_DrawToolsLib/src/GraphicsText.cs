@@ -17,9 +17,9 @@ namespace DrawToolsLib
 
     public GraphicsText() : base(TObjectTypeEnum.adornmentObject, TBasicObjectId.AllocateObjectId(), geom.nilPoint, 1.0, Definitions.defaultForegroundColor, Definitions.defaultBackgroundColor, Definitions.defaultRotationAngle, 1.0, TSelected.notSelected, false, geom.nilRect, false, Definitions.defaultHighlightColor)
     {
-      // A null font reference makes buildFormattedText bail out, so a default label has no size
-      // until it gets a font.
-      setFieldsToDefaults(null, null);  // set name and font
+      // An empty font reference (no store) makes buildFormattedText bail out, so a default label
+      // has no size until it gets a font; Input reads its index into it.
+      setFieldsToDefaults(null, new TFontStoreReference(null));  // set name and font
     } // default constructor
 
     // copy constructor
